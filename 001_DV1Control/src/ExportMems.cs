@@ -7,7 +7,6 @@ using Microsoft.CSharp.RuntimeBinder;
 using System.IO.Ports;
 
 using System.IO;
-using UsefulStuff;
 using Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
@@ -344,12 +343,20 @@ namespace DV1_Control
         {
             // GetTypeFromProgID returns null when the Excel ProgID is not registered, so that is
             // the test for an installed Excel.
-            if (Type.GetTypeFromProgID("Excel.Application") == null)
+            try
             {
-                isExcel = false;
+                if (Type.GetTypeFromProgID("Excel.Application") == null)
+                {
+                    isExcel = false;
+                }
+                else
+                {
+                    isExcel = true;
+                }
             }
-            else
+            catch (NotImplementedException)
             {
+                // Mono has no COM activation; the Excel stand-in built into the program answers.
                 isExcel = true;
             }
             // The order of these items must match the switch in butExport_Click.

@@ -7,8 +7,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Management;
@@ -46,6 +44,7 @@ namespace DV1_Control
             {
                 while (true)
                 {
+                    if (booMono && COMport != null && COMport.IsOpen && COMport.BytesToRead > 0) com_DataReceived(COMport, null);
                     // On the AR-DV10 each pass first waits 20 ms, on top of the per-command wait
                     // below.
                     if (strModel == "AR-DV10")
@@ -532,10 +531,12 @@ namespace DV1_Control
         /// </summary>
         private float getScalingFactor()
         {
-            IntPtr desktop = Graphics.FromHwnd(IntPtr.Zero).GetHdc();
+            Graphics g = Graphics.FromHwnd(IntPtr.Zero);
+            IntPtr desktop = g.GetHdc();
 
             int LogicalScreenHeight = GetDeviceCaps(desktop, 10);
             int PhysicalScreenHeight = GetDeviceCaps(desktop, 117);
+            g.ReleaseHdc(desktop);
             return (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
         }
 

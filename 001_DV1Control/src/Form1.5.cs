@@ -13,12 +13,9 @@ using CSCore.CoreAudioAPI;
 using GMap.NET.WindowsForms;
 using GMap.NET;
 using GMap.NET.MapProviders;
-using TCPClient;
-using TCPServer;
 using System.Diagnostics;
 using Newtonsoft.Json;
 using System.Management;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using GMap.NET.WindowsForms.Markers;
 using GMap.NET.WindowsForms.ToolTips;
 using System.Diagnostics.Eventing.Reader;
@@ -27,7 +24,6 @@ using System.Runtime.CompilerServices;
 using System.Globalization;
 using System.Net.Sockets;
 using SharedF;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Net.Http;
 
 namespace DV1_Control

@@ -1,3 +1,8 @@
+using System;
+using System.Linq;
+using System.Management;
+using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace DV1_Control
@@ -16,5 +21,283 @@ namespace DV1_Control
 
 
         private delegate void SetTextCallback(string text);
+
+        [DllImport("gdi32.dll")]
+        static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
+
+        public bool booDebugOn = false;
+        public bool booScopeRunning = false;
+        public bool booProgSearchRunning = false;
+        public bool booMemSearchRunning = false;
+        public bool booNoFreqLookup = false;
+        public bool busyflag = false;
+        private bool booScannerOn = false;
+        private bool booRxStable = false;
+        private bool booInReg = false;
+        private bool booWaiting20Ret = false;
+        private bool booNeedExit = false;
+        private bool booInBusy = false;
+        private bool booInProcessList = false;
+        private bool booInMemMode = false;
+        private bool booDebugLog = false;
+        private bool booClockUpd = false;
+        private bool booCTCSSOFF = false;
+        private bool booDCSOFF = false;
+        private bool booInsearch = false;
+        private bool booMemValid = false;
+        private bool booNeedSQLUpd = false;
+        private bool booProgSearchDisplayed = false;
+        private bool booProgSearchValid = false;
+        private bool booScanBankLinkChg = false;
+        private bool digitalflag = false;
+        private bool tetraflag = false;
+        private bool sqlMonitor = false;
+        private bool scopemode = false;
+        private string strModel = "";
+        private string strSqlMode = "";
+        private string strsearchfreq = "";
+        private string strsearchdelay = "";
+        private int intCurMemBank = 0;
+        private int intStableCount = 0;
+        private int searchstep = 0;
+        private double dtLastMemUpd = 0;
+        private Thread SendSerial;
+        // Mono never raises SerialPort.DataReceived, so the sender thread reads the port there.
+        private static readonly bool booMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// Appends a command to the send queue. Only appends, under the queue's lock, because the
+        /// sender thread reads and removes the head outside it.
+        /// </summary>
+        public void AddSendCommand(string command, bool wait2030 = false, int waitafter = 0, bool memmanager = false)
+        {
+            lock (sendCommands)
+            {
+                sendCommands.Add(new SendClass { command = command, wait2030 = wait2030, waitafter = waitafter, memmanager = memmanager });
+            }
+        }
+
+        public int CountSendCommands()
+        {
+            return sendCommands.Count;
+        }
+
+        public int CountMemManagerSends()
+        {
+            lock (sendCommands)
+            {
+                return sendCommands.Count(s => s != null && s.memmanager);
+            }
+        }
+
+        /// <summary>
+        /// The PnP device id of the USB device whose name carries "(COMn)", or null when none is
+        /// found.
+        /// </summary>
+        private string FindUSBPortForSerialPort(int portNumber)
+        {
+            try
+            {
+                using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Caption LIKE '%(COM" + portNumber + ")%'"))
+                {
+                    foreach (ManagementObject device in searcher.Get())
+                    {
+                        return device["PNPDeviceID"].ToString();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                SharedF.SharedFuncs.AddToLog(ex.Message + " - FindUSBPortForSerialPort");
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Disables then enables the device, which resets the USB port behind it.
+        /// </summary>
+        private bool ResetUSBPort(string usbport)
+        {
+            try
+            {
+                using (var device = new ManagementObject("Win32_PnPEntity.DeviceID='" + usbport.Replace("\\", "\\\\") + "'"))
+                {
+                    device.InvokeMethod("Disable", null);
+                    Thread.Sleep(1000);
+                    device.InvokeMethod("Enable", null);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                SharedF.SharedFuncs.AddToLog(ex.Message + " - ResetUSBPort");
+                return false;
+            }
+        }
+
+        private void Form_MouseWheel(object sender, MouseEventArgs e)
+        {
+            if (!labCursortuning.Visible) return;
+            // Wheel up tunes up (ZK), wheel down tunes down (ZJ), as the arrow keys do.
+            AddSendCommand((e.Delta > 0 ? "ZK" : "ZJ") + "\r", false, 0, false);
+            AddSendCommand("RX" + "\r", false, 0, false);
+        }
+
+        /// <summary>
+        /// Left button tunes down and right button tunes up, repeating at the trackMouseSpeed rate
+        /// until the button is released.
+        /// </summary>
+        private void MouseImage_MouseDown(object sender, MouseEventArgs e)
+        {
+            string strMessage = e.Button == MouseButtons.Left ? "ZJ" + "\r" : e.Button == MouseButtons.Right ? "ZK" + "\r" : "";
+            if (strMessage == "") return;
+            MouseImage.Image = e.Button == MouseButtons.Left ? Properties.Resources.mouse_clear_selleftbut : Properties.Resources.mouse_clear_selrightbut;
+            booStopMouseTune = false;
+            int intWait = 1100 - trackMouseSpeed.Value * 100;
+            new Thread(() =>
+            {
+                while (!booStopMouseTune)
+                {
+                    AddSendCommand(strMessage, false, 0, false);
+                    AddSendCommand("RX" + "\r", false, 0, false);
+                    Thread.Sleep(intWait);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        private void MouseImage_MouseUp(object sender, MouseEventArgs e)
+        {
+            booStopMouseTune = true;
+            MouseImage.Image = Properties.Resources.mouse_clear;
+        }
+
+        private void timerClock_Tick(object sender, EventArgs e)
+        {
+            booClockUpd = true;
+        }
+
+        /// <summary>
+        /// Shows the CTCSS and DCS state on the status strip button.
+        /// </summary>
+        private void funcUpdateToolText()
+        {
+            string strCTCSS = toolCTCSSOFF.Checked ? "Off" : toolCTCSSSEARCH.Checked ? "Search" : txtLIVECTCSS + "Hz";
+            string strDCS = toolDCSOFF.Checked ? "Off" : toolDCSSEARCH.Checked ? "Search" : txtLIVEDCS;
+            butTSCTCSS.Text = "CTCSS: " + strCTCSS + "  DCS: " + strDCS;
+        }
+
+        private void gridMemories_CellEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            // Cursor tuning is off while a memory cell has focus, so arrow keys move in the grid.
+            labCursortuning.Visible = false;
+        }
+
+        /// <summary>
+        /// Rebuilds the search bank link from the checked banks and sends it as one SG command, as
+        /// Listbanksscan_ItemChecked does with MG for the scan banks.
+        /// </summary>
+        private void listBanks_ItemChecked(object sender, ItemCheckedEventArgs e)
+        {
+            if (cmbSearchBankLinks.SelectedIndex == -1) return;
+
+            string strBankMask = "";
+            for (int i = 0; i < listBanks.Items.Count; i++)
+            {
+                if (listBanks.Items[i].Checked == true)
+                {
+                    strBankMask = strBankMask + listBanks.Items[i].Tag;
+                }
+            }
+            if (strBankMask.Trim().Length == 0) return;
+
+            string strMessage = "SG" + cmbSearchBankLinks.SelectedIndex.ToString().PadLeft(2, '0') + " DL" + (Convert.ToDecimal(txtHangForLinkSearch.Text, new System.Globalization.CultureInfo("en")) * 10).ToString().PadLeft(2, '0') + " FR" + txtHoldForLinkSearch.Text.Trim() + " BK" + strBankMask + "\r";
+            AddSendCommand(strMessage, true, 0, false);
+        }
+
+        /// <summary>
+        /// Choosing a link group clears the ticks and asks the radio for that group; the 20SG /
+        /// 20MG reply ticks its banks again.
+        /// </summary>
+        private void cmbSearchBankLinks_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            listBanks.ItemChecked -= listBanks_ItemChecked;
+            foreach (ListViewItem item in listBanks.Items) item.Checked = false;
+            listBanks.ItemChecked += listBanks_ItemChecked;
+            AddSendCommand("SG" + cmbSearchBankLinks.SelectedIndex.ToString().PadLeft(2, '0') + "\r");
+        }
+
+        private void cmbScanBankLinks_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            listbanksscan.ItemChecked -= Listbanksscan_ItemChecked;
+            foreach (ListViewItem item in listbanksscan.Items) item.Checked = false;
+            listbanksscan.ItemChecked += Listbanksscan_ItemChecked;
+            AddSendCommand("MG" + cmbScanBankLinks.SelectedIndex.ToString().PadLeft(2, '0') + "\r");
+        }
+
+        // CTCSS: CI0 turns the tone squelch off, CI1 on; CN99 searches, CNnn selects code nn. The
+        // CI and CN queries after each set bring the menu back in step with the radio.
+        private void toolCTCSSOFF_Click(object sender, EventArgs e)
+        {
+            AddSendCommand("CI0\r");
+            AddSendCommand("CI\r");
+            AddSendCommand("CN\r");
+        }
+
+        private void toolCTCSSSEARCH_Click(object sender, EventArgs e)
+        {
+            AddSendCommand("CI1\r");
+            AddSendCommand("CN99\r");
+            AddSendCommand("CI\r");
+            AddSendCommand("CN\r");
+        }
+
+        private void toolCTCSSSELECT_Click(object sender, EventArgs e)
+        {
+            toolCTCSSLIST_SelectedIndexChanged(sender, e);
+        }
+
+        private void toolCTCSSLIST_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (toolCTCSSLIST.ComboBox.SelectedValue == null) return;
+            AddSendCommand("CI1\r");
+            AddSendCommand("CN" + toolCTCSSLIST.ComboBox.SelectedValue + "\r");
+            AddSendCommand("CI\r");
+            AddSendCommand("CN\r");
+        }
+
+        // DCS: DI0 / DI1 and DS999 (search) or DSnnn (code), then the DI and DS queries.
+        private void toolDCSOFF_Click(object sender, EventArgs e)
+        {
+            AddSendCommand("DI0\r");
+            AddSendCommand("DI\r");
+            AddSendCommand("DS\r");
+        }
+
+        private void toolDCSSEARCH_Click(object sender, EventArgs e)
+        {
+            AddSendCommand("DI1\r");
+            AddSendCommand("DS999\r");
+            AddSendCommand("DI\r");
+            AddSendCommand("DS\r");
+        }
+
+        private void toolDCSSELECT_Click(object sender, EventArgs e)
+        {
+            ToolDCSList_SelectedIndexChanged(sender, e);
+        }
+
+        private void ToolDCSList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (toolDCSList.ComboBox.SelectedValue == null) return;
+            AddSendCommand("DI1\r");
+            AddSendCommand("DS" + toolDCSList.ComboBox.SelectedValue + "\r");
+            AddSendCommand("DI\r");
+            AddSendCommand("DS\r");
+        }
+
+        private void butMemMan_Click(object sender, EventArgs e)
+        {
+            frmMemMan.Show();
+        }
     }
 }

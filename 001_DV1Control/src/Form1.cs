@@ -1,6 +1,4 @@
 using Microsoft.CSharp;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Taskbar;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using CSCore.Win32;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using SharedF;
 using System;
 using System.Drawing;

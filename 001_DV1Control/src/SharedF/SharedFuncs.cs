@@ -13,16 +13,12 @@ using CSCore.CoreAudioAPI;
 using NAudio.Wave;
 using Microsoft.Win32;
 using System.Reflection;
-using CSCore.SoundIn;
 using System.Net.NetworkInformation;
 using System.Management;
 using CSCore;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Threading;
-using GeoUK.Ellipsoids;
-using GeoUK.Coordinates;
-using GeoUK;
 using System.Security.Cryptography;
 
 namespace SharedF

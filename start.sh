@@ -1,0 +1,34 @@
+#!/bin/sh
+# Builds DV1Control if needed, starts the stand-in radio on a pseudo-terminal, points the
+# program's COMPort setting at it and runs the program (under xvfb-run when there is no $DISPLAY).
+set -e
+cd "$(dirname "$0")"
+OUT=001_DV1Control/bin/Debug/net48
+if [ ! -f $OUT/DV1Control.exe ] || [ -n "$(find 001_DV1Control/src 001_DV1Control/DV1Control.csproj 001_DV1Control/App.config 002_NF stubs -newer $OUT/DV1Control.exe -print -quit)" ]; then
+    dotnet build 001_DV1Control/DV1Control.csproj
+fi
+
+PTY=/tmp/dv1-radio-$$
+LOG=/tmp/dv1-radio-$$.log
+python3 stubs/radio.py --link $PTY 2>$LOG >/dev/null &
+RADIO=$!
+trap 'kill $RADIO 2>/dev/null' EXIT INT TERM
+while [ ! -e $PTY ]; do sleep 0.1; done
+echo "stand-in radio on $PTY, log in $LOG"
+
+# The program reads COMPort from the Mono registry (SharedFuncs.regRead("Settings", "COMPort")).
+python3 - "$HOME/.mono/registry/CurrentUser/software/aor-dv1-controller/settings/values.xml" $PTY <<'EOF'
+import os, sys, xml.etree.ElementTree as ET
+path, pty = sys.argv[1:]
+os.makedirs(os.path.dirname(path), exist_ok=True)
+root = ET.parse(path).getroot() if os.path.exists(path) else ET.Element('values')
+v = root.find("value[@name='COMPort']")
+if v is None:
+    v = ET.SubElement(root, 'value', name='COMPort', type='string')
+v.text = pty
+ET.ElementTree(root).write(path)
+EOF
+
+cd $OUT
+if [ -n "$DISPLAY" ]; then X=""; else X="xvfb-run -a"; fi
+$X env MONO_IOMAP=all LD_PRELOAD="$PWD/libptyserial.so" mono DV1Control.exe "$@"
