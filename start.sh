@@ -12,7 +12,8 @@ PTY=/tmp/dv1-radio-$$
 LOG=/tmp/dv1-radio-$$.log
 python3 stubs/radio.py --link $PTY 2>$LOG >/dev/null &
 RADIO=$!
-trap 'kill $RADIO 2>/dev/null' EXIT INT TERM
+trap 'kill $RADIO 2>/dev/null' EXIT
+trap 'exit 1' INT TERM
 while [ ! -e $PTY ]; do sleep 0.1; done
 echo "stand-in radio on $PTY, log in $LOG"
 
@@ -31,4 +32,4 @@ EOF
 
 cd $OUT
 if [ -n "$DISPLAY" ]; then X=""; else X="xvfb-run -a"; fi
-$X env MONO_IOMAP=all LD_PRELOAD="$PWD/libptyserial.so" mono DV1Control.exe "$@"
+$X env MONO_IOMAP=all LD_PRELOAD="$PWD/libptyserial.so" mono DV1Control.exe

@@ -32,8 +32,8 @@ typedef struct {
 static uint32_t volume = 0xFFFFFFFF;
 
 void *mono_get_root_domain(void);
-void *mono_thread_attach(void *domain);
-void mono_thread_detach(void *thread);
+void *mono_threads_attach_coop(void *domain, void **dummy);
+void mono_threads_detach_coop(void *cookie, void **dummy);
 void *mono_get_corlib(void);
 void *mono_class_from_name(void *image, const char *name_space, const char *name);
 void *mono_class_get_method_from_name(void *klass, const char *name, int param_count);
@@ -44,14 +44,16 @@ static long long duration_ns(WAVEOUT *w, WAVEHDR *h)
     return h->dwBufferLength * 1000000000LL / w->bytesPerSecond;
 }
 
-/* Called only from this library's own threads, which are attached to Mono just for the call. */
+/* Called only from the player thread. The thread is attached to Mono for the call and is left
+   GC-safe afterwards, so collections never wait for it while it sleeps. */
 static void set_event(void *event)
 {
-    void *thread = mono_thread_attach(mono_get_root_domain());
+    void *dummy;
+    void *cookie = mono_threads_attach_coop(mono_get_root_domain(), &dummy);
     void *method = mono_class_get_method_from_name(mono_class_from_name(mono_get_corlib(), "System.Threading", "NativeEventCalls"), "SetEvent_internal", 1);
     void *args[] = { &event };
     mono_runtime_invoke(method, NULL, args, NULL);
-    mono_thread_detach(thread);
+    mono_threads_detach_coop(cookie, &dummy);
 }
 
 static long long now_ns(void)

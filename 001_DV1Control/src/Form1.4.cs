@@ -104,7 +104,7 @@ namespace DV1_Control
                 dummyCombo.Focus();
             }
 
-            if (e.KeyCode.ToString() == "Return")
+            if (e.KeyCode == Keys.Return)
             {
                 dummyCombo.Focus();
                 labCursortuning.Visible = true;
@@ -454,7 +454,7 @@ namespace DV1_Control
                 labCursortuning.Visible = true;
             }
 
-            if (e.KeyCode.ToString() == "Return")
+            if (e.KeyCode == Keys.Return)
             {
                 // A whole-number entry gets ".00000" added, so "145" is sent as "RF145.00000".
                 if (txtNewfreq.Text.IndexOf('.') < 0)

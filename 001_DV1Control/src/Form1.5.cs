@@ -782,7 +782,7 @@ namespace DV1_Control
 
         private void txtHoldForSearch_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode.ToString() == "Return")
+            if (e.KeyCode == Keys.Return)
             {
                 dummyCombo.Focus();
                 labCursortuning.Visible = true;
@@ -791,7 +791,7 @@ namespace DV1_Control
 
         private void textHangForSearch_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode.ToString() == "Return")
+            if (e.KeyCode == Keys.Return)
             {
                 dummyCombo.Focus();
                 labCursortuning.Visible = true;
@@ -800,7 +800,7 @@ namespace DV1_Control
 
         private void txtScanHold_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode.ToString() == "Return")
+            if (e.KeyCode == Keys.Return)
             {
                 dummyCombo.Focus();
                 labCursortuning.Visible = true;
@@ -809,7 +809,7 @@ namespace DV1_Control
 
         private void txtScanHang_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode.ToString() == "Return")
+            if (e.KeyCode == Keys.Return)
             {
                 dummyCombo.Focus();
                 labCursortuning.Visible = true;
@@ -1015,7 +1015,9 @@ namespace DV1_Control
             // The log folder under common application data is created first, so a missing folder
             // is not the cause of a Process.Start failure.
             Directory.CreateDirectory(sDataFolder + "\\DV1-Control");  //Create Folder if not exist
-            Process.Start(sDataFolder + "\\DV1-Control\\logfile.txt");
+            // Mono cannot shell-open a plain file, so there the log is shown with xmessage.
+            if (booMono) Process.Start("xmessage", "-file \"" + (sDataFolder + "\\DV1-Control\\logfile.txt").Replace('\\', '/') + "\"");
+            else Process.Start(sDataFolder + "\\DV1-Control\\logfile.txt");
 
         }
 

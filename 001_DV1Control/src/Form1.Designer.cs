@@ -180,6 +180,13 @@ namespace DV1_Control
             this.labtxtHangForLinkScan = new System.Windows.Forms.Label();
             this.txtHangForLinkScan = new System.Windows.Forms.TextBox();
             this.listbanksscan = new System.Windows.Forms.ListView();
+            this.colName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colStart = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colEnd = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colStep = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.colMode = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.colSearch = new System.Windows.Forms.DataGridViewButtonColumn();
+            this.colPassFreq = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.processList = new System.Windows.Forms.Timer(this.components);
             this.whilebusy = new System.Windows.Forms.Timer(this.components);
             this.timerClock = new System.Windows.Forms.Timer(this.components);

@@ -169,9 +169,24 @@ namespace DV1_Control
             // numMouseSpeed
             // 
             this.numMouseSpeed.Location = new System.Drawing.Point(200, 132);
+            this.numMouseSpeed.Maximum = new decimal(new int[] {
+            10,
+            0,
+            0,
+            0});
+            this.numMouseSpeed.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
             this.numMouseSpeed.Name = "numMouseSpeed";
             this.numMouseSpeed.Size = new System.Drawing.Size(60, 20);
             this.numMouseSpeed.TabIndex = 8;
+            this.numMouseSpeed.Value = new decimal(new int[] {
+            5,
+            0,
+            0,
+            0});
             // 
             // tabLocation
             // 

@@ -54,8 +54,8 @@ namespace DV1_Control
 
         private void TextBox_Data_Transmitted_KeyDown(object sender, KeyEventArgs e)
         {
-            // Keys.Enter has the name "Return", so Enter sends through the same click handler.
-            if (e.KeyCode.ToString() == "Return")
+            // Keys.Enter and Keys.Return are one value, so Enter sends through the same click handler.
+            if (e.KeyCode == Keys.Return)
             {
                 button1.PerformClick();
             }
