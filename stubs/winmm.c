@@ -2,9 +2,10 @@
    winmm.dll to this libwinmm.so). Nothing is heard: each written buffer is held for its playing
    time at the rate given to waveOutOpen, one after another, then marked done (WHDR_DONE) and the
    callback event is set.
-   Under Mono an AutoResetEvent's SafeWaitHandle is Mono's own handle (no OS object), so the event
-   is set the way EventWaitHandle.Set does it: through Mono's NativeEventCalls.SetEvent_internal,
-   called with the embedding API that the mono executable exports. */
+   Under Mono an AutoResetEvent's SafeWaitHandle is a handle of Mono's own (no OS object), so the
+   event is set the way EventWaitHandle.Set does it, through Mono's
+   System.Threading.NativeEventCalls.SetEvent_internal, called with the embedding API that the mono
+   executable exports. */
 #include <pthread.h>
 #include <stdint.h>
 #include <stdlib.h>
@@ -21,12 +22,12 @@ typedef struct wavehdr { char *lpData; uint32_t dwBufferLength, dwBytesRecorded;
 typedef struct {
     pthread_mutex_t lock;
     pthread_cond_t wake;
-    pthread_t thread;
+    pthread_t thread;         /* the player, which runs only while buffers are queued */
+    int playing;
     WAVEHDR *head, *tail;     /* the queue; head is playing */
     long long headEnd;        /* when head has played, in CLOCK_REALTIME ns */
     uint32_t bytesPerSecond;
     void *event;
-    int closing;
 } WAVEOUT;
 
 static uint32_t volume = 0xFFFFFFFF;
@@ -39,13 +40,9 @@ void *mono_class_from_name(void *image, const char *name_space, const char *name
 void *mono_class_get_method_from_name(void *klass, const char *name, int param_count);
 void *mono_runtime_invoke(void *method, void *obj, void **params, void **exc);
 
-static long long duration_ns(WAVEOUT *w, WAVEHDR *h)
-{
-    return h->dwBufferLength * 1000000000LL / w->bytesPerSecond;
-}
-
-/* Called only from the player thread. The thread is attached to Mono for the call and is left
-   GC-safe afterwards, so collections never wait for it while it sleeps. */
+/* The player thread enters Mono only while it sets the event, as a native callback into managed
+   code does; it is GC-safe while it waits, and it ends when the queue is empty, so it never holds
+   up a collection or the end of the program. */
 static void set_event(void *event)
 {
     void *dummy;
@@ -63,17 +60,18 @@ static long long now_ns(void)
     return now.tv_sec * 1000000000LL + now.tv_nsec;
 }
 
+static long long duration_ns(WAVEOUT *w, WAVEHDR *h)
+{
+    return h->dwBufferLength * 1000000000LL / w->bytesPerSecond;
+}
+
 static void *player(void *arg)
 {
     WAVEOUT *w = arg;
     pthread_mutex_lock(&w->lock);
-    while (!w->closing)
+    while (w->head != NULL)
     {
-        if (w->head == NULL)
-        {
-            pthread_cond_wait(&w->wake, &w->lock);
-        }
-        else if (now_ns() < w->headEnd)
+        if (now_ns() < w->headEnd)
         {
             struct timespec until = { w->headEnd / 1000000000LL, w->headEnd % 1000000000LL };
             pthread_cond_timedwait(&w->wake, &w->lock, &until);
@@ -92,6 +90,7 @@ static void *player(void *arg)
             pthread_mutex_lock(&w->lock);
         }
     }
+    w->playing = 0;
     pthread_mutex_unlock(&w->lock);
     return NULL;
 }
@@ -103,7 +102,6 @@ int waveOutOpen(WAVEOUT **phwo, uintptr_t uDeviceID, const WAVEFORMATEX *pwfx, v
     pthread_cond_init(&w->wake, NULL);
     w->bytesPerSecond = pwfx->nAvgBytesPerSec;
     w->event = dwCallback;
-    pthread_create(&w->thread, NULL, player, w);
     *phwo = w;
     return 0;
 }
@@ -135,6 +133,15 @@ int waveOutWrite(WAVEOUT *w, WAVEHDR *h, uint32_t size)
         w->head = h;
         w->headEnd = now_ns() + duration_ns(w, h);
         pthread_cond_signal(&w->wake);
+        if (!w->playing)
+        {
+            if (w->thread)
+            {
+                pthread_join(w->thread, NULL);
+            }
+            w->playing = 1;
+            pthread_create(&w->thread, NULL, player, w);
+        }
     }
     else
     {
@@ -145,7 +152,8 @@ int waveOutWrite(WAVEOUT *w, WAVEHDR *h, uint32_t size)
     return 0;
 }
 
-/* Stops at once: every queued buffer is marked done. The caller (WaveOutEvent.Stop) sets the event itself. */
+/* Stops at once: every queued buffer is marked done. The caller (WaveOutEvent.Stop) sets the
+   event itself. */
 int waveOutReset(WAVEOUT *w)
 {
     pthread_mutex_lock(&w->lock);
@@ -161,11 +169,11 @@ int waveOutReset(WAVEOUT *w)
 
 int waveOutClose(WAVEOUT *w)
 {
-    pthread_mutex_lock(&w->lock);
-    w->closing = 1;
-    pthread_cond_signal(&w->wake);
-    pthread_mutex_unlock(&w->lock);
-    pthread_join(w->thread, NULL);
+    waveOutReset(w);
+    if (w->thread)
+    {
+        pthread_join(w->thread, NULL);
+    }
     pthread_mutex_destroy(&w->lock);
     pthread_cond_destroy(&w->wake);
     free(w);
