@@ -3,12 +3,15 @@
 # program's COMPort setting at it and runs the program (under xvfb-run when there is no $DISPLAY).
 set -e
 cd "$(dirname "$0")"
-OUT=001_DV1Control/bin/Debug/net48
-if [ ! -f $OUT/DV1Control.exe ] || [ -n "$(find 001_DV1Control/src 001_DV1Control/DV1Control.csproj 001_DV1Control/App.config 002_NF stubs -newer $OUT/DV1Control.exe -print -quit)" ]; then
+# DV1_OUT runs an already built copy instead (it is then not rebuilt).
+OUT=${DV1_OUT:-001_DV1Control/bin/Debug/net48}
+if [ -z "$DV1_OUT" ] && { [ ! -f $OUT/DV1Control.exe ] || [ -n "$(find 001_DV1Control/src 001_DV1Control/DV1Control.csproj 001_DV1Control/App.config 002_NF stubs -newer $OUT/DV1Control.exe -print -quit)" ]; }; then
     dotnet build 001_DV1Control/DV1Control.csproj
 fi
 
-PTY=/tmp/dv1-radio-$$
+# Mono lists only /dev/ttyS*, ttyUSB* and ttyACM* devices as serial ports, so where /dev is writable the
+# radio's pty is linked there and the port dialog offers it.
+if [ -w /dev ]; then PTY=/dev/ttyUSB-dv1-$$; else PTY=/tmp/dv1-radio-$$; fi
 LOG=/tmp/dv1-radio-$$.log
 python3 stubs/radio.py --link $PTY 2>$LOG >/dev/null &
 RADIO=$!

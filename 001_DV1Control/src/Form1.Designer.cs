@@ -679,6 +679,7 @@ namespace DV1_Control
             // 
             // butAuto
             // 
+            this.butAuto.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butAuto.Location = new System.Drawing.Point(8, 168);
             this.butAuto.Size = new System.Drawing.Size(39, 24);
             this.butAuto.Text = "Auto";
@@ -689,6 +690,7 @@ namespace DV1_Control
             // 
             // butDstar
             // 
+            this.butDstar.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butDstar.Location = new System.Drawing.Point(48, 168);
             this.butDstar.Size = new System.Drawing.Size(39, 24);
             this.butDstar.Text = "D-Star";
@@ -699,6 +701,7 @@ namespace DV1_Control
             // 
             // butYAESU
             // 
+            this.butYAESU.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butYAESU.Location = new System.Drawing.Point(88, 168);
             this.butYAESU.Size = new System.Drawing.Size(39, 24);
             this.butYAESU.Text = "Yaesu";
@@ -709,6 +712,7 @@ namespace DV1_Control
             // 
             // butAlinco
             // 
+            this.butAlinco.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butAlinco.Location = new System.Drawing.Point(128, 168);
             this.butAlinco.Size = new System.Drawing.Size(39, 24);
             this.butAlinco.Text = "Alinco";
@@ -719,6 +723,7 @@ namespace DV1_Control
             // 
             // butNxdn
             // 
+            this.butNxdn.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butNxdn.Location = new System.Drawing.Point(168, 168);
             this.butNxdn.Size = new System.Drawing.Size(39, 24);
             this.butNxdn.Text = "NXDN";
@@ -729,6 +734,7 @@ namespace DV1_Control
             // 
             // butP25
             // 
+            this.butP25.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butP25.Location = new System.Drawing.Point(208, 168);
             this.butP25.Size = new System.Drawing.Size(39, 24);
             this.butP25.Text = "P25";
@@ -739,6 +745,7 @@ namespace DV1_Control
             // 
             // butDpmr
             // 
+            this.butDpmr.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butDpmr.Location = new System.Drawing.Point(248, 168);
             this.butDpmr.Size = new System.Drawing.Size(39, 24);
             this.butDpmr.Text = "dPMR";
@@ -749,6 +756,7 @@ namespace DV1_Control
             // 
             // butDMR
             // 
+            this.butDMR.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butDMR.Location = new System.Drawing.Point(288, 168);
             this.butDMR.Size = new System.Drawing.Size(39, 24);
             this.butDMR.Text = "DMR";
@@ -759,6 +767,7 @@ namespace DV1_Control
             // 
             // butTetratc
             // 
+            this.butTetratc.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butTetratc.Location = new System.Drawing.Point(328, 168);
             this.butTetratc.Size = new System.Drawing.Size(39, 24);
             this.butTetratc.Text = "T-TC";
@@ -769,6 +778,7 @@ namespace DV1_Control
             // 
             // butTetradc
             // 
+            this.butTetradc.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.butTetradc.Location = new System.Drawing.Point(368, 168);
             this.butTetradc.Size = new System.Drawing.Size(39, 24);
             this.butTetradc.Text = "T-DM";
@@ -1842,8 +1852,7 @@ namespace DV1_Control
             // 
             // Form1
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(914, 461);
             this.Controls.Add(this.tabMems);
             this.Controls.Add(this.dummyCombo);
