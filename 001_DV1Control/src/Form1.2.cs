@@ -220,6 +220,8 @@ namespace DV1_Control
                             }
                         }
                     }
+                    // Nothing to send or a hold in force: yield the core instead of spinning.
+                    if (sendCommands.Count == 0 || booInReg || booWaiting20Ret) Thread.Sleep(1);
                 }
             });
             SendSerial.Start();
