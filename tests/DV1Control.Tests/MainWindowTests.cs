@@ -93,5 +93,13 @@ namespace DV1Control.Tests
             Assert.True(Radio.Control<ToolStripMenuItem>(form, "toolDCSOFF").Checked);
             Assert.Equal(Color.Black, Radio.Control<ToolStripStatusLabel>(form, "tsClock").ForeColor);
         }
+
+        [Fact]
+        public void TetraNetworkLineShowsItsDecodedFields()
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, "`TRN 0078563412F0000F0001");
+            Assert.Equal("MCC: 240\r\nMNC: 15\r\nColour: 1\r\nMC: 305419896", Radio.Control<Label>(form, "labRxdata").Text);
+        }
     }
 }
