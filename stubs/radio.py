@@ -11,6 +11,7 @@ from decimal import Decimal as D
 Q5 = D('0.00001')
 # A few frequencies carry a signal; the value is the LM level (lower is stronger).
 SIGNALS = {D('145.5'): 87, D('118.1'): 73, D('446.00625'): 100}
+TONES = {D('145.5'): ('14', '023')}  # CTCSS code and DCS code a signal carries, found by a tone search
 STEP_TIME = 0.1  # seconds per channel while a search or scan runs
 
 
@@ -32,6 +33,7 @@ S = dict(
             2: dict(name='PMR446', lo=D('446.00625'), hi=D('446.19375'), step=D('12.5'), md='0F0')},
     passes={0: [D('121.5')]},
     groups={g: dict(dl=20, fr=5, bk=[0, 1] if g == 0 else []) for g in range(20)},
+    sgroups={g: dict(dl=20, fr=5, bk=[0, 2] if g == 0 else []) for g in range(20)},
     fr=5, dl=20, scan=None)
 
 
@@ -108,7 +110,7 @@ def tick():
 # ---- one handler per command prefix; each returns the reply lines ----
 def h_power(c):
     S['power'] = c == 'ZP'
-    return ['20']
+    return ['20'] if S['power'] else ['20', '10HALT']  # switching off halts the receiver
 
 
 def h_vf(c):
@@ -153,14 +155,16 @@ def h_cn(c):
     if len(c) > 2:
         S['cn'] = c[2:4]
         return ['20']
-    return ['20CN%s00' % S['cn']]  # set code, then tone found ('00' none)
+    found = TONES.get(current()['freq'], ('00', '000'))[0] if S['cn'] == '99' else '00'
+    return ['20CN%s%s' % (S['cn'], found)]  # set code, then tone found ('00' none)
 
 
 def h_ds(c):
     if len(c) > 2:
         S['ds'] = c[2:5]
         return ['20']
-    return ['20DS%s000' % S['ds']]  # set code, then code found ('000' none)
+    found = TONES.get(current()['freq'], ('00', '000'))[1] if S['ds'] == '999' else '000'
+    return ['20DS%s%s' % (S['ds'], found)]  # set code, then code found ('000' none)
 
 
 def h_mw(c):
@@ -235,12 +239,13 @@ def h_se(c):
 
 
 def h_mg(c):
-    g = S['groups'][int(c[2:4])]
+    """MG links memory banks into a scan group, SG search banks into a search group."""
+    g = S['groups' if c[:2] == 'MG' else 'sgroups'][int(c[2:4])]
     if ' ' in c:
         f = fields(c)
         g.update(dl=num(f['DL']), fr=num(f['FR']), bk=[int(f['BK'][i:i + 2]) for i in range(0, len(f['BK']) - 1, 2)])
         return ['20']
-    return ['20MG%s DL%03d FR%02d BK%s' % (c[2:4], g['dl'], g['fr'], ''.join('%02d' % b for b in g['bk']) or '99')]
+    return ['20%s%s DL%03d FR%02d BK%s' % (c[:2], c[2:4], g['dl'], g['fr'], ''.join('%02d' % b for b in g['bk']) or '99')]
 
 
 def h_bk(c):
@@ -269,7 +274,7 @@ HANDLERS = {
     'CN': h_cn, 'DS': h_ds, 'FR': setting('fr', 2), 'DL': setting('dl', 3), 'DT': h_dt,
     'RN': lambda c: ['20RN' + S['rn']], 'VR': lambda c: ['20VR' + S['vr']], 'WI': lambda c: ['20AOR ' + S['model']],
     'MW': h_mw, 'MA': h_ma, 'MX': h_mx, 'MQ': h_mq, 'MB': h_mb, 'MR': h_mr, 'MS': h_ms, 'MM': lambda c: ['20'],
-    'PR': h_pr, 'SR': h_sr, 'SE': h_se, 'SS': h_ss, 'MG': h_mg, 'BK': h_bk, 'CC': lambda c: ['20CC     '],
+    'PR': h_pr, 'SR': h_sr, 'SE': h_se, 'SS': h_ss, 'MG': h_mg, 'SG': h_mg, 'BK': h_bk, 'CC': lambda c: ['20CC     '],
     '`T': h_trn,
 }
 # Settings the program sends but never reads back.

@@ -76,21 +76,18 @@ namespace DV1_Control
             DataGridViewTextBoxColumn col_fromnum = new DataGridViewTextBoxColumn();
             col_fromnum.DataPropertyName = "Fromnum";
             col_fromnum.HeaderText = "From";
-            col_fromnum.Width = 0;
             col_fromnum.Visible = false;
             grdSearch.Columns.Add(col_fromnum);
 
             DataGridViewTextBoxColumn col_tonum = new DataGridViewTextBoxColumn();
             col_tonum.DataPropertyName = "Tonum";
             col_tonum.HeaderText = "To";
-            col_tonum.Width = 0;
             col_tonum.Visible = false;
             grdSearch.Columns.Add(col_tonum);
 
             DataGridViewTextBoxColumn col_stepnum = new DataGridViewTextBoxColumn();
             col_stepnum.DataPropertyName = "Stepnum";
             col_stepnum.HeaderText = "Stepnum";
-            col_stepnum.Width = 0;
             col_stepnum.Visible = false;
             grdSearch.Columns.Add(col_stepnum);
 

@@ -58,11 +58,10 @@ namespace DV1_Control
 
             booScanBankLinkChg = true;
 
-            // The hang time is entered in seconds and sent in tenths. For example, "2.5" gives 25,
-            // and "0.5" gives 5, padded to "05". The en culture keeps the decimal point parsing
-            // the same on any locale. A value with more than one decimal place would give a
-            // fractional string such as "25.0".
-            strMessage = "MG" + cmbScanBankLinks.SelectedIndex.ToString().PadLeft(2, '0') + " DL" + (Convert.ToDecimal(txtHangForLinkScan.Text, new CultureInfo("en")) * 10).ToString().PadLeft(2, '0') + " FR" + txtHoldForLinkScan.Text.Trim() + " BK" + strBankMask + "\r";
+            // The hang time is entered in seconds and sent in whole tenths. For example, "2.5"
+            // gives 25, and "0.5" gives 5, padded to "05". The en culture keeps the decimal point
+            // parsing the same on any locale.
+            strMessage = "MG" + cmbScanBankLinks.SelectedIndex.ToString().PadLeft(2, '0') + " DL" + (Convert.ToDecimal(txtHangForLinkScan.Text, new CultureInfo("en")) * 10).ToString("0").PadLeft(2, '0') + " FR" + txtHoldForLinkScan.Text.Trim() + " BK" + strBankMask + "\r";
 
             AddSendCommand(strMessage, true, 0, false);
 
@@ -1086,6 +1085,11 @@ namespace DV1_Control
             {
                 if (gridMemories.Rows[e.RowIndex].Cells[1].Value.ToString().Trim().Length > 0)
                 {
+                    // Mono's combo cell commits the mode name it shows ("FM"), not its code ("F0").
+                    ldMode mdPicked = ((System.Collections.ArrayList)((DataGridViewComboBoxColumn)gridMemories.Columns[2]).DataSource).Cast<ldMode>().FirstOrDefault(m => m.ModeName == gridMemories.Rows[e.RowIndex].Cells[2].Value.ToString());
+                    if (mdPicked != null) gridMemories.Rows[e.RowIndex].Cells[2].Value = mdPicked.ModeCode;
+                    // Mono commits the typed frequency before CellValidating rewrites the editor, so it is padded here.
+                    if (e.ColumnIndex == 1) gridMemories[1, e.RowIndex].Value = Convert.ToDecimal(gridMemories[1, e.RowIndex].Value, CultureInfo.GetCultureInfo("en")).ToString("0000.00000", CultureInfo.GetCultureInfo("en"));
                     string inclstr;
 
                     // Equals is used because the checkbox value can be null or DBNull. Anything

@@ -210,7 +210,7 @@ namespace DV1_Control
             }
             if (strBankMask.Trim().Length == 0) return;
 
-            string strMessage = "SG" + cmbSearchBankLinks.SelectedIndex.ToString().PadLeft(2, '0') + " DL" + (Convert.ToDecimal(txtHangForLinkSearch.Text, new System.Globalization.CultureInfo("en")) * 10).ToString().PadLeft(2, '0') + " FR" + txtHoldForLinkSearch.Text.Trim() + " BK" + strBankMask + "\r";
+            string strMessage = "SG" + cmbSearchBankLinks.SelectedIndex.ToString().PadLeft(2, '0') + " DL" + (Convert.ToDecimal(txtHangForLinkSearch.Text, new System.Globalization.CultureInfo("en")) * 10).ToString("0").PadLeft(2, '0') + " FR" + txtHoldForLinkSearch.Text.Trim() + " BK" + strBankMask + "\r";
             AddSendCommand(strMessage, true, 0, false);
         }
 

@@ -302,7 +302,7 @@ namespace DV1_Control
             this.tsClock,
             this.toolLoadingLabel,
             this.butTSCTCSS});
-            this.statusStrip1.Location = new System.Drawing.Point(0, 439);
+            this.statusStrip1.Location = new System.Drawing.Point(0, 495);
             this.statusStrip1.Size = new System.Drawing.Size(914, 22);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.TabIndex = 1;
@@ -557,7 +557,7 @@ namespace DV1_Control
             // labCTCSS
             // 
             this.labCTCSS.Location = new System.Drawing.Point(264, 106);
-            this.labCTCSS.Size = new System.Drawing.Size(75, 16);
+            this.labCTCSS.Size = new System.Drawing.Size(150, 16);
             this.labCTCSS.Text = "";
             this.labCTCSS.Visible = false;
             this.labCTCSS.Name = "labCTCSS";
@@ -565,8 +565,8 @@ namespace DV1_Control
             // 
             // labDCS
             // 
-            this.labDCS.Location = new System.Drawing.Point(340, 106);
-            this.labDCS.Size = new System.Drawing.Size(75, 16);
+            this.labDCS.Location = new System.Drawing.Point(264, 122);
+            this.labDCS.Size = new System.Drawing.Size(150, 16);
             this.labDCS.Text = "";
             this.labDCS.Visible = false;
             this.labDCS.Name = "labDCS";
@@ -590,8 +590,8 @@ namespace DV1_Control
             // 
             // labRxdata
             // 
-            this.labRxdata.Location = new System.Drawing.Point(264, 122);
-            this.labRxdata.Size = new System.Drawing.Size(150, 16);
+            this.labRxdata.Location = new System.Drawing.Point(264, 138);
+            this.labRxdata.Size = new System.Drawing.Size(150, 56);
             this.labRxdata.Text = "";
             this.labRxdata.Visible = false;
             this.labRxdata.Name = "labRxdata";
@@ -599,7 +599,7 @@ namespace DV1_Control
             // 
             // butFM
             // 
-            this.butFM.Location = new System.Drawing.Point(8, 142);
+            this.butFM.Location = new System.Drawing.Point(8, 198);
             this.butFM.Size = new System.Drawing.Size(48, 24);
             this.butFM.Text = "FM";
             this.butFM.UseVisualStyleBackColor = true;
@@ -609,7 +609,7 @@ namespace DV1_Control
             // 
             // butWFM
             // 
-            this.butWFM.Location = new System.Drawing.Point(58, 142);
+            this.butWFM.Location = new System.Drawing.Point(58, 198);
             this.butWFM.Size = new System.Drawing.Size(48, 24);
             this.butWFM.Text = "WFM";
             this.butWFM.UseVisualStyleBackColor = true;
@@ -619,7 +619,7 @@ namespace DV1_Control
             // 
             // butAM
             // 
-            this.butAM.Location = new System.Drawing.Point(108, 142);
+            this.butAM.Location = new System.Drawing.Point(108, 198);
             this.butAM.Size = new System.Drawing.Size(48, 24);
             this.butAM.Text = "AM";
             this.butAM.UseVisualStyleBackColor = true;
@@ -629,7 +629,7 @@ namespace DV1_Control
             // 
             // butSAH
             // 
-            this.butSAH.Location = new System.Drawing.Point(158, 142);
+            this.butSAH.Location = new System.Drawing.Point(158, 198);
             this.butSAH.Size = new System.Drawing.Size(48, 24);
             this.butSAH.Text = "SAH";
             this.butSAH.UseVisualStyleBackColor = true;
@@ -639,7 +639,7 @@ namespace DV1_Control
             // 
             // butSAL
             // 
-            this.butSAL.Location = new System.Drawing.Point(208, 142);
+            this.butSAL.Location = new System.Drawing.Point(208, 198);
             this.butSAL.Size = new System.Drawing.Size(48, 24);
             this.butSAL.Text = "SAL";
             this.butSAL.UseVisualStyleBackColor = true;
@@ -649,7 +649,7 @@ namespace DV1_Control
             // 
             // butUSB
             // 
-            this.butUSB.Location = new System.Drawing.Point(258, 142);
+            this.butUSB.Location = new System.Drawing.Point(258, 198);
             this.butUSB.Size = new System.Drawing.Size(48, 24);
             this.butUSB.Text = "USB";
             this.butUSB.UseVisualStyleBackColor = true;
@@ -659,7 +659,7 @@ namespace DV1_Control
             // 
             // butLSB
             // 
-            this.butLSB.Location = new System.Drawing.Point(308, 142);
+            this.butLSB.Location = new System.Drawing.Point(308, 198);
             this.butLSB.Size = new System.Drawing.Size(48, 24);
             this.butLSB.Text = "LSB";
             this.butLSB.UseVisualStyleBackColor = true;
@@ -669,7 +669,7 @@ namespace DV1_Control
             // 
             // butCW
             // 
-            this.butCW.Location = new System.Drawing.Point(358, 142);
+            this.butCW.Location = new System.Drawing.Point(358, 198);
             this.butCW.Size = new System.Drawing.Size(48, 24);
             this.butCW.Text = "CW";
             this.butCW.UseVisualStyleBackColor = true;
@@ -680,7 +680,7 @@ namespace DV1_Control
             // butAuto
             // 
             this.butAuto.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butAuto.Location = new System.Drawing.Point(8, 168);
+            this.butAuto.Location = new System.Drawing.Point(8, 224);
             this.butAuto.Size = new System.Drawing.Size(39, 24);
             this.butAuto.Text = "Auto";
             this.butAuto.UseVisualStyleBackColor = true;
@@ -691,7 +691,7 @@ namespace DV1_Control
             // butDstar
             // 
             this.butDstar.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butDstar.Location = new System.Drawing.Point(48, 168);
+            this.butDstar.Location = new System.Drawing.Point(48, 224);
             this.butDstar.Size = new System.Drawing.Size(39, 24);
             this.butDstar.Text = "D-Star";
             this.butDstar.UseVisualStyleBackColor = true;
@@ -702,7 +702,7 @@ namespace DV1_Control
             // butYAESU
             // 
             this.butYAESU.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butYAESU.Location = new System.Drawing.Point(88, 168);
+            this.butYAESU.Location = new System.Drawing.Point(88, 224);
             this.butYAESU.Size = new System.Drawing.Size(39, 24);
             this.butYAESU.Text = "Yaesu";
             this.butYAESU.UseVisualStyleBackColor = true;
@@ -713,7 +713,7 @@ namespace DV1_Control
             // butAlinco
             // 
             this.butAlinco.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butAlinco.Location = new System.Drawing.Point(128, 168);
+            this.butAlinco.Location = new System.Drawing.Point(128, 224);
             this.butAlinco.Size = new System.Drawing.Size(39, 24);
             this.butAlinco.Text = "Alinco";
             this.butAlinco.UseVisualStyleBackColor = true;
@@ -724,7 +724,7 @@ namespace DV1_Control
             // butNxdn
             // 
             this.butNxdn.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butNxdn.Location = new System.Drawing.Point(168, 168);
+            this.butNxdn.Location = new System.Drawing.Point(168, 224);
             this.butNxdn.Size = new System.Drawing.Size(39, 24);
             this.butNxdn.Text = "NXDN";
             this.butNxdn.UseVisualStyleBackColor = true;
@@ -735,7 +735,7 @@ namespace DV1_Control
             // butP25
             // 
             this.butP25.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butP25.Location = new System.Drawing.Point(208, 168);
+            this.butP25.Location = new System.Drawing.Point(208, 224);
             this.butP25.Size = new System.Drawing.Size(39, 24);
             this.butP25.Text = "P25";
             this.butP25.UseVisualStyleBackColor = true;
@@ -746,7 +746,7 @@ namespace DV1_Control
             // butDpmr
             // 
             this.butDpmr.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butDpmr.Location = new System.Drawing.Point(248, 168);
+            this.butDpmr.Location = new System.Drawing.Point(248, 224);
             this.butDpmr.Size = new System.Drawing.Size(39, 24);
             this.butDpmr.Text = "dPMR";
             this.butDpmr.UseVisualStyleBackColor = true;
@@ -757,7 +757,7 @@ namespace DV1_Control
             // butDMR
             // 
             this.butDMR.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butDMR.Location = new System.Drawing.Point(288, 168);
+            this.butDMR.Location = new System.Drawing.Point(288, 224);
             this.butDMR.Size = new System.Drawing.Size(39, 24);
             this.butDMR.Text = "DMR";
             this.butDMR.UseVisualStyleBackColor = true;
@@ -768,7 +768,7 @@ namespace DV1_Control
             // butTetratc
             // 
             this.butTetratc.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butTetratc.Location = new System.Drawing.Point(328, 168);
+            this.butTetratc.Location = new System.Drawing.Point(328, 224);
             this.butTetratc.Size = new System.Drawing.Size(39, 24);
             this.butTetratc.Text = "T-TC";
             this.butTetratc.UseVisualStyleBackColor = true;
@@ -779,7 +779,7 @@ namespace DV1_Control
             // butTetradc
             // 
             this.butTetradc.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.butTetradc.Location = new System.Drawing.Point(368, 168);
+            this.butTetradc.Location = new System.Drawing.Point(368, 224);
             this.butTetradc.Size = new System.Drawing.Size(39, 24);
             this.butTetradc.Text = "T-DM";
             this.butTetradc.UseVisualStyleBackColor = true;
@@ -794,7 +794,7 @@ namespace DV1_Control
             this.grpIFFM.Controls.Add(this.but30k);
             this.grpIFFM.Controls.Add(this.but15k);
             this.grpIFFM.Controls.Add(this.but6k);
-            this.grpIFFM.Location = new System.Drawing.Point(8, 194);
+            this.grpIFFM.Location = new System.Drawing.Point(8, 250);
             this.grpIFFM.Size = new System.Drawing.Size(400, 44);
             this.grpIFFM.TabStop = false;
             this.grpIFFM.Text = "IF (FM)";
@@ -858,7 +858,7 @@ namespace DV1_Control
             this.grpIFAM.Controls.Add(this.but8k);
             this.grpIFAM.Controls.Add(this.but5k5);
             this.grpIFAM.Controls.Add(this.but3k8);
-            this.grpIFAM.Location = new System.Drawing.Point(8, 194);
+            this.grpIFAM.Location = new System.Drawing.Point(8, 250);
             this.grpIFAM.Size = new System.Drawing.Size(400, 44);
             this.grpIFAM.TabStop = false;
             this.grpIFAM.Text = "IF (AM)";
@@ -910,7 +910,7 @@ namespace DV1_Control
             // 
             this.grpIFSSB.Controls.Add(this.butIF2k6SSB);
             this.grpIFSSB.Controls.Add(this.butIF1k8SSB);
-            this.grpIFSSB.Location = new System.Drawing.Point(8, 194);
+            this.grpIFSSB.Location = new System.Drawing.Point(8, 250);
             this.grpIFSSB.Size = new System.Drawing.Size(400, 44);
             this.grpIFSSB.TabStop = false;
             this.grpIFSSB.Text = "IF (SSB)";
@@ -942,7 +942,7 @@ namespace DV1_Control
             // 
             this.grpIFSAL.Controls.Add(this.butIF5k5SAM);
             this.grpIFSAL.Controls.Add(this.butIF3k8SAM);
-            this.grpIFSAL.Location = new System.Drawing.Point(8, 194);
+            this.grpIFSAL.Location = new System.Drawing.Point(8, 250);
             this.grpIFSAL.Size = new System.Drawing.Size(400, 44);
             this.grpIFSAL.TabStop = false;
             this.grpIFSAL.Text = "IF (SAM)";
@@ -974,7 +974,7 @@ namespace DV1_Control
             // 
             this.grpIFCW.Controls.Add(this.butIF500Hz);
             this.grpIFCW.Controls.Add(this.butIF200Hz);
-            this.grpIFCW.Location = new System.Drawing.Point(8, 194);
+            this.grpIFCW.Location = new System.Drawing.Point(8, 250);
             this.grpIFCW.Size = new System.Drawing.Size(400, 44);
             this.grpIFCW.TabStop = false;
             this.grpIFCW.Text = "IF (CW)";
@@ -1004,7 +1004,7 @@ namespace DV1_Control
             // 
             // selectvfoa
             // 
-            this.selectvfoa.Location = new System.Drawing.Point(8, 242);
+            this.selectvfoa.Location = new System.Drawing.Point(8, 298);
             this.selectvfoa.Size = new System.Drawing.Size(52, 24);
             this.selectvfoa.Text = "VFO A";
             this.selectvfoa.UseVisualStyleBackColor = true;
@@ -1014,7 +1014,7 @@ namespace DV1_Control
             // 
             // selectvfob
             // 
-            this.selectvfob.Location = new System.Drawing.Point(62, 242);
+            this.selectvfob.Location = new System.Drawing.Point(62, 298);
             this.selectvfob.Size = new System.Drawing.Size(52, 24);
             this.selectvfob.Text = "VFO B";
             this.selectvfob.UseVisualStyleBackColor = true;
@@ -1024,7 +1024,7 @@ namespace DV1_Control
             // 
             // selectvfoz
             // 
-            this.selectvfoz.Location = new System.Drawing.Point(116, 242);
+            this.selectvfoz.Location = new System.Drawing.Point(116, 298);
             this.selectvfoz.Size = new System.Drawing.Size(52, 24);
             this.selectvfoz.Text = "VFO Z";
             this.selectvfoz.UseVisualStyleBackColor = true;
@@ -1034,7 +1034,7 @@ namespace DV1_Control
             // 
             // butDown
             // 
-            this.butDown.Location = new System.Drawing.Point(172, 242);
+            this.butDown.Location = new System.Drawing.Point(172, 298);
             this.butDown.Size = new System.Drawing.Size(40, 24);
             this.butDown.Text = "<";
             this.butDown.UseVisualStyleBackColor = true;
@@ -1044,7 +1044,7 @@ namespace DV1_Control
             // 
             // button4
             // 
-            this.button4.Location = new System.Drawing.Point(214, 242);
+            this.button4.Location = new System.Drawing.Point(214, 298);
             this.button4.Size = new System.Drawing.Size(40, 24);
             this.button4.Text = ">";
             this.button4.UseVisualStyleBackColor = true;
@@ -1055,7 +1055,7 @@ namespace DV1_Control
             // MouseImage
             // 
             this.MouseImage.Image = global::DV1_Control.Properties.Resources.mouse_clear;
-            this.MouseImage.Location = new System.Drawing.Point(262, 238);
+            this.MouseImage.Location = new System.Drawing.Point(262, 294);
             this.MouseImage.Size = new System.Drawing.Size(32, 32);
             this.MouseImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.MouseImage.TabStop = false;
@@ -1067,7 +1067,7 @@ namespace DV1_Control
             // trackMouseSpeed
             // 
             this.trackMouseSpeed.AutoSize = false;
-            this.trackMouseSpeed.Location = new System.Drawing.Point(300, 240);
+            this.trackMouseSpeed.Location = new System.Drawing.Point(300, 296);
             this.trackMouseSpeed.Minimum = 1;
             this.trackMouseSpeed.Size = new System.Drawing.Size(110, 28);
             this.trackMouseSpeed.Value = 5;
@@ -1076,7 +1076,7 @@ namespace DV1_Control
             // 
             // labCursortuning
             // 
-            this.labCursortuning.Location = new System.Drawing.Point(8, 270);
+            this.labCursortuning.Location = new System.Drawing.Point(8, 326);
             this.labCursortuning.Size = new System.Drawing.Size(250, 14);
             this.labCursortuning.Text = "Cursor keys, wheel and mouse buttons tune";
             this.labCursortuning.Name = "labCursortuning";
@@ -1084,7 +1084,7 @@ namespace DV1_Control
             // 
             // voltext
             // 
-            this.voltext.Location = new System.Drawing.Point(8, 290);
+            this.voltext.Location = new System.Drawing.Point(8, 346);
             this.voltext.Size = new System.Drawing.Size(30, 16);
             this.voltext.Text = "Vol";
             this.voltext.Name = "voltext";
@@ -1093,7 +1093,7 @@ namespace DV1_Control
             // voltrack
             // 
             this.voltrack.AutoSize = false;
-            this.voltrack.Location = new System.Drawing.Point(36, 286);
+            this.voltrack.Location = new System.Drawing.Point(36, 342);
             this.voltrack.Maximum = 40;
             this.voltrack.Size = new System.Drawing.Size(150, 28);
             this.voltrack.TickFrequency = 5;
@@ -1103,7 +1103,7 @@ namespace DV1_Control
             // 
             // labVolLevel
             // 
-            this.labVolLevel.Location = new System.Drawing.Point(188, 290);
+            this.labVolLevel.Location = new System.Drawing.Point(188, 346);
             this.labVolLevel.Size = new System.Drawing.Size(26, 16);
             this.labVolLevel.Text = "0";
             this.labVolLevel.Name = "labVolLevel";
@@ -1111,7 +1111,7 @@ namespace DV1_Control
             // 
             // label7
             // 
-            this.label7.Location = new System.Drawing.Point(218, 290);
+            this.label7.Location = new System.Drawing.Point(218, 346);
             this.label7.Size = new System.Drawing.Size(30, 16);
             this.label7.Text = "Sql";
             this.label7.Name = "label7";
@@ -1120,7 +1120,7 @@ namespace DV1_Control
             // sqltrack
             // 
             this.sqltrack.AutoSize = false;
-            this.sqltrack.Location = new System.Drawing.Point(246, 286);
+            this.sqltrack.Location = new System.Drawing.Point(246, 342);
             this.sqltrack.Maximum = 99;
             this.sqltrack.Size = new System.Drawing.Size(140, 28);
             this.sqltrack.TickFrequency = 10;
@@ -1130,7 +1130,7 @@ namespace DV1_Control
             // 
             // labSqlLevel
             // 
-            this.labSqlLevel.Location = new System.Drawing.Point(388, 290);
+            this.labSqlLevel.Location = new System.Drawing.Point(388, 346);
             this.labSqlLevel.Size = new System.Drawing.Size(26, 16);
             this.labSqlLevel.Text = "0";
             this.labSqlLevel.Name = "labSqlLevel";
@@ -1138,7 +1138,7 @@ namespace DV1_Control
             // 
             // butAutoSQL
             // 
-            this.butAutoSQL.Location = new System.Drawing.Point(8, 318);
+            this.butAutoSQL.Location = new System.Drawing.Point(8, 374);
             this.butAutoSQL.Size = new System.Drawing.Size(54, 24);
             this.butAutoSQL.Text = "Auto";
             this.butAutoSQL.UseVisualStyleBackColor = true;
@@ -1148,7 +1148,7 @@ namespace DV1_Control
             // 
             // butNoiseSql
             // 
-            this.butNoiseSql.Location = new System.Drawing.Point(64, 318);
+            this.butNoiseSql.Location = new System.Drawing.Point(64, 374);
             this.butNoiseSql.Size = new System.Drawing.Size(54, 24);
             this.butNoiseSql.Text = "Noise";
             this.butNoiseSql.UseVisualStyleBackColor = true;
@@ -1158,7 +1158,7 @@ namespace DV1_Control
             // 
             // butLevelSql
             // 
-            this.butLevelSql.Location = new System.Drawing.Point(120, 318);
+            this.butLevelSql.Location = new System.Drawing.Point(120, 374);
             this.butLevelSql.Size = new System.Drawing.Size(54, 24);
             this.butLevelSql.Text = "Level";
             this.butLevelSql.UseVisualStyleBackColor = true;
@@ -1168,7 +1168,7 @@ namespace DV1_Control
             // 
             // butSqlHard
             // 
-            this.butSqlHard.Location = new System.Drawing.Point(176, 318);
+            this.butSqlHard.Location = new System.Drawing.Point(176, 374);
             this.butSqlHard.Size = new System.Drawing.Size(80, 24);
             this.butSqlHard.Text = "Hard SQL";
             this.butSqlHard.UseVisualStyleBackColor = true;
@@ -1180,7 +1180,7 @@ namespace DV1_Control
             // 
             this.PowerButtons.Controls.Add(this.turnon);
             this.PowerButtons.Controls.Add(this.turnoff);
-            this.PowerButtons.Location = new System.Drawing.Point(262, 308);
+            this.PowerButtons.Location = new System.Drawing.Point(262, 364);
             this.PowerButtons.Size = new System.Drawing.Size(148, 42);
             this.PowerButtons.TabStop = false;
             this.PowerButtons.Text = "Power";
@@ -1210,7 +1210,7 @@ namespace DV1_Control
             // butMemMan
             // 
             this.butMemMan.Enabled = false;
-            this.butMemMan.Location = new System.Drawing.Point(8, 354);
+            this.butMemMan.Location = new System.Drawing.Point(8, 410);
             this.butMemMan.Size = new System.Drawing.Size(65, 24);
             this.butMemMan.Text = "Mem Mgr";
             this.butMemMan.UseVisualStyleBackColor = true;
@@ -1220,7 +1220,7 @@ namespace DV1_Control
             // 
             // butScope
             // 
-            this.butScope.Location = new System.Drawing.Point(75, 354);
+            this.butScope.Location = new System.Drawing.Point(75, 410);
             this.butScope.Size = new System.Drawing.Size(65, 24);
             this.butScope.Text = "Scope";
             this.butScope.UseVisualStyleBackColor = true;
@@ -1230,7 +1230,7 @@ namespace DV1_Control
             // 
             // butFreqInfo
             // 
-            this.butFreqInfo.Location = new System.Drawing.Point(142, 354);
+            this.butFreqInfo.Location = new System.Drawing.Point(142, 410);
             this.butFreqInfo.Size = new System.Drawing.Size(65, 24);
             this.butFreqInfo.Text = "Freq Info";
             this.butFreqInfo.UseVisualStyleBackColor = true;
@@ -1240,7 +1240,7 @@ namespace DV1_Control
             // 
             // butRecording
             // 
-            this.butRecording.Location = new System.Drawing.Point(209, 354);
+            this.butRecording.Location = new System.Drawing.Point(209, 410);
             this.butRecording.Size = new System.Drawing.Size(65, 24);
             this.butRecording.Text = "Recorder";
             this.butRecording.UseVisualStyleBackColor = true;
@@ -1250,7 +1250,7 @@ namespace DV1_Control
             // 
             // butViewlog
             // 
-            this.butViewlog.Location = new System.Drawing.Point(276, 354);
+            this.butViewlog.Location = new System.Drawing.Point(276, 410);
             this.butViewlog.Size = new System.Drawing.Size(65, 24);
             this.butViewlog.Text = "Activity";
             this.butViewlog.UseVisualStyleBackColor = true;
@@ -1260,7 +1260,7 @@ namespace DV1_Control
             // 
             // button5
             // 
-            this.button5.Location = new System.Drawing.Point(343, 354);
+            this.button5.Location = new System.Drawing.Point(343, 410);
             this.button5.Size = new System.Drawing.Size(65, 24);
             this.button5.Text = "Banks >>";
             this.button5.UseVisualStyleBackColor = true;
@@ -1271,7 +1271,7 @@ namespace DV1_Control
             // 
             // button1
             // 
-            this.button1.Location = new System.Drawing.Point(8, 384);
+            this.button1.Location = new System.Drawing.Point(8, 440);
             this.button1.Size = new System.Drawing.Size(65, 24);
             this.button1.Text = "Record";
             this.button1.UseVisualStyleBackColor = true;
@@ -1281,7 +1281,7 @@ namespace DV1_Control
             // 
             // button2
             // 
-            this.button2.Location = new System.Drawing.Point(75, 384);
+            this.button2.Location = new System.Drawing.Point(75, 440);
             this.button2.Size = new System.Drawing.Size(65, 24);
             this.button2.Text = "Sql Mon";
             this.button2.UseVisualStyleBackColor = true;
@@ -1291,7 +1291,7 @@ namespace DV1_Control
             // 
             // progbarLoadingMem
             // 
-            this.progbarLoadingMem.Location = new System.Drawing.Point(148, 388);
+            this.progbarLoadingMem.Location = new System.Drawing.Point(148, 444);
             this.progbarLoadingMem.Maximum = 40;
             this.progbarLoadingMem.Size = new System.Drawing.Size(262, 16);
             this.progbarLoadingMem.Name = "progbarLoadingMem";
@@ -1302,7 +1302,7 @@ namespace DV1_Control
             this.labMessage.BackColor = System.Drawing.Color.Yellow;
             this.labMessage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.labMessage.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.labMessage.Location = new System.Drawing.Point(20, 150);
+            this.labMessage.Location = new System.Drawing.Point(20, 206);
             this.labMessage.Size = new System.Drawing.Size(380, 110);
             this.labMessage.Text = "";
             this.labMessage.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -1326,7 +1326,7 @@ namespace DV1_Control
             this.tabMems.Controls.Add(this.tabLinksPage);
             this.tabMems.Location = new System.Drawing.Point(430, 28);
             this.tabMems.SelectedIndex = 0;
-            this.tabMems.Size = new System.Drawing.Size(474, 404);
+            this.tabMems.Size = new System.Drawing.Size(474, 460);
             this.tabMems.Name = "tabMems";
             this.tabMems.TabIndex = 89;
             this.tabMems.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabScanSearch_Selecting);
@@ -1853,7 +1853,7 @@ namespace DV1_Control
             // Form1
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(914, 461);
+            this.ClientSize = new System.Drawing.Size(914, 517);
             this.Controls.Add(this.tabMems);
             this.Controls.Add(this.dummyCombo);
             this.Controls.Add(this.labMessage);

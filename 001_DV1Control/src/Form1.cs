@@ -298,6 +298,11 @@ namespace DV1_Control
             toolTip4.SetToolTip(this.trackMouseSpeed, "Select mouse button tune speed");
 
             this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.Form_MouseWheel);
+            // Mono raises no MouseClick on a drop-down list, so a step picked in comboStep itself
+            // goes through cmbNewStep, which sends it.
+            if (booMono) comboStep.SelectionChangeCommitted += (s, e) => cmbNewStep.SelectedIndex = comboStep.SelectedIndex;
+            // Mono's system renderer, which the status strip's menus take on, draws no check marks.
+            if (booMono) toolCTCSSMenu.DropDown.RenderMode = toolDCSMenu.DropDown.RenderMode = ToolStripRenderMode.ManagerRenderMode;
 
             // Each helper window gets a handle back to this form, and some get handles to the info
             // and debug windows. They are all created as fields, so these links are in place

@@ -216,7 +216,7 @@ namespace DV1_Control
 
                 string MapZoom = SharedFuncs.regRead("Settings", "MapZoom").Trim();
 
-                GMapMarker marker = new GMap.NET.WindowsForms.Markers.GMarkerGoogle(new PointLatLng(Latitude, Longitude), new Bitmap("HTML\\homeicon.jpg"));
+                GMapMarker marker = new GMap.NET.WindowsForms.Markers.GMarkerGoogle(new PointLatLng(Latitude, Longitude), new Bitmap("HTML/homeicon.jpg"));
 
                 markers.Markers.Add(marker);
                 gMapControl1.Overlays.Add(markers);

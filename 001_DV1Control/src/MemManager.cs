@@ -83,6 +83,9 @@ namespace DV1_Control
             lMode.Add(new ldMode ("Tetra-TC", "90"));
             lMode.Add(new ldMode ("Tetra-DM", "80"));
 
+			// Set before the tabs are added: Mono raises SelectedIndexChanged for the first tab,
+			// which binds the grid, and would generate a column per table field.
+			bankGrid.AutoGenerateColumns = false;
 			tabBanks.TabPages.Clear();
 			Boolean booEmpty = false;
 			// Banks are scanned from 39 down so trailing unnamed banks get no tab. booEmpty turns
@@ -121,7 +124,6 @@ namespace DV1_Control
             {
                 tabBanks.TabPages.Add("+");
             }
-            bankGrid.AutoGenerateColumns = false;
 
             var col0 = new DataGridViewTextBoxColumn();
             col0.DataPropertyName = "name";
@@ -283,6 +285,11 @@ namespace DV1_Control
 			// buttons.
 			if (txtCellPrev != bankGrid[e.ColumnIndex, e.RowIndex].Value.ToString())
 			{
+				// Mono's combo cell commits the mode name it shows ("FM"), not its code ("F0").
+				ldMode mdPicked = ((ArrayList)((DataGridViewComboBoxColumn)bankGrid.Columns["mode"]).DataSource).Cast<ldMode>().FirstOrDefault(m => m.ModeName == bankGrid.Rows[e.RowIndex].Cells["mode"].Value.ToString());
+				if (mdPicked != null) bankGrid.Rows[e.RowIndex].Cells["mode"].Value = mdPicked.ModeCode;
+				// Mono commits the typed frequency before CellValidating rewrites the editor, so it is padded here.
+				if (e.ColumnIndex == 1 && bankGrid[1, e.RowIndex].Value.ToString().Trim().Length > 0) bankGrid[1, e.RowIndex].Value = Convert.ToDecimal(bankGrid[1, e.RowIndex].Value, CultureInfo.GetCultureInfo("en")).ToString("0000.00000", CultureInfo.GetCultureInfo("en"));
 				// The tab index is used as the bank number.
 				var irow = frm1Handle.dtaMemchans.Select("mem=" + bankGrid.Rows[e.RowIndex].Cells["mem"].Value.ToString() + " AND bank=" + tabBanks.SelectedIndex.ToString()).FirstOrDefault();
 				irow["rowdirty"] = true;
@@ -507,39 +514,39 @@ namespace DV1_Control
                     // Both "00" and "01" show as Auto.
                     case "00":
                     case "01":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "Auto"; break;
+                        e.Value = "Auto"; break;
                     case "10":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "D-Star"; break;
+                        e.Value = "D-Star"; break;
                     case "20":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "Yaesu"; break;
+                        e.Value = "Yaesu"; break;
                     case "30":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "Alinco"; break;
+                        e.Value = "Alinco"; break;
                     case "40":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "NXDN"; break;
+                        e.Value = "NXDN"; break;
                     case "50":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "P-25"; break;
+                        e.Value = "P-25"; break;
                     case "60":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "dPMR"; break;
+                        e.Value = "dPMR"; break;
                     case "70":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "DMR"; break;
+                        e.Value = "DMR"; break;
                     case "90":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "Tetra-TC"; break;
+                        e.Value = "Tetra-TC"; break;
                     case "80":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "Tetra-DM"; break;
+                        e.Value = "Tetra-DM"; break;
                     case "F0":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "FM"; break;
+                        e.Value = "FM"; break;
                     case "F1":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "AM"; break;
+                        e.Value = "AM"; break;
                     case "F2":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "SAH"; break;
+                        e.Value = "SAH"; break;
                     case "F3":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "SAL"; break;
+                        e.Value = "SAL"; break;
                     case "F4":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "USB"; break;
+                        e.Value = "USB"; break;
                     case "F5":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "LSB"; break;
+                        e.Value = "LSB"; break;
                     case "F6":
-                        dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "CW"; break;
+                        e.Value = "CW"; break;
                 }
             }
         }

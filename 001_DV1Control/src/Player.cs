@@ -61,6 +61,10 @@ namespace DV1_Control
 
         private void gridFileList_SelectionChanged(object sender, EventArgs e)
         {
+            // Mono raises SelectionChanged more than once for one click or arrow key (first with the
+            // selection cleared); acting on each would start the row and then stop it as "already
+            // playing". Stopping the playing row is left to the PLAY button.
+            if (gridFileList.SelectedRows.Count == 0 || (output.PlaybackState == PlaybackState.Playing && numCurRow == gridFileList.CurrentRow.Index)) return;
             funcPlayCurrent();
         }
 

@@ -77,10 +77,11 @@ namespace DV1_Control
         private void butSave_Click(object sender, EventArgs e)
         {
             // Lat/Long are read back with Convert.ToDouble in the "en" culture, so a value must
-            // parse that way. Empty leaves the location unset.
+            // parse that way, without the thousands commas that would turn 51,4778 into 514778.
+            // Empty leaves the location unset.
             double dTest;
-            if ((txtLat.Text.Trim().Length > 0 && !double.TryParse(txtLat.Text.Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.GetCultureInfo("en"), out dTest)) ||
-                (txtLong.Text.Trim().Length > 0 && !double.TryParse(txtLong.Text.Trim(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.GetCultureInfo("en"), out dTest)))
+            if ((txtLat.Text.Trim().Length > 0 && !double.TryParse(txtLat.Text.Trim(), NumberStyles.Float, CultureInfo.GetCultureInfo("en"), out dTest)) ||
+                (txtLong.Text.Trim().Length > 0 && !double.TryParse(txtLong.Text.Trim(), NumberStyles.Float, CultureInfo.GetCultureInfo("en"), out dTest)))
             {
                 MessageBox.Show("Lat/Long must be decimal degrees with a '.' decimal point, e.g. 51.4778 and -0.0015");
                 tabSettings.SelectedIndex = 1;

@@ -34,7 +34,8 @@ namespace DV1_Control
         }
         public void funcTxLog(string strTxText)
         {
-            txData.AppendText(strTxText + "\r\n");
+            // Commands end in their own '\r'; after a lone '\r' Mono's TextBox shows no more lines.
+            txData.AppendText(strTxText.TrimEnd('\r') + "\r\n");
         }
 
         private void button1_Click(object sender, EventArgs e)

@@ -1025,11 +1025,13 @@ namespace DV1_Control
             if (radByDistance.Checked)
             {
                 // With nothing chosen, the OFCOM list (index 0) is used. Setting the index raises
-                // cmbDatabase_SelectedIndexChanged, which calls this method once more before this
-                // call continues.
+                // cmbDatabase_SelectedIndexChanged, which calls this method once more and does the
+                // whole lookup, so this call stops there rather than sort the same list on a
+                // second thread at the same time.
                 if (cmbDatabase.SelectedIndex == -1)
                 {
                     cmbDatabase.SelectedIndex = 0;
+                    return;
                 }
                 buttunetofound.UseVisualStyleBackColor = true;
                 buttunetofound.Visible = true;
@@ -1289,6 +1291,10 @@ namespace DV1_Control
                                 gridMatches.DataSource = airlistMatches;
                                 gridMatches.BindingContext =
                                     new BindingContext();
+                                // Mono refuses to hide the row at the currency manager's position, which
+                                // clearing CurrentCell does not move, so it is set past the zero-distance
+                                // rows (sorted first) that are hidden below.
+                                gridMatches.BindingContext[airlistMatches].Position = airlistMatches.Count(a => a.Distance == 0);
 
                                 gridMatches.SelectionChanged += new EventHandler(this.gridMatches_SelectionChanged);
                                 gridMatches.CurrentCell = null;
@@ -1397,11 +1403,12 @@ namespace DV1_Control
             }
 
             // The current row is also tuned straight away, whichever way the toggle just went.
+            // Only the OFCOM layout holds hertz in column 0; HAM and Airband hold MHz.
             if (radByDistance.Checked && gridMatches.CurrentRow != null && gridMatches.CurrentRow.Cells[0].Value != null)
             {
                 string r = "VFZ RF" +
                     (
-                        Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en")) / 1000000
+                        Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en")) / (cmbDatabase.SelectedIndex == 0 ? 1000000 : 1)
                     ) + " MD000\r";
                 frm1Handle.AddSendCommand(r, false, 0, false);
             }
@@ -1491,6 +1498,8 @@ namespace DV1_Control
             frmAdd.comboMemBank.Items.AddRange(
                 frm1Handle.comboMemBank.Items.Cast<object>()
                 .ToArray());
+            // The copied items are the main window's bound rows, so they need its DisplayMember.
+            frmAdd.comboMemBank.DisplayMember = frm1Handle.comboMemBank.DisplayMember;
             frmAdd.frm1Handle = frm1Handle;
 
             frmAdd.ShowDialog();

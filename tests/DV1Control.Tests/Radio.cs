@@ -5,6 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using DV1_Control;
 
+// The tests share one Mono registry file, which is not safe to write from several threads at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DV1Control.Tests
 {
     /// <summary>

@@ -1,0 +1,239 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DV1_Control;
+using Xunit;
+
+namespace DV1Control.Tests
+{
+    public class FreqInfoTests
+    {
+        /// <summary>Home as the shipped data files were made around, and those files as the data folder.</summary>
+        static IDisposable[] Home(string restrict = "0", string ngr = "") => new IDisposable[]
+        {
+            new Setting("Settings", "Lat", "51.5"), new Setting("Settings", "Long", "-0.12"),
+            new Setting("Settings", "NGRRestrict", restrict), new Setting("Settings", "NGR", ngr),
+            new Setting("Settings", "DataFilePath", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA")),
+        };
+
+        static void Restore(IDisposable[] settings) { foreach (var s in Enumerable.Reverse(settings)) s.Dispose(); }
+
+        static void PumpUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>The frequency info window shown as the Freq Info button shows it, once its files are read.</summary>
+        static frmFreqInfo LoadedInfo()
+        {
+            var info = new frmFreqInfo { frm1Handle = Radio.NewForm() };
+            info.Show();
+            PumpUntil(() => Radio.Get<bool>(info, "booDataLoaded"));
+            Assert.True(Radio.Get<bool>(info, "booDataLoaded"));
+            return info;
+        }
+
+        static DataGridView Grid(frmFreqInfo info) => Radio.Get<DataGridView>(info, "gridMatches");
+
+        /// <summary>A licence row in the wtr.csv layout: 36 fields, licensee at 34.</summary>
+        static string Wtr(string ngr = "TQ 33735 78840", string freq = "156800000", string txrx = "T", string licensee = "Thames Example Marina")
+        {
+            var f = Enumerable.Repeat("", 36).ToArray();
+            ("0100001/1,2016-05-12,N,51,29,31.2,W,0,4,12.0," + ngr + "," + freq + "," + txrx).Split(',').CopyTo(f, 0);
+            f[34] = licensee; f[35] = "Live";
+            return string.Join(",", f);
+        }
+
+        [Theory]
+        [InlineData("0145.60000", "145.6", "Amateur", new[] { "GB3XA", "GB3XF" })]
+        [InlineData("0118.10000", "118.1", "Aeronautical Mobile (R)", new[] { "Example City Airport Tower", "Demo Airfield Radio" })]
+        [InlineData("0446.00625", "446.00625", "PMR446", new[] { "Sample Events Security", "Fictional Stadium Stewards" })]
+        public void FrequencyQueryShowsTheBandAndTheNearestMatchesFirst(string display, string mhz, string band, string[] names)
+        {
+            var settings = Home();
+            try
+            {
+                var info = LoadedInfo();
+                // As the main window passes on each status line's frequency.
+                info.funcFreq(display);
+                PumpUntil(() => Grid(info).DataSource != null);
+                Assert.Equal("OFCOM band allocations: " + band, Radio.Get<Label>(info, "lblBandAlloc").Text);
+                Assert.Equal(names, Grid(info).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal("Frequency Info for " + mhz + "Mhz", info.Text);
+            }
+            finally { Restore(settings); }
+        }
+
+        [Fact]
+        public void MapOpensWithHomeAndTheMatchesAsMarkers()
+        {
+            var settings = Home();
+            try
+            {
+                var info = LoadedInfo();
+                Radio.Feed(info.frm1Handle, "20RX VFA RF0446.00625 ST012.50 MD0F0 LM1200");
+                Radio.Call(info, "butOpenMap_Click", info, EventArgs.Empty);
+                var map = info.frmLiveMap;
+                try
+                {
+                    Func<GMap.NET.WindowsForms.GMapOverlay> markers = () => Radio.Get<GMap.NET.WindowsForms.GMapOverlay>(map, "markers");
+                    PumpUntil(() => markers().Markers.Count == 3);
+                    var pins = markers().Markers.Select(m => new[] { Math.Round(m.Position.Lat, 3), Math.Round(m.Position.Lng, 3) });
+                    Assert.Equal(new[] { new[] { 51.5, -0.12 }, new[] { 51.54, -0.143 }, new[] { 51.556, -0.28 } }, pins);
+                    Assert.Equal("Fictional Stadium Stewards", markers().Markers[2].ToolTipText);
+                    Assert.Contains(markers(), Radio.Get<GMap.NET.WindowsForms.GMapControl>(map, "gMapControl1").Overlays);
+                }
+                finally { map.Close(); }
+            }
+            finally { Restore(settings); }
+        }
+
+        [Fact]
+        public void BusyFrequencyHeldDuringAScanBecomesALogEntry()
+        {
+            var form = Radio.NewForm();
+            form.booMemSearchRunning = true;
+            const string busy = "20RX MS0100 RF0118.10000 ST008.33 MD0F1 LM0731 TTTOWER       ";
+            Radio.Feed(form, busy);
+            var grid = Radio.Get<DataGridView>(Radio.Get<frmLog>(form, "frmActiveLog"), "gridLogView");
+            Assert.Equal(0, grid.RowCount);
+            // Busy on the same frequency for over two seconds.
+            Radio.Set(form, "intLastfreqchange", DateTime.Now.TimeOfDay.TotalMilliseconds - 2500);
+            Radio.Feed(form, busy);
+            Assert.Equal(1, grid.RowCount);
+            var row = grid.Rows[0];
+            Assert.Equal(new object[] { "0118.10000", "AM", Radio.Control<ProgressBar>(form, "sigstrength").Value.ToString(), "1" },
+                new[] { row.Cells[0].Value, row.Cells[1].Value, row.Cells[5].Value, row.Cells[6].Value });
+        }
+
+        [Fact]
+        public void LogCountsRepeatsLetsFmGiveWayAndKeepsFrequencyOrder()
+        {
+            var log = new frmLog { frm1Handle = Radio.NewForm() };
+            var grid = Radio.Get<DataGridView>(log, "gridLogView");
+            log.funcAddToLog("0446.00625", "FM", 80, "0F0");
+            log.funcAddToLog("0118.10000", "AM", 90, "0F1");
+            log.funcAddToLog("0145.50000", "DMR", 70, "700");
+            log.funcAddToLog("0118.10000", "AM", 95, "0F1");
+            log.funcAddToLog("0446.00625", "dPMR", 60, "600");
+            log.funcAddToLog("0446.00625", "FM", 60, "0F0");
+            log.funcAddToLog("0145.60000", " ", 60, "0F0");
+            Assert.Equal(new object[] { "0118.10000", "0145.50000", "0446.00625" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            // Hits grow; the first signal stays; FM gives way to dPMR and a later FM is dropped;
+            // the detected digital system becomes the mode tuned to ("700" -> "770").
+            Assert.Equal(new object[] { "AM", "90", 2 }, new[] { grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[5].Value, grid.Rows[0].Cells[6].Value });
+            Assert.Equal("770", grid.Rows[1].Cells[8].Value);
+            Assert.Equal(new object[] { "dPMR", 2, "660" }, new[] { grid.Rows[2].Cells[1].Value, grid.Rows[2].Cells[6].Value, grid.Rows[2].Cells[8].Value });
+        }
+
+        [Theory]
+        [InlineData(0, "VFZ RF453.1 MD000\r")]
+        [InlineData(1, "VFZ RF145.7250 MD000\r")]
+        [InlineData(2, "VFZ RF122.900 MD000\r")]
+        public void TuneToSelectedSendsTheRowFrequencyInMHzForEachDatabase(int database, string sent)
+        {
+            var settings = Home();
+            try
+            {
+                var info = LoadedInfo();
+                Radio.Get<RadioButton>(info, "radByDistance").Checked = true;
+                PumpUntil(() => Grid(info).DataSource != null);
+                Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = database;
+                PumpUntil(() => Grid(info).Columns.Contains(new[] { "FreqM", "Freq", "colmem" }[database]));
+                // The third nearest: 453.1 MHz held in hertz, GB3XB, the heliport.
+                Grid(info).CurrentCell = Grid(info)[0, 2];
+                Radio.ClearQueue(info.frm1Handle);
+                Radio.Call(info, "buttunetofound_Click", info, EventArgs.Empty);
+                Assert.Equal(new[] { sent }, Radio.Queued(info.frm1Handle));
+            }
+            finally { Restore(settings); }
+        }
+
+        [Fact]
+        public void AirbandByDistanceHidesStationsWithNoPositionAndSelectsNone()
+        {
+            var settings = Home();
+            try
+            {
+                var info = LoadedInfo();
+                Radio.Get<RadioButton>(info, "radByDistance").Checked = true;
+                PumpUntil(() => Grid(info).DataSource != null);
+                Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = 2;
+                PumpUntil(() => Grid(info).Columns.Contains("colmem"));
+                var rows = Grid(info).Rows.Cast<DataGridViewRow>().ToList();
+                Assert.Equal(new object[] { "124.750", "121.500" }, rows.Where(r => !r.Visible).Select(r => r.Cells[0].Value));
+                Assert.Equal(4, rows.Count(r => r.Visible));
+                Assert.Null(Grid(info).CurrentRow);
+            }
+            finally { Restore(settings); }
+        }
+
+        [Theory]
+        [InlineData("145.6", 1, true, "HAM: GB3XA - Example Hill - 5.6 miles")]
+        [InlineData("446.00625", 5, false, "\nWTR: Sample Events Security - 2.9 miles\nWTR: Fictional Stadium Stewards - 7.9 miles")]
+        public void MatchSummaryForTheLogTooltip(string freq, int max, bool noFirstBreak, string expected)
+        {
+            var settings = Home();
+            try { Assert.Equal(expected, LoadedInfo().funcGetMatches(freq, max, noFirstBreak)); }
+            finally { Restore(settings); }
+        }
+
+        [Theory]
+        [InlineData("tq 38878 77336", 6)]
+        [InlineData("SU 12345 67890", 0)]
+        public void NgrRestrictionKeepsOnlyLicencesInTheHomeSquare(string ngr, int kept)
+        {
+            var settings = Home("1", ngr);
+            try { Assert.Equal(kept, Radio.Get<List<WTRValues>>(LoadedInfo(), "values").Count); }
+            finally { Restore(settings); }
+        }
+
+        [Theory]
+        [InlineData(false, "", "TQ 33735 78840", "156800000", "T", true)]
+        [InlineData(true, "TQ", "TQ 33735 78840", "156800000", "T", true)]
+        [InlineData(true, "SU", "TQ 33735 78840", "156800000", "T", false)]
+        [InlineData(true, "", "TQ 33735 78840", "156800000", "T", false)]
+        [InlineData(false, "", "TQ33735 78840", "156800000", "T", false)]
+        [InlineData(false, "", "TQ 33735", "156800000", "T", false)]
+        [InlineData(false, "", "TQ 33735 78840", "156800000", "R", false)]
+        [InlineData(false, "", "TQ 33735 78840", "1300000000", "T", false)]
+        public void LicenceRowsAreKeptOnlyForTransmittersBelow1300MHzInTheSquare(bool restrict, string square, string ngr, string freq, string txrx, bool kept)
+        {
+            var settings = Home();
+            try { Assert.Equal(kept, WTRValues.FromCsv(Wtr(ngr, freq, txrx), restrict, square) != null); }
+            finally { Restore(settings); }
+        }
+
+        [Fact]
+        public void CsvQuotesKeepCommasShortRowsAreDroppedAndPositionsGiveDistance()
+        {
+            var settings = Home();
+            try
+            {
+                Assert.Equal("Smith, Jones & Co", WTRValues.FromCsv(Wtr(licensee: "\"Smith, Jones & Co\""), false, "").Licensee);
+                Assert.Equal("Hill, North", HAMValues.FromCsv("GB3XA,,,145.6000,,,,\"Hill, North\",,,,51.5800,-0.1000").Where);
+                Assert.Equal("Airport, Tower", AIRValues.FromCsv("\"Airport, Tower\",118.100,51.5050,0.0550").Airport);
+                Assert.Null(WTRValues.FromCsv(string.Join(",", Enumerable.Repeat("x", 35)), false, ""));
+
+                // Degrees, minutes and seconds by hemisphere; distance in statute miles from home.
+                var marina = WTRValues.FromCsv(Wtr(), false, "");
+                Assert.Equal(51.492, marina.Latitude, 3);
+                Assert.Equal(-0.07, marina.Longitude, 3);
+                Assert.Equal(2.22, marina.Distance, 2);
+                var south = WTRValues.FromCsv(Wtr().Replace("N,51,29,31.2,W,0,4,12.0", "S,33,52,0.0,E,151,12,0.0"), false, "");
+                Assert.Equal(new[] { -33.867, 151.2 }, new[] { Math.Round(south.Latitude, 3), Math.Round(south.Longitude, 3) });
+                var noPosition = AIRValues.FromCsv("Example FIR Information,124.750,,");
+                Assert.Equal(new[] { 0.0, 0.0 }, new[] { noPosition.Latitude, noPosition.Distance });
+                Assert.Equal(13.597, AIRValues.FromCsv("Demo Airfield Radio,118.100,51.6500,-0.3250").Distance, 3);
+            }
+            finally { Restore(settings); }
+        }
+    }
+}
