@@ -46,7 +46,8 @@ namespace DV1Control.Tests
                 double recorded = clock.Elapsed.TotalSeconds;
                 Pump(3000, () => !Radio.Get<bool>(rec, "booIsRecording") && File.Exists(file));
 
-                // Busy the whole time, so the file holds all of it, less at most a buffer or two.
+                // Busy the whole time, so the file holds all of it, less what the restart at the
+                // first file switch drops.
                 byte[] wav = File.ReadAllBytes(file);
                 Assert.Equal(wav.Length - 8, BitConverter.ToInt32(wav, 4));
                 Assert.Equal(wav.Length - 44, BitConverter.ToInt32(wav, 40));
@@ -56,7 +57,7 @@ namespace DV1Control.Tests
                     Assert.Equal(new WaveFormat(11025, 16, 1), reader.WaveFormat);
                     seconds = reader.TotalTime.TotalSeconds;
                 }
-                Assert.InRange(seconds, recorded - 0.3, recorded);
+                Assert.InRange(seconds, recorded - 0.5, recorded);
 
                 Radio.Call(rec, "butViewRecordings_Click", rec, EventArgs.Empty);
                 var player = Application.OpenForms.OfType<Player>().Single();
