@@ -234,21 +234,27 @@ namespace DV1_Control
             AddSendCommand("MG" + cmbScanBankLinks.SelectedIndex.ToString().PadLeft(2, '0') + "\r");
         }
 
-        // CTCSS: CI0 turns the tone squelch off, CI1 on; CN99 searches, CNnn selects code nn. The
-        // CI and CN queries after each set bring the menu back in step with the radio.
+        /// <summary>
+        /// Sets tone squelch and asks for it back, so the menu follows the radio. CTCSS: CI0 turns
+        /// it off, CI1 on, then CN99 searches and CNnn selects code nn. DCS: DI0 / DI1, then DS999
+        /// or DSnnn. With no code only the switch is sent.
+        /// </summary>
+        private void funcSetTone(string strSwitch, string strOn, string strCodeCmd, string strCode)
+        {
+            AddSendCommand(strSwitch + strOn + "\r");
+            if (strCode != null) AddSendCommand(strCodeCmd + strCode + "\r");
+            AddSendCommand(strSwitch + "\r");
+            AddSendCommand(strCodeCmd + "\r");
+        }
+
         private void toolCTCSSOFF_Click(object sender, EventArgs e)
         {
-            AddSendCommand("CI0\r");
-            AddSendCommand("CI\r");
-            AddSendCommand("CN\r");
+            funcSetTone("CI", "0", "CN", null);
         }
 
         private void toolCTCSSSEARCH_Click(object sender, EventArgs e)
         {
-            AddSendCommand("CI1\r");
-            AddSendCommand("CN99\r");
-            AddSendCommand("CI\r");
-            AddSendCommand("CN\r");
+            funcSetTone("CI", "1", "CN", "99");
         }
 
         private void toolCTCSSSELECT_Click(object sender, EventArgs e)
@@ -259,26 +265,17 @@ namespace DV1_Control
         private void toolCTCSSLIST_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (toolCTCSSLIST.ComboBox.SelectedValue == null) return;
-            AddSendCommand("CI1\r");
-            AddSendCommand("CN" + toolCTCSSLIST.ComboBox.SelectedValue + "\r");
-            AddSendCommand("CI\r");
-            AddSendCommand("CN\r");
+            funcSetTone("CI", "1", "CN", toolCTCSSLIST.ComboBox.SelectedValue.ToString());
         }
 
-        // DCS: DI0 / DI1 and DS999 (search) or DSnnn (code), then the DI and DS queries.
         private void toolDCSOFF_Click(object sender, EventArgs e)
         {
-            AddSendCommand("DI0\r");
-            AddSendCommand("DI\r");
-            AddSendCommand("DS\r");
+            funcSetTone("DI", "0", "DS", null);
         }
 
         private void toolDCSSEARCH_Click(object sender, EventArgs e)
         {
-            AddSendCommand("DI1\r");
-            AddSendCommand("DS999\r");
-            AddSendCommand("DI\r");
-            AddSendCommand("DS\r");
+            funcSetTone("DI", "1", "DS", "999");
         }
 
         private void toolDCSSELECT_Click(object sender, EventArgs e)
@@ -289,10 +286,7 @@ namespace DV1_Control
         private void ToolDCSList_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (toolDCSList.ComboBox.SelectedValue == null) return;
-            AddSendCommand("DI1\r");
-            AddSendCommand("DS" + toolDCSList.ComboBox.SelectedValue + "\r");
-            AddSendCommand("DI\r");
-            AddSendCommand("DS\r");
+            funcSetTone("DI", "1", "DS", toolDCSList.ComboBox.SelectedValue.ToString());
         }
 
         private void butMemMan_Click(object sender, EventArgs e)

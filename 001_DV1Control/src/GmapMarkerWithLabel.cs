@@ -21,6 +21,15 @@ namespace DV1_Control
             strCaption = strcaption;
         }
 
+        /// <summary>
+        /// A marker drawn as the given image, for the aircraft marker.
+        /// </summary>
+        protected GmapMarkerWithLabel(PointLatLng p, string strcaption, Bitmap bmpMarker)
+            : base(p, bmpMarker)
+        {
+            strCaption = strcaption;
+        }
+
         public override void OnRender(Graphics g)
         {
             base.OnRender(g);
