@@ -57,10 +57,11 @@ namespace DV1_Control
 
         private int funcGetPort()
         {
-            string strPort = SharedFuncs.regRead("Settings", "ServerPort").Trim();
-            if (strPort.Length == 0)
-                strPort = "8051";
-            return Convert.ToInt32(strPort);
+            // Empty or not a port number, it is 8051.
+            int intPort;
+            if (!int.TryParse(SharedFuncs.regRead("Settings", "ServerPort").Trim(), out intPort) || intPort < 1 || intPort > 65535)
+                intPort = 8051;
+            return intPort;
         }
 
         private void funcSaveSettings()

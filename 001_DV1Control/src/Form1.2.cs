@@ -831,16 +831,16 @@ namespace DV1_Control
                                 strAdd = "DS" + '\r';
                                 AddSendCommand(strAdd);
                             }
-                            // The SQ, DK and BK values only set strAdd and are never queued, so
-                            // these flags have no effect on what is sent.
                             if (booNeedSQLUpd)
                             {
                                 strAdd = "SQ" + '\r';
+                                AddSendCommand(strAdd);
                                 booNeedSQLUpd = false;
                             }
                             if (digitalflag && booMemValid)
                             {
                                 strAdd = "DK" + '\r';
+                                AddSendCommand(strAdd);
                             }
                             if (tetraflag && strModel != "AR-DV10")
                             {
@@ -851,6 +851,7 @@ namespace DV1_Control
                             if ((labCurmode.Text.Length > 7 && labCurmode.Text.Substring(0, 8) == "Search (") || (labCurmode.Text.Length > 5 && labCurmode.Text.Substring(0, 6) == "Scan ("))
                             {
                                 strAdd = "BK" + '\r';
+                                AddSendCommand(strAdd);
                             }
                         }
 

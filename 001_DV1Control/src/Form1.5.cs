@@ -875,9 +875,9 @@ namespace DV1_Control
 
                 string strCommand;
                 string strReg = "";
-                // Column 4 text is mapped to the radio's three-character mode code. Any unlisted
+                // The picked mode text is mapped to the radio's three-character mode code. Any unlisted
                 // text leaves strReg empty, and nothing is sent.
-                switch (gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[4].Value)
+                switch (((ComboBox)sender).Text)
                 {
                     case "Auto":
                         strReg = "000";

@@ -14,6 +14,16 @@ namespace DV1_Control
             // Styles must be set before the first window is created; closing Form1 exits.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono ends Application.Run on an exception in a handler; .NET shows this dialog and
+            // goes on unless the user chooses Abort.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                Application.ThreadException += (sender, e) =>
+                {
+                    if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                        Application.Exit();
+                };
+            }
             Application.Run(new Form1());
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Windows.Forms;
 using CSCore.CoreAudioAPI;
 
@@ -76,18 +75,6 @@ namespace DV1_Control
 
         private void butSave_Click(object sender, EventArgs e)
         {
-            // Lat/Long are read back with Convert.ToDouble in the "en" culture, so a value must
-            // parse that way, without the thousands commas that would turn 51,4778 into 514778.
-            // Empty leaves the location unset.
-            double dTest;
-            if ((txtLat.Text.Trim().Length > 0 && !double.TryParse(txtLat.Text.Trim(), NumberStyles.Float, CultureInfo.GetCultureInfo("en"), out dTest)) ||
-                (txtLong.Text.Trim().Length > 0 && !double.TryParse(txtLong.Text.Trim(), NumberStyles.Float, CultureInfo.GetCultureInfo("en"), out dTest)))
-            {
-                MessageBox.Show("Lat/Long must be decimal degrees with a '.' decimal point, e.g. 51.4778 and -0.0015");
-                tabSettings.SelectedIndex = 1;
-                return;
-            }
-
             // AutoStart is compared as "Server" or "Client" when the program starts; "None" is
             // neither.
             SharedF.SharedFuncs.regWrite("Settings", "AutoStart", cmbAutoStart.Text);

@@ -1380,6 +1380,7 @@ namespace DV1_Control
                 buttunetofound.Visible = false;
                 databaselab.Visible = false;
                 cmbDatabase.Visible = false;
+                butAddFoundFreq.Visible = false;
                 // Clearing strLastFreq makes funcFreq run again even if the radio has not moved.
                 strLastFreq = "";
                 funcFreq(frm1Handle.GetCurrentFreq);

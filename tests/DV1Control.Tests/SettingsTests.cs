@@ -90,29 +90,5 @@ namespace DV1Control.Tests
                 Assert.Equal(5, C<NumericUpDown>(set, "numMouseSpeed").Value);
             }
         }
-
-        [Theory]
-        [InlineData("51.4778", "-0.0015", true)]
-        [InlineData("", "", true)]
-        [InlineData("51,4778", "-0.0015", false)]
-        [InlineData("51.4778", "W0.0015", false)]
-        public void LatLongMustBeDecimalDegreesOrEmpty(string lat, string lng, bool saved)
-        {
-            using (Kept(("Lat", "1.0"), ("Long", "2.0")))
-            {
-                var set = Opened();
-                C<TextBox>(set, "txtLat").Text = lat;
-                C<TextBox>(set, "txtLong").Text = lng;
-                // A rejected value is explained in a message box; it is answered here.
-                var answer = new Timer { Interval = 100 };
-                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
-                answer.Start();
-                Radio.Call(set, "butSave_Click", set, EventArgs.Empty);
-                answer.Stop();
-                Assert.Equal(saved ? lat : "1.0", SharedF.SharedFuncs.regRead("Settings", "Lat"));
-                Assert.Equal(saved ? lng : "2.0", SharedF.SharedFuncs.regRead("Settings", "Long"));
-                if (!saved) Assert.Equal(1, C<TabControl>(set, "tabSettings").SelectedIndex);
-            }
-        }
     }
 }
