@@ -249,7 +249,11 @@ def h_mg(c):
 
 
 def h_bk(c):
-    return ['20BK%02d' % S['scan']['bank'] if S['scan'] else '20BK99']
+    """The banks of the running search or scan: its link group's, or its own bank alone."""
+    sc = S['scan']
+    if not sc: return ['20BK99']
+    bk = next((g['bk'] for g in S['sgroups' if sc['kind'] == 'SR' else 'groups'].values() if sc['bank'] in g['bk']), [sc['bank']])
+    return ['20BK' + ''.join('%02d' % b for b in bk)]
 
 
 def h_pr(c):

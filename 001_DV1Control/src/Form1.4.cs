@@ -1085,9 +1085,7 @@ namespace DV1_Control
             {
                 if (gridMemories.Rows[e.RowIndex].Cells[1].Value.ToString().Trim().Length > 0)
                 {
-                    // Mono's combo cell commits the mode name it shows ("FM"), not its code ("F0").
-                    ldMode mdPicked = ((System.Collections.ArrayList)((DataGridViewComboBoxColumn)gridMemories.Columns[2]).DataSource).Cast<ldMode>().FirstOrDefault(m => m.ModeName == gridMemories.Rows[e.RowIndex].Cells[2].Value.ToString());
-                    if (mdPicked != null) gridMemories.Rows[e.RowIndex].Cells[2].Value = mdPicked.ModeCode;
+                    ldMode.SetCodeForName((DataGridViewComboBoxColumn)gridMemories.Columns[2], gridMemories.Rows[e.RowIndex].Cells[2]);
                     // Mono commits the typed frequency before CellValidating rewrites the editor, so it is padded here.
                     if (e.ColumnIndex == 1) gridMemories[1, e.RowIndex].Value = Convert.ToDecimal(gridMemories[1, e.RowIndex].Value, CultureInfo.GetCultureInfo("en")).ToString("0000.00000", CultureInfo.GetCultureInfo("en"));
                     string inclstr;

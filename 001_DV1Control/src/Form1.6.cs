@@ -66,6 +66,15 @@ namespace DV1_Control
         private static readonly bool booMono = Type.GetType("Mono.Runtime") != null;
 
         /// <summary>
+        /// Mono validates every child when the window closes, which would rename the bank from
+        /// txtBankName and keep the close waiting for it; there closing validates nothing.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return booMono || base.ValidateChildren();
+        }
+
+        /// <summary>
         /// Appends a command to the send queue. Only appends, under the queue's lock, because the
         /// sender thread reads and removes the head outside it.
         /// </summary>
@@ -149,9 +158,21 @@ namespace DV1_Control
         /// </summary>
         private void MouseImage_MouseDown(object sender, MouseEventArgs e)
         {
-            string strMessage = e.Button == MouseButtons.Left ? "ZJ" + "\r" : e.Button == MouseButtons.Right ? "ZK" + "\r" : "";
-            if (strMessage == "") return;
-            MouseImage.Image = e.Button == MouseButtons.Left ? Properties.Resources.mouse_clear_selleftbut : Properties.Resources.mouse_clear_selrightbut;
+            string strMessage;
+            if (e.Button == MouseButtons.Left)
+            {
+                strMessage = "ZJ" + "\r";
+                MouseImage.Image = Properties.Resources.mouse_clear_selleftbut;
+            }
+            else if (e.Button == MouseButtons.Right)
+            {
+                strMessage = "ZK" + "\r";
+                MouseImage.Image = Properties.Resources.mouse_clear_selrightbut;
+            }
+            else
+            {
+                return;
+            }
             booStopMouseTune = false;
             int intWait = 1100 - trackMouseSpeed.Value * 100;
             new Thread(() =>
@@ -181,8 +202,32 @@ namespace DV1_Control
         /// </summary>
         private void funcUpdateToolText()
         {
-            string strCTCSS = toolCTCSSOFF.Checked ? "Off" : toolCTCSSSEARCH.Checked ? "Search" : txtLIVECTCSS + "Hz";
-            string strDCS = toolDCSOFF.Checked ? "Off" : toolDCSSEARCH.Checked ? "Search" : txtLIVEDCS;
+            string strCTCSS;
+            if (toolCTCSSOFF.Checked)
+            {
+                strCTCSS = "Off";
+            }
+            else if (toolCTCSSSEARCH.Checked)
+            {
+                strCTCSS = "Search";
+            }
+            else
+            {
+                strCTCSS = txtLIVECTCSS + "Hz";
+            }
+            string strDCS;
+            if (toolDCSOFF.Checked)
+            {
+                strDCS = "Off";
+            }
+            else if (toolDCSSEARCH.Checked)
+            {
+                strDCS = "Search";
+            }
+            else
+            {
+                strDCS = txtLIVEDCS;
+            }
             butTSCTCSS.Text = "CTCSS: " + strCTCSS + "  DCS: " + strDCS;
         }
 

@@ -1363,7 +1363,6 @@ namespace DV1_Control
             // 
             // txtBankName
             // 
-            this.txtBankName.CausesValidation = false;
             this.txtBankName.Location = new System.Drawing.Point(212, 6);
             this.txtBankName.MaxLength = 12;
             this.txtBankName.Size = new System.Drawing.Size(130, 20);

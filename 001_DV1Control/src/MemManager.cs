@@ -285,9 +285,7 @@ namespace DV1_Control
 			// buttons.
 			if (txtCellPrev != bankGrid[e.ColumnIndex, e.RowIndex].Value.ToString())
 			{
-				// Mono's combo cell commits the mode name it shows ("FM"), not its code ("F0").
-				ldMode mdPicked = ((ArrayList)((DataGridViewComboBoxColumn)bankGrid.Columns["mode"]).DataSource).Cast<ldMode>().FirstOrDefault(m => m.ModeName == bankGrid.Rows[e.RowIndex].Cells["mode"].Value.ToString());
-				if (mdPicked != null) bankGrid.Rows[e.RowIndex].Cells["mode"].Value = mdPicked.ModeCode;
+				ldMode.SetCodeForName((DataGridViewComboBoxColumn)bankGrid.Columns["mode"], bankGrid.Rows[e.RowIndex].Cells["mode"]);
 				// Mono commits the typed frequency before CellValidating rewrites the editor, so it is padded here.
 				if (e.ColumnIndex == 1 && bankGrid[1, e.RowIndex].Value.ToString().Trim().Length > 0) bankGrid[1, e.RowIndex].Value = Convert.ToDecimal(bankGrid[1, e.RowIndex].Value, CultureInfo.GetCultureInfo("en")).ToString("0000.00000", CultureInfo.GetCultureInfo("en"));
 				// The tab index is used as the bank number.

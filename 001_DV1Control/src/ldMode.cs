@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Windows.Forms;
 
 namespace DV1_Control
 {
@@ -24,6 +26,22 @@ namespace DV1_Control
         public String ModeName
         {
             get { return modename; }
+        }
+
+        /// <summary>
+        /// Mono's combo cell commits the mode name it shows ("FM"), not its code ("F0"), so the
+        /// name is put back as the code of the column's mode list.
+        /// </summary>
+        public static void SetCodeForName(DataGridViewComboBoxColumn colMode, DataGridViewCell cell)
+        {
+            foreach (ldMode mode in (ArrayList)colMode.DataSource)
+            {
+                if (mode.ModeName == cell.Value.ToString())
+                {
+                    cell.Value = mode.ModeCode;
+                    return;
+                }
+            }
         }
     }
 }

@@ -19,7 +19,6 @@ namespace NF {
 
 		public delegate void DelegateConnection(TCPServer server, TcpClient client, string Info);
 		public delegate void DelegateDataReceived(TCPServer server, TcpClient client, byte[] bytes);
-		public delegate void DelegateException(TCPServer server, Exception ex);
 
 		#endregion
 
@@ -28,7 +27,6 @@ namespace NF {
 		public event DelegateDataReceived DataReceived;
 		public event DelegateConnection ClientConnected;
 		public event DelegateConnection ClientDisconnected;
-		public event DelegateException ExceptionAppeared;
 
 		#endregion
 
@@ -57,9 +55,8 @@ namespace NF {
 			m_Address = address;
 			m_Port = port;
 
-			// Empty handlers are attached so ExceptionAppeared, ClientConnected and
-			// ClientDisconnected are never null when raised without a check.
-			ExceptionAppeared += new DelegateException(OnExceptionAppeared);
+			// Empty handlers are attached so ClientConnected and ClientDisconnected are never
+			// null when raised without a check.
 			ClientConnected += new DelegateConnection(OnConnected);
 			ClientDisconnected += new DelegateConnection(OnDisconnected);
 		}
@@ -67,10 +64,6 @@ namespace NF {
 		#endregion
 
 		#region METHODS
-
-		public override string ToString() {
-			return string.Format("{0} {1}:{2}", this.GetType(), m_Address, m_Port);
-		}
 
 		/// <summary>
 		/// Starts listening; a port already in use throws here.
@@ -99,7 +92,6 @@ namespace NF {
 				try {
 					client.GetStream().Write(data, 0, data.Length);
 				} catch (Exception e) {
-					ExceptionAppeared(this, e);
 					RemoveClient(client, e.Message);
 				}
 			}
@@ -127,8 +119,7 @@ namespace NF {
 				ClientState state = new ClientState();
 				state.Client = client;
 				client.GetStream().BeginRead(state.Buffer, 0, state.Buffer.Length, OnDataReceived, state);
-			} catch (Exception e) {
-				ExceptionAppeared(this, e);
+			} catch (Exception) {
 			}
 		}
 
@@ -151,7 +142,6 @@ namespace NF {
 					RemoveClient(state.Client, "FIN");
 				}
 			} catch (Exception e) {
-				ExceptionAppeared(this, e);
 				RemoveClient(state.Client, e.Message);
 			}
 		}
@@ -175,8 +165,6 @@ namespace NF {
 		#endregion
 
 		#region EVENTHANDLER
-
-		private void OnExceptionAppeared(TCPServer server, Exception ex){}
 
 		private void OnConnected(TCPServer server, TcpClient client, string info){}
 

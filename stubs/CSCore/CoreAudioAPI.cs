@@ -12,7 +12,7 @@ namespace CSCore.CoreAudioAPI
 
     public enum DeviceState { Active = 1 }
 
-    public enum AudioSessionState { AudioSessionStateInactive, AudioSessionStateActive }
+    public enum AudioSessionState { AudioSessionStateActive }
 
     /// <summary>
     /// The devices and sessions live as long as the program, so disposing them frees nothing.
