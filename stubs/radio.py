@@ -10,7 +10,9 @@ from decimal import Decimal as D
 
 Q5 = D('0.00001')
 # A few frequencies carry a signal; the value is the LM level (lower is stronger).
-SIGNALS = {D('145.5'): 87, D('118.1'): 73, D('446.00625'): 100}
+SIGNALS = {D('145.5'): 87, D('118.1'): 73, D('446.00625'): 100, D('439.4125'): 80}
+# Signals that are digital: the system (the MD digit: 7 DMR), its colour code and the data DK reads.
+DIGITAL = {D('439.4125'): dict(system='7', cc='01', data='TG 2350 ID 2341234')}
 TONES = {D('145.5'): ('14', '023')}  # CTCSS code and DCS code a signal carries, found by a tone search
 STEP_TIME = 0.1  # seconds per channel while a search or scan runs
 
@@ -21,7 +23,7 @@ def mem(name, freq, step, md, mp='0'):
 
 S = dict(
     power=False, where='VFA', vfo={v: dict(freq=D('145.5'), step=D('12.5'), md='0F0') for v in 'ABZ'},
-    ifw='3', ag=15, sq='2', lq=10, nq=10, ci='0', cn='00', di='0', ds='000',
+    ifw='3', ag=15, sq='2', lq=10, nq=10, ox=0, ci='0', cn='00', di='0', ds='000',
     rn='00012345', vr='2205A', model='AR-DV1', trn=dict(mc=1, mcc=234, mnc=14, cc=1),
     banks=['LOCAL', 'AIRBAND', '', 'PMR'] + [''] * 36,
     mems={(0, 0): mem('2M CALL', '145.5', '12.5', '0F0'), (0, 1): mem('GB3 RPT', '145.775', '12.5', '0F0'),
@@ -65,16 +67,26 @@ def search_freq(b, idx): return (b['lo'] + idx * exact(b['step'])).quantize(Q5)
 
 
 def level(freq):
-    """LM level and whether the squelch opens for it."""
+    """LM level and whether the squelch opens for it (always while the monitor, OX1, is on)."""
     lm = SIGNALS.get(freq, 120)
     sig = 120 - lm
-    return lm, sig > {'2': S['lq'], '1': S['nq']}.get(S['sq'], 0)
+    return lm, bool(S['ox']) or sig > {'2': S['lq'], '1': S['nq']}.get(S['sq'], 0)
+
+
+def decoded():
+    """The digital signal being received and decoded now (open squelch, a digital mode that is
+    Auto or that signal's system), else None."""
+    c = current()
+    d = DIGITAL.get(c['freq'])
+    return d if d and level(c['freq'])[1] and c['md'][1] in ('0', d['system']) else None
 
 
 def status():
     c = current()
     lm, busy = level(c['freq'])
-    line = '20RX %s RF%s ST%s MD0%s LM%03d%d' % (S['where'], f10(c['freq']), st6(c['step']), c['md'][1:], lm, busy)
+    d = decoded()  # MD's first digit is the system detected; busy status 3 is busy digital
+    line = '20RX %s RF%s ST%s MD%s%s LM%03d%d' % (S['where'], f10(c['freq']), st6(c['step']), d['system'] if d else '0',
+                                                  c['md'][1:], lm, 3 if d else busy)
     return line + (' TT' + c['name'].ljust(12) if c['name'] is not None else '')
 
 
@@ -257,6 +269,12 @@ def h_pr(c):
     return ['21PR%02d%02d %s' % (b, i, f10(f)) for i, f in enumerate(S['passes'].get(b, []))] + ['20PR%02d' % b]
 
 
+def h_digital(c):
+    """CC: the colour code at 7-8; DK: the decoded data. Blank when no digital signal is decoded."""
+    d = decoded() or dict(cc='  ', data='')
+    return ['20CC   ' + d['cc'] if c[:2] == 'CC' else '20DK' + d['data']]
+
+
 def h_dt(c):
     return [datetime.datetime.now().strftime('20DT%y%m%d%H%M')]
 
@@ -274,11 +292,12 @@ HANDLERS = {
     'CN': h_cn, 'DS': h_ds, 'FR': setting('fr', 2), 'DL': setting('dl', 3), 'DT': h_dt,
     'RN': lambda c: ['20RN' + S['rn']], 'VR': lambda c: ['20VR' + S['vr']], 'WI': lambda c: ['20AOR ' + S['model']],
     'MW': h_mw, 'MA': h_ma, 'MX': h_mx, 'MQ': h_mq, 'MB': h_mb, 'MR': h_mr, 'MS': h_ms, 'MM': lambda c: ['20'],
-    'PR': h_pr, 'SR': h_sr, 'SE': h_se, 'SS': h_ss, 'MG': h_mg, 'SG': h_mg, 'BK': h_bk, 'CC': lambda c: ['20CC     '],
+    'PR': h_pr, 'SR': h_sr, 'SE': h_se, 'SS': h_ss, 'MG': h_mg, 'SG': h_mg, 'BK': h_bk, 'CC': h_digital,
+    'DK': h_digital, 'OX': setting('ox', 1),
     '`T': h_trn,
 }
 # Settings the program sends but never reads back.
-for k in ('RE', 'RT', 'LT', 'LC', 'CM', 'VQ', 'DJ', 'OX', 'EX'): HANDLERS[k] = lambda c: ['20']
+for k in ('RE', 'RT', 'LT', 'LC', 'CM', 'VQ', 'DJ', 'EX'): HANDLERS[k] = lambda c: ['20']
 
 
 def handle(cmd):
