@@ -1,6 +1,7 @@
 // Stands in for the CSCore audio library (CSCore.CoreAudioAPI: the PC's sound devices and their
 // audio sessions). The PC has one recording and one playback device, each with one active session
-// whose master volume is kept and whose peak meter shows what the WinSound stand-in last recorded.
+// whose master volume is kept (the WinSound recorder stand-in scales what it records by it) and
+// whose peak meter shows what that recorder last recorded.
 using System;
 using System.Collections.Generic;
 

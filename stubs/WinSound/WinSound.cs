@@ -1,6 +1,7 @@
 // Stands in for the WinSound library (Recorder: wave-in capture from a named sound card;
 // WaveFile: writing PCM to .wav files). The sound card is the CSCore stand-in's recording device:
-// it records a steady 440 Hz tone at the asked format and rate.
+// it records a steady 440 Hz tone at the asked format and rate, scaled by the master volume of
+// that device's session (the capture gain), as a sound card does.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -30,11 +31,12 @@ namespace WinSound
                 throw new ArgumentException("No recording device named " + waveInDeviceName);
             }
             AudioMeterInformation meter = device.Session.QueryInterface<AudioMeterInformation>();
+            SimpleAudioVolume gain = device.Session.QueryInterface<SimpleAudioVolume>();
             ManualResetEvent stop = stopSignal = new ManualResetEvent(false);
             int bytesPerSample = bitsPerSample / 8;
             int frameSize = bytesPerSample * channels;
             double bufferSeconds = (double)bufferSize / (samplesPerSecond * frameSize);
-            const double amplitude = 0.3;
+            const double tone = 0.3;  // the tone's level at full gain
             Started = true;
             new Thread(() =>
             {
@@ -42,6 +44,7 @@ namespace WinSound
                 long frame = 0;
                 for (int n = 1; !stop.WaitOne(Math.Max(0, (int)(n * bufferSeconds * 1000 - clock.ElapsedMilliseconds))); n++)
                 {
+                    double amplitude = tone * gain.MasterVolume;
                     byte[] data = new byte[bufferSize - bufferSize % frameSize];
                     for (int i = 0; i < data.Length; i += frameSize, frame++)
                     {
