@@ -1,7 +1,11 @@
 // Stands in for Microsoft.Office.Interop.Excel (the Excel automation interop), only the members
 // ExportMems calls. Excel itself is not here: the workbook is kept in a ClosedXML workbook and
-// SaveAs writes a real .xlsx through ClosedXML. Showing Excel (Visible, UserControl) does nothing.
+// SaveAs writes a real .xlsx through ClosedXML. Showing Excel (Visible = true) saves each open
+// workbook to a new .xlsx in the temp folder, in place of a window, and writes its path to the
+// program's log; UserControl does nothing.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using ClosedXML.Excel;
 
 namespace Microsoft.Office.Interop.Excel
@@ -12,16 +16,36 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Application
     {
-        public bool Visible { get; set; }
+        bool visible;
         public bool UserControl { get; set; }
         public Workbooks Workbooks { get; } = new Workbooks();
+
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                if (!value) return;
+                for (int i = 0; i < Workbooks.open.Count; i++)
+                {
+                    string file = Path.Combine(Path.GetTempPath(), "Book" + (i + 1) + "-" + DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".xlsx");
+                    Workbooks.open[i].book.SaveAs(file);
+                    SharedF.SharedFuncs.AddToLog("Excel shows the workbook, saved as " + file);
+                }
+            }
+        }
     }
 
     public class Workbooks
     {
+        internal readonly List<Workbook> open = new List<Workbook>();
+
         public Workbook Add(object Template)
         {
-            return new Workbook();
+            Workbook wb = new Workbook();
+            open.Add(wb);
+            return wb;
         }
     }
 
