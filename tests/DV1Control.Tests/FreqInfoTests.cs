@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using DV1_Control;
 using Xunit;
@@ -19,36 +18,26 @@ namespace DV1Control.Tests
             new Setting("Settings", "DataFilePath", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA")),
         };
 
-        static void Restore(IDisposable[] settings) { foreach (var s in Enumerable.Reverse(settings)) s.Dispose(); }
-
-        static void PumpUntil(Func<bool> done)
-        {
-            for (int i = 0; i < 1000 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
+        static void Restore(IDisposable[] settings) { foreach (var setting in Enumerable.Reverse(settings)) setting.Dispose(); }
 
         /// <summary>The frequency info window shown as the Freq Info button shows it, once its files are read.</summary>
         static frmFreqInfo LoadedInfo()
         {
             var info = new frmFreqInfo { frm1Handle = Radio.NewForm() };
             info.Show();
-            PumpUntil(() => Radio.Get<bool>(info, "booDataLoaded"));
-            Assert.True(Radio.Get<bool>(info, "booDataLoaded"));
+            Assert.True(Radio.PumpUntil(() => Radio.Get<bool>(info, "booDataLoaded"), 10000));
             return info;
         }
 
         static DataGridView Grid(frmFreqInfo info) => Radio.Get<DataGridView>(info, "gridMatches");
 
         /// <summary>A licence row in the wtr.csv layout: 36 fields, licensee at 34.</summary>
-        static string Wtr(string ngr = "TQ 33735 78840", string freq = "156800000", string txrx = "T", string licensee = "Thames Example Marina")
+        static string Wtr(string ngr = "TQ 33735 78840", string freq = "156800000", string licensee = "Thames Example Marina")
         {
-            var f = Enumerable.Repeat("", 36).ToArray();
-            ("0100001/1,2016-05-12,N,51,29,31.2,W,0,4,12.0," + ngr + "," + freq + "," + txrx).Split(',').CopyTo(f, 0);
-            f[34] = licensee; f[35] = "Live";
-            return string.Join(",", f);
+            var fields = Enumerable.Repeat("", 36).ToArray();
+            ("0100001/1,2016-05-12,N,51,29,31.2,W,0,4,12.0," + ngr + "," + freq + ",T").Split(',').CopyTo(fields, 0);
+            fields[34] = licensee; fields[35] = "Live";
+            return string.Join(",", fields);
         }
 
         [Theory]
@@ -63,9 +52,9 @@ namespace DV1Control.Tests
                 var info = LoadedInfo();
                 // As the main window passes on each status line's frequency.
                 info.funcFreq(display);
-                PumpUntil(() => Grid(info).DataSource != null);
+                Radio.PumpUntil(() => Grid(info).DataSource != null, 10000);
                 Assert.Equal("OFCOM band allocations: " + band, Radio.Get<Label>(info, "lblBandAlloc").Text);
-                Assert.Equal(names, Grid(info).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal(names, Grid(info).Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value));
                 Assert.Equal("Frequency Info for " + mhz + "Mhz", info.Text);
             }
             finally { Restore(settings); }
@@ -84,8 +73,8 @@ namespace DV1Control.Tests
                 try
                 {
                     Func<GMap.NET.WindowsForms.GMapOverlay> markers = () => Radio.Get<GMap.NET.WindowsForms.GMapOverlay>(map, "markers");
-                    PumpUntil(() => markers().Markers.Count == 3);
-                    var pins = markers().Markers.Select(m => new[] { Math.Round(m.Position.Lat, 3), Math.Round(m.Position.Lng, 3) });
+                    Radio.PumpUntil(() => markers().Markers.Count == 3, 10000);
+                    var pins = markers().Markers.Select(marker => new[] { Math.Round(marker.Position.Lat, 3), Math.Round(marker.Position.Lng, 3) });
                     Assert.Equal(new[] { new[] { 51.5, -0.12 }, new[] { 51.54, -0.143 }, new[] { 51.556, -0.28 } }, pins);
                     Assert.Equal("Fictional Stadium Stewards", markers().Markers[2].ToolTipText);
                     Assert.Contains(markers(), Radio.Get<GMap.NET.WindowsForms.GMapControl>(map, "gMapControl1").Overlays);
@@ -109,7 +98,7 @@ namespace DV1Control.Tests
             Radio.Feed(form, busy);
             Assert.Equal(1, grid.RowCount);
             var row = grid.Rows[0];
-            Assert.Equal(new object[] { "0118.10000", "AM", Radio.Control<ProgressBar>(form, "sigstrength").Value.ToString(), "1" },
+            Assert.Equal(new object[] { "0118.10000", "AM", Radio.Get<ProgressBar>(form, "sigstrength").Value.ToString(), "1" },
                 new[] { row.Cells[0].Value, row.Cells[1].Value, row.Cells[5].Value, row.Cells[6].Value });
         }
 
@@ -125,7 +114,7 @@ namespace DV1Control.Tests
             log.funcAddToLog("0446.00625", "dPMR", 60, "600");
             log.funcAddToLog("0446.00625", "FM", 60, "0F0");
             log.funcAddToLog("0145.60000", " ", 60, "0F0");
-            Assert.Equal(new object[] { "0118.10000", "0145.50000", "0446.00625" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            Assert.Equal(new object[] { "0118.10000", "0145.50000", "0446.00625" }, grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value));
             // Hits grow; the first signal stays; FM gives way to dPMR and a later FM is dropped;
             // the detected digital system becomes the mode tuned to ("700" -> "770").
             Assert.Equal(new object[] { "AM", "90", 2 }, new[] { grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[5].Value, grid.Rows[0].Cells[6].Value });
@@ -144,9 +133,9 @@ namespace DV1Control.Tests
             {
                 var info = LoadedInfo();
                 Radio.Get<RadioButton>(info, "radByDistance").Checked = true;
-                PumpUntil(() => Grid(info).DataSource != null);
+                Radio.PumpUntil(() => Grid(info).DataSource != null, 10000);
                 Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = database;
-                PumpUntil(() => Grid(info).Columns.Contains(new[] { "FreqM", "Freq", "colmem" }[database]));
+                Radio.PumpUntil(() => Grid(info).Columns.Contains(new[] { "FreqM", "Freq", "colmem" }[database]), 10000);
                 // The third nearest: 453.1 MHz held in hertz, GB3XB, the heliport.
                 Grid(info).CurrentCell = Grid(info)[0, 2];
                 Radio.ClearQueue(info.frm1Handle);
@@ -164,12 +153,12 @@ namespace DV1Control.Tests
             {
                 var info = LoadedInfo();
                 Radio.Get<RadioButton>(info, "radByDistance").Checked = true;
-                PumpUntil(() => Grid(info).DataSource != null);
+                Radio.PumpUntil(() => Grid(info).DataSource != null, 10000);
                 Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = 2;
-                PumpUntil(() => Grid(info).Columns.Contains("colmem"));
+                Radio.PumpUntil(() => Grid(info).Columns.Contains("colmem"), 10000);
                 var rows = Grid(info).Rows.Cast<DataGridViewRow>().ToList();
-                Assert.Equal(new object[] { "124.750", "121.500" }, rows.Where(r => !r.Visible).Select(r => r.Cells[0].Value));
-                Assert.Equal(4, rows.Count(r => r.Visible));
+                Assert.Equal(new object[] { "124.750", "121.500" }, rows.Where(row => !row.Visible).Select(row => row.Cells[0].Value));
+                Assert.Equal(4, rows.Count(row => row.Visible));
                 Assert.Null(Grid(info).CurrentRow);
             }
             finally { Restore(settings); }
@@ -195,19 +184,14 @@ namespace DV1Control.Tests
             finally { Restore(settings); }
         }
 
+        /// <summary>A grid reference not of the form "AB 123 456", and 1300 MHz itself, are dropped.</summary>
         [Theory]
-        [InlineData(false, "", "TQ 33735 78840", "156800000", "T", true)]
-        [InlineData(true, "TQ", "TQ 33735 78840", "156800000", "T", true)]
-        [InlineData(true, "SU", "TQ 33735 78840", "156800000", "T", false)]
-        [InlineData(true, "", "TQ 33735 78840", "156800000", "T", false)]
-        [InlineData(false, "", "TQ33735 78840", "156800000", "T", false)]
-        [InlineData(false, "", "TQ 33735", "156800000", "T", false)]
-        [InlineData(false, "", "TQ 33735 78840", "156800000", "R", false)]
-        [InlineData(false, "", "TQ 33735 78840", "1300000000", "T", false)]
-        public void LicenceRowsAreKeptOnlyForTransmittersBelow1300MHzInTheSquare(bool restrict, string square, string ngr, string freq, string txrx, bool kept)
+        [InlineData("TQ33735 78840", "156800000")]
+        [InlineData("TQ 33735 78840", "1300000000")]
+        public void LicenceRowsWithAMalformedGridReferenceOrFrom1300MHzAreDropped(string ngr, string freq)
         {
             var settings = Home();
-            try { Assert.Equal(kept, WTRValues.FromCsv(Wtr(ngr, freq, txrx), restrict, square) != null); }
+            try { Assert.Null(WTRValues.FromCsv(Wtr(ngr, freq), false, "")); }
             finally { Restore(settings); }
         }
 

@@ -1,10 +1,6 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DV1_Control;
 using Xunit;
@@ -15,37 +11,13 @@ namespace DV1Control.Tests
     {
         const string Guard = "21MX0102 MP1 RF0121.50000 ST008.33 MD0F1 TTGUARD";
 
-        /// <summary>
-        /// A main window with the memory-bank rows, the bank combo binding and the memory grid
-        /// columns that Form1_Load makes (Load itself waits for the radio in a modal dialog).
-        /// </summary>
-        static Form1 NewForm()
-        {
-            var form = Radio.NewForm();
-            for (int i = 0; i < 40; i++) form.dtaMembanks.Rows.Add(i, "", true, i.ToString().PadLeft(2, '0') + ": ");
-            form.comboMemBank.DataSource = form.dtaMembanks;
-            form.comboMemBank.ValueMember = "bank";
-            form.comboMemBank.DisplayMember = "banknamecombo";
-            var grid = Radio.Control<DataGridView>(form, "gridMemories");
-            grid.AutoGenerateColumns = false;
-            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "name", HeaderText = "Name" });
-            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "freq", HeaderText = "Freq" });
-            grid.Columns.Add(new DataGridViewComboBoxColumn { DataPropertyName = "mode", HeaderText = "Mode", DisplayMember = "ModeName", ValueMember = "ModeCode", DataSource = new ArrayList { new ldMode("FM", "F0"), new ldMode("AM", "F1") } });
-            grid.Columns.Add(new DataGridViewCheckBoxColumn { DataPropertyName = "pass", HeaderText = "Pass" });
-            grid.Columns.Add(new DataGridViewComboBoxColumn { DataPropertyName = "step", HeaderText = "Step", Items = { "008.33", "012.50", "025.00" } });
-            grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = "mem", HeaderText = "Mem", Visible = false });
-            grid.Columns.Add(new DataGridViewButtonColumn { HeaderText = "Tune", Text = "Tune", UseColumnTextForButtonValue = true });
-            Assert.NotEqual(IntPtr.Zero, form.Handle);
-            return form;
-        }
-
-        static string[] Rows(Form1 form) => form.dtaMemchans.Select("", "bank, mem").Select(r => string.Join("|", r.ItemArray.Take(7))).ToArray();
+        static string[] Rows(Form1 form) => form.dtaMemchans.Select("", "bank, mem").Select(row => string.Join("|", row.ItemArray.Take(7))).ToArray();
 
         /// <summary>Types into a memory-grid cell and ends the edit, as a user does.</summary>
-        static bool EditCell(Form1 form, int col, int row, string text)
+        static bool EditCell(Form1 form, int column, int row, string text)
         {
-            var grid = Radio.Control<DataGridView>(form, "gridMemories");
-            grid.CurrentCell = grid[col, row];
+            var grid = Radio.Get<DataGridView>(form, "gridMemories");
+            grid.CurrentCell = grid[column, row];
             grid.BeginEdit(true);
             grid.EditingControl.Text = text;
             return grid.EndEdit();
@@ -54,12 +26,12 @@ namespace DV1Control.Tests
         [Fact]
         public void BankListingFillsTheBankAndChannelTables()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, "20MW01 TTAIRBAND     ", Guard, "20MX01", "20MX39");
             Assert.Equal("01: AIRBAND     ", form.dtaMembanks.Rows[1]["banknamecombo"]);
             Assert.Equal("1|2|GUARD|0121.50000|F1|True|008.33", Rows(form)[52]);
-            Assert.Equal("[01] AIRBAND", Radio.Control<ListView>(form, "listbanksscan").Items[0].Text);
-            Assert.True(Radio.Control<Button>(form, "butMemMan").Enabled);
+            Assert.Equal("[01] AIRBAND", Radio.Get<ListView>(form, "listbanksscan").Items[0].Text);
+            Assert.True(Radio.Get<Button>(form, "butMemMan").Enabled);
             Assert.True(Radio.Get<bool>(form, "booMemValid"));
         }
 
@@ -67,13 +39,13 @@ namespace DV1Control.Tests
         [InlineData(0, "GUARD 2", "MX0102 MP1 RF0121.50000 ST008.33 MD0F1 TTGUARD 2\r")]
         [InlineData(1, "121.6", "MX0102 MP1 RF0121.60000 ST008.33 MD0F1 TTGUARD\r")]
         [InlineData(2, "FM", "MX0102 MP1 RF0121.50000 ST008.33 MD0F0 TTGUARD\r")]
-        public void GridEditQueuesTheChannelForTheRadio(int col, string typed, string sent)
+        public void GridEditQueuesTheChannelForTheRadio(int column, string typed, string sent)
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, Guard);
             form.comboMemBank.SelectedIndex = 1;
             Radio.ClearQueue(form);
-            Assert.True(EditCell(form, col, 2, typed));
+            Assert.True(EditCell(form, column, 2, typed));
             Assert.Equal(new[] { sent }, Radio.Queued(form));
         }
 
@@ -82,7 +54,7 @@ namespace DV1Control.Tests
         [InlineData("")]
         public void FrequencyCellRefusesTextAndSendsNoBlankChannel(string typed)
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, Guard);
             form.comboMemBank.SelectedIndex = 1;
             Radio.ClearQueue(form);
@@ -94,20 +66,20 @@ namespace DV1Control.Tests
         [Fact]
         public void TuneButtonRecallsTheChannel()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             form.comboMemBank.SelectedIndex = 3;
             Radio.ClearQueue(form);
-            Radio.Call(form, "gridMemories_CellContentClick", Radio.Control<DataGridView>(form, "gridMemories"), new DataGridViewCellEventArgs(6, 7));
+            Radio.Call(form, "gridMemories_CellContentClick", Radio.Get<DataGridView>(form, "gridMemories"), new DataGridViewCellEventArgs(6, 7));
             Assert.Equal(new[] { "MR0307\r" }, Radio.Queued(form));
         }
 
         [Fact]
         public void BankNameBoxRenamesTheBank()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             form.comboMemBank.SelectedIndex = 1;
             Radio.ClearQueue(form);
-            Radio.Control<TextBox>(form, "txtBankName").Text = " AIR UK ";
+            Radio.Get<TextBox>(form, "txtBankName").Text = " AIR UK ";
             Radio.Call(form, "txtBankName_Validating", form, new System.ComponentModel.CancelEventArgs());
             Assert.Equal(new[] { "MW01 TTAIR UK\r", "*REG*MM2\r" }, Radio.Queued(form));
             Assert.Equal("01: AIR UK", form.dtaMembanks.Rows[1]["banknamecombo"]);
@@ -119,7 +91,7 @@ namespace DV1Control.Tests
         public void BankNameIsTakenAsTwelvePaddedCharacters(string reply, string name)
         {
             // A reply cut short of the 12 characters is dropped, leaving the bank as it was.
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, reply);
             Assert.Equal(name, form.dtaMembanks.Rows[3]["bankname"]);
         }
@@ -128,7 +100,7 @@ namespace DV1Control.Tests
         public void ChannelMatchingTwoRowsShowsProblemAndUpdatesNeither()
         {
             // Mono's Insert then Delete in the memory manager can leave two rows for one slot.
-            var form = NewForm();
+            var form = Radio.NewForm();
             form.dtaMemchans.Rows.Add(1, 2, "", "", "", false, "", false, false);
             using (var dialogs = new Dialogs())
             {
@@ -140,10 +112,10 @@ namespace DV1Control.Tests
 
         static MemManager NewManager(Form1 form)
         {
-            var mm = new MemManager { frm1Handle = form };
-            Radio.Call(mm, "MemManager_Load", mm, EventArgs.Empty);
-            Assert.NotEqual(IntPtr.Zero, mm.Handle);
-            return mm;
+            var manager = new MemManager { frm1Handle = form };
+            Radio.Call(manager, "MemManager_Load", manager, EventArgs.Empty);
+            _ = manager.Handle;
+            return manager;
         }
 
         /// <summary>
@@ -152,31 +124,31 @@ namespace DV1Control.Tests
         /// </summary>
         static string[] WrittenByManager(Form1 form)
         {
-            for (int i = 0; i < 1000 && !Radio.Queued(form).Contains("*REG*MM3\r"); i++) { Application.DoEvents(); Thread.Sleep(10); }
-            var sent = Radio.Queued(form).Select(c => c.TrimEnd('\r')).ToArray();
+            Radio.PumpUntil(() => Radio.Queued(form).Contains("*REG*MM3\r"), 10000);
+            var sent = Radio.Queued(form).Select(command => command.TrimEnd('\r')).ToArray();
             Radio.ClearQueue(form);
-            for (int i = 0; i < 100; i++) { Application.DoEvents(); Thread.Sleep(10); }
+            Radio.PumpUntil(() => false, 1000);
             return sent;
         }
 
         [Fact]
         public void ManagerDeleteMovesLaterChannelsUpAndWritesThemToTheRadio()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, "20MW01 TTAIRBAND     ", "21MX0100 MP0 RF0118.10000 ST008.33 MD0F1 TTTOWER", Guard);
-            var mm = NewManager(form);
-            Radio.Get<TabControl>(mm, "tabBanks").SelectedIndex = 1;
-            Radio.Call(mm, "MemManager_Activated", mm, EventArgs.Empty);
-            var grid = Radio.Get<DataGridView>(mm, "bankGrid");
-            Assert.NotEqual(IntPtr.Zero, grid.Handle);
+            var manager = NewManager(form);
+            Radio.Get<TabControl>(manager, "tabBanks").SelectedIndex = 1;
+            Radio.Call(manager, "MemManager_Activated", manager, EventArgs.Empty);
+            var grid = Radio.Get<DataGridView>(manager, "bankGrid");
+            _ = grid.Handle;
             // The grid shows the mode's name, and the table keeps its code.
             Assert.Equal("AM", grid.Rows[2].Cells["mode"].FormattedValue);
             grid.Rows[0].Selected = true;
-            Radio.Call(mm, "MItemDel_Click", mm, EventArgs.Empty);
+            Radio.Call(manager, "MItemDel_Click", manager, EventArgs.Empty);
             Radio.ClearQueue(form);
-            Radio.Call(mm, "butWriteToRadio_Click", mm, EventArgs.Empty);
+            Radio.Call(manager, "butWriteToRadio_Click", manager, EventArgs.Empty);
             var sent = WrittenByManager(form);
-            Assert.Equal(new[] { "MX0101 MP1 RF0121.50000 ST008.33 MD0F1 TTGUARD" }, sent.Where(c => c.StartsWith("MX")));
+            Assert.Equal(new[] { "MX0101 MP1 RF0121.50000 ST008.33 MD0F1 TTGUARD" }, sent.Where(command => command.StartsWith("MX")));
             Assert.Contains("MQ0100", sent);
             Assert.Equal("1|1|GUARD|0121.50000|F1|True|008.33", Rows(form)[51]);
         }
@@ -184,17 +156,17 @@ namespace DV1Control.Tests
         [Fact]
         public void BackupThenRestoreGivesTheSameRowsAndWritesThemToTheRadio()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, "20MW01 TTAIRBAND     ", Guard);
-            var mm = NewManager(form);
+            var manager = NewManager(form);
             var before = Rows(form);
             string file = Path.Combine(Path.GetTempPath(), "memtest-" + Guid.NewGuid() + ".dv1");
-            using (new Dialogs(file)) Radio.Call(mm, "butBackup_Click", mm, EventArgs.Empty);
+            using (new Dialogs(file)) Radio.Call(manager, "butBackup_Click", manager, EventArgs.Empty);
             form.dtaMemchans.Rows[52]["name"] = "CHANGED";
             Radio.ClearQueue(form);
             using (new Dialogs(file))
             {
-                Radio.Call(mm, "butRestore_Click", mm, EventArgs.Empty);
+                Radio.Call(manager, "butRestore_Click", manager, EventArgs.Empty);
                 Assert.Equal(new[] { "MW00 TT", "MW01 TTAIRBAND", "*REG*MM2", "MX0102 MP1 RF0121.50000 ST008.33 MD0F1 TTGUARD", "*REG*MM3" }, WrittenByManager(form));
             }
             File.Delete(file);
@@ -204,14 +176,14 @@ namespace DV1Control.Tests
         [Fact]
         public void CsvExportWritesTheChosenBanksChannels()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, "20MW01 TTAIRBAND     ", "21MX0100 MP0 RF0118.10000 ST008.33 MD0F1 TTTOWER", Guard);
-            var ex = new ExportMems { frm1Handle = form };
-            Radio.Call(ex, "ExportMems_Load", ex, EventArgs.Empty);
-            Radio.Get<ListView>(ex, "listBanks").Items[1].Checked = true;
-            Radio.Get<ComboBox>(ex, "cmbExportFormat").SelectedIndex = 2;
+            var export = new ExportMems { frm1Handle = form };
+            Radio.Call(export, "ExportMems_Load", export, EventArgs.Empty);
+            Radio.Get<ListView>(export, "listBanks").Items[1].Checked = true;
+            Radio.Get<ComboBox>(export, "cmbExportFormat").SelectedIndex = 2;
             string file = Path.Combine(Path.GetTempPath(), "memtest-" + Guid.NewGuid() + ".csv");
-            using (new Dialogs(file)) Radio.Call(ex, "butExport_Click", ex, EventArgs.Empty);
+            using (new Dialogs(file)) Radio.Call(export, "butExport_Click", export, EventArgs.Empty);
             Assert.Equal(new[] { "\"AIRBAND\",\"00\",\"TOWER\",\"0118.10000\",\"AM\"", "\"AIRBAND\",\"02\",\"GUARD\",\"0121.50000\",\"AM\"" }, File.ReadAllLines(file));
             File.Delete(file);
         }
@@ -219,12 +191,12 @@ namespace DV1Control.Tests
         [Fact]
         public void ExportWithNoFormatSaysSoAndWritesNothing()
         {
-            var form = NewForm();
-            var ex = new ExportMems { frm1Handle = form };
-            Radio.Call(ex, "ExportMems_Load", ex, EventArgs.Empty);
+            var form = Radio.NewForm();
+            var export = new ExportMems { frm1Handle = form };
+            Radio.Call(export, "ExportMems_Load", export, EventArgs.Empty);
             using (var dialogs = new Dialogs())
             {
-                Radio.Call(ex, "butExport_Click", ex, EventArgs.Empty);
+                Radio.Call(export, "butExport_Click", export, EventArgs.Empty);
                 Assert.Equal(new[] { "No Export Format Selected" }, dialogs.Messages);
             }
         }
@@ -237,14 +209,14 @@ namespace DV1Control.Tests
             add.txtMemtag.Text = tag;
             add.comboMemBank.DataSource = form.dtaMembanks;
             add.comboMemBank.DisplayMember = "banknamecombo";
-            Assert.NotEqual(IntPtr.Zero, add.Handle);
+            _ = add.Handle;
             return add;
         }
 
         [Fact]
         public void AddMemoryWritesTheNextFreeChannel()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, "21MX0100 MP0 RF0118.10000 ST008.33 MD0F1 TTTOWER", "21MX0101 MP0 RF0119.72500 ST008.33 MD0F1 TTAPP");
             Radio.ClearQueue(form);
             var add = NewAddMem(form, "CITY APP");
@@ -258,7 +230,7 @@ namespace DV1Control.Tests
         [Fact]
         public void AddMemoryRefusesATagOverTwelveCharacters()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.ClearQueue(form);
             var add = NewAddMem(form, "EXAMPLE CITY APPROACH");
             add.comboMemBank.SelectedIndex = 1;
@@ -269,39 +241,5 @@ namespace DV1Control.Tests
             }
             Assert.Empty(Radio.Queued(form));
         }
-    }
-
-    /// <summary>
-    /// Answers the modal dialogs the code opens, from a timer that runs inside their modal loop: a
-    /// file dialog (Mono's own) gets the next path, a message box is noted and its first button
-    /// pressed.
-    /// </summary>
-    sealed class Dialogs : IDisposable
-    {
-        const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-        public readonly List<string> Messages = new List<string>();
-
-        public Dialogs(params string[] paths)
-        {
-            var next = new Queue<string>(paths);
-            timer.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
-                if (f?.GetType().GetField("owner", All)?.GetValue(f) is FileDialog fd)
-                {
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", All).GetValue(fd)).Text = next.Dequeue();
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", All).GetValue(fd)).PerformClick();
-                }
-                else if (f?.GetType().Name == "MessageBoxForm")
-                {
-                    Messages.Add((string)f.GetType().GetField("msgbox_text", All).GetValue(f));
-                    ((Button[])f.GetType().GetField("buttons", All).GetValue(f)).First(b => b != null).PerformClick();
-                }
-            };
-            timer.Start();
-        }
-
-        public void Dispose() => timer.Dispose();
     }
 }

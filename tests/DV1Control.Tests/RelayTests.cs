@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using DV1_Control;
 using NF;
@@ -21,43 +19,31 @@ namespace DV1Control.Tests
     {
         static int FreePort()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
             return port;
         }
 
-        /// <summary>Pumps the message loop (the status lines come by BeginInvoke) until done, for at most 5 s.</summary>
-        static void WaitFor(Func<bool> done)
+        static string ReadLine(TcpClient client)
         {
-            var clock = Stopwatch.StartNew();
-            while (!done())
+            var stream = client.GetStream();
+            stream.ReadTimeout = 5000;
+            var line = new StringBuilder();
+            while (!line.ToString().EndsWith("\r\n"))
             {
-                Assert.True(clock.ElapsedMilliseconds < 5000, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
+                int next = stream.ReadByte();
+                Assert.NotEqual(-1, next);
+                line.Append((char)next);
             }
+            return line.ToString();
         }
 
-        static string ReadLine(TcpClient c)
-        {
-            var s = c.GetStream();
-            s.ReadTimeout = 5000;
-            var sb = new StringBuilder();
-            while (!sb.ToString().EndsWith("\r\n"))
-            {
-                int b = s.ReadByte();
-                Assert.NotEqual(-1, b);
-                sb.Append((char)b);
-            }
-            return sb.ToString();
-        }
-
-        static void Write(TcpClient c, string text)
+        static void Write(TcpClient client, string text)
         {
             var bytes = Encoding.ASCII.GetBytes(text);
-            c.GetStream().Write(bytes, 0, bytes.Length);
+            client.GetStream().Write(bytes, 0, bytes.Length);
         }
 
         static ClientServer Link(Form1 form) => Radio.Get<ClientServer>(form, "frmClientServer");
@@ -94,12 +80,12 @@ namespace DV1Control.Tests
                 Assert.Equal("S", server.strXferMode);
                 Assert.Equal("C", client.strXferMode);
                 Assert.True(Link(client).booClientRadioConnected);
-                WaitFor(() => Clients(Link(server)) == 1);
+                Assert.True(Radio.PumpUntil(() => Clients(Link(server)) == 1, 5000));
 
                 Radio.Call(client, "butAM_Click", client, EventArgs.Empty);
                 // What the sender thread does with the head of the queue in client mode.
                 Link(client).funcSendonNetclient(Radio.Queued(client)[0]);
-                WaitFor(() => Radio.Queued(server).Count == 1);
+                Assert.True(Radio.PumpUntil(() => Radio.Queued(server).Count == 1, 5000));
                 Assert.Equal("MD0F1\r", Radio.Queued(server)[0]);
                 // The server leaves the polling to its clients.
                 Radio.Call(server, "whilebusy_Tick", server, EventArgs.Empty);
@@ -107,10 +93,10 @@ namespace DV1Control.Tests
 
                 // What com_DataReceived does with each radio line in server mode.
                 Link(server).funcSendonNetserver("20RX VFA RF0118.10000 ST008.33 MD0F1 LM0731" + "\r\n");
-                WaitFor(() => client.retcommands.Count == 1);
+                Assert.True(Radio.PumpUntil(() => client.retcommands.Count == 1, 5000));
                 Radio.Call(client, "processList_Tick", client, EventArgs.Empty);
-                Assert.Equal("0118.10000", Radio.Control<Label>(client, "freqDisplay").Text);
-                WaitFor(() => Status(Link(server)) == "Server: listening, 1 clients connected");
+                Assert.Equal("0118.10000", Radio.Get<Label>(client, "freqDisplay").Text);
+                Assert.True(Radio.PumpUntil(() => Status(Link(server)) == "Server: listening, 1 clients connected", 5000));
             });
         }
 
@@ -153,17 +139,17 @@ namespace DV1Control.Tests
                 Radio.Call(form, "mnuStartServer_Click", form, EventArgs.Empty);
                 using (var first = new TcpClient("127.0.0.1", port))
                 {
-                    WaitFor(() => Clients(cs) == 1);
+                    Assert.True(Radio.PumpUntil(() => Clients(cs) == 1, 5000));
                     Write(first, "AG1");
-                    WaitFor(() => Radio.Get<Dictionary<TcpClient, string>>(cs, "dicServerBuffers").Values.Contains("AG1"));
+                    Assert.True(Radio.PumpUntil(() => Radio.Get<Dictionary<TcpClient, string>>(cs, "dicServerBuffers").Values.Contains("AG1"), 5000));
                 }
-                WaitFor(() => Radio.Get<Dictionary<TcpClient, string>>(cs, "dicServerBuffers").Count == 0);
+                Assert.True(Radio.PumpUntil(() => Radio.Get<Dictionary<TcpClient, string>>(cs, "dicServerBuffers").Count == 0, 5000));
                 Assert.Equal(0, Clients(cs));
                 using (var second = new TcpClient("127.0.0.1", port))
                 {
-                    WaitFor(() => Clients(cs) == 1);
+                    Assert.True(Radio.PumpUntil(() => Clients(cs) == 1, 5000));
                     Write(second, "SQ\r\n");
-                    WaitFor(() => Radio.Queued(form).Count == 1);
+                    Assert.True(Radio.PumpUntil(() => Radio.Queued(form).Count == 1, 5000));
                     Assert.Equal("SQ\r", Radio.Queued(form)[0]);
                     cs.funcSendonNetserver("20SQ2\r\n");
                     Assert.Equal("20SQ2\r\n", ReadLine(second));
@@ -184,8 +170,8 @@ namespace DV1Control.Tests
                 Radio.Call(Link(form), "butStartClient_Click", Link(form), EventArgs.Empty);
                 listener.AcceptTcpClient().Close();
                 listener.Stop();
-                WaitFor(() => !Link(form).booClientRadioConnected);
-                WaitFor(() => Status(Link(form)) == "Client: waiting for server");
+                Assert.True(Radio.PumpUntil(() => !Link(form).booClientRadioConnected, 5000));
+                Assert.True(Radio.PumpUntil(() => Status(Link(form)) == "Client: waiting for server", 5000));
                 // The sender thread goes on handing commands over; they are dropped.
                 Link(form).funcSendonNetclient("RX\r");
             });
@@ -200,7 +186,7 @@ namespace DV1Control.Tests
                 links.Add(Link(client));
                 Radio.Call(client, "chkShowCSMenu_Click", client, EventArgs.Empty);
                 Radio.Call(Link(client), "butStartClient_Click", Link(client), EventArgs.Empty);
-                WaitFor(() => Status(Link(client)) == "Client: waiting for server 127.0.0.1:" + port);
+                Assert.True(Radio.PumpUntil(() => Status(Link(client)) == "Client: waiting for server 127.0.0.1:" + port, 5000));
                 Assert.False(Link(client).booClientRadioConnected);
 
                 var taken = new TcpListener(IPAddress.Loopback, port);
@@ -210,7 +196,7 @@ namespace DV1Control.Tests
                     var server = Radio.NewForm();
                     links.Add(Link(server));
                     Radio.Call(server, "mnuStartServer_Click", server, EventArgs.Empty);
-                    WaitFor(() => Status(Link(server)) == "Server: not running");
+                    Assert.True(Radio.PumpUntil(() => Status(Link(server)) == "Server: not running", 5000));
                     Link(server).funcSendonNetserver("20\r\n");
                 }
                 finally { taken.Stop(); }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using DV1_Control;
@@ -16,44 +15,14 @@ namespace DV1Control.Tests
         const string TwoM = "20SE01 SL0144.00000 SU0146.00000 ST012.50 MD0F0 TT2M      ";
         const string Pmr = "20SE02 SL0446.00625 SU0446.19375 ST012.50 MD0F0 TTPMR446  ";
 
-        /// <summary>
-        /// A main window with the bank-pass entries, link groups and scope bank table that
-        /// Form1_Load makes (Load itself also checks versions online and may show message boxes).
-        /// </summary>
-        static Form1 NewForm()
-        {
-            var form = Radio.NewForm();
-            var pass = Radio.Control<ComboBox>(form, "cmbBankPass");
-            for (int i = 0; i < 40; i++) pass.Items.Add(i.ToString().PadLeft(2, '0'));
-            for (int i = 0; i < 20; i++)
-            {
-                Radio.Control<ComboBox>(form, "cmbSearchBankLinks").Items.Add("Search Group " + i);
-                Radio.Control<ComboBox>(form, "cmbScanBankLinks").Items.Add("Search Group " + i);
-            }
-            for (int i = 0; i < 40; i++) form.dtaMembanks.Rows.Add(i, "", true, i.ToString().PadLeft(2, '0') + ": ");
-            foreach (string col in new[] { "From", "To", "Fromnum", "Tonum", "Tag", "Mode", "Step", "Stepnum" })
-                Radio.Get<FreqScope>(form, "frmFreqScope").dtSearch.Columns.Add(col);
-            return form;
-        }
-
-        /// <summary>Lets the UI thread run the invoked "Please wait" message until the flag is set.</summary>
-        static void PumpUntil(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         [Fact]
         public void SearchBankReplyFillsItsGridRowLinkListAndScopeTable()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, Pmr);
-            var row = Radio.Control<DataGridView>(form, "gridSeachbank").Rows[2];
-            Assert.Equal(new object[] { "PMR446", "0446.00625", "0446.19375", "012.50", "FM" }, Enumerable.Range(0, 5).Select(i => row.Cells[i].Value));
-            Assert.Equal("[02] PMR446 (446.00625Mhz to 446.19375Mhz)", Radio.Control<ListView>(form, "listBanks").Items[0].Text);
+            var row = Radio.Get<DataGridView>(form, "gridSeachbank").Rows[2];
+            Assert.Equal(new object[] { "PMR446", "0446.00625", "0446.19375", "012.50", "FM" }, Enumerable.Range(0, 5).Select(column => row.Cells[column].Value));
+            Assert.Equal("[02] PMR446 (446.00625Mhz to 446.19375Mhz)", Radio.Get<ListView>(form, "listBanks").Items[0].Text);
             var scope = Radio.Get<FreqScope>(form, "frmFreqScope").dtSearch.Rows[0];
             Assert.Equal(new object[] { "446.00625", "446.19375", "012.50" }, new[] { scope["Fromnum"], scope["Tonum"], scope["Stepnum"] });
         }
@@ -65,57 +34,53 @@ namespace DV1Control.Tests
         [InlineData("MARINE", "FM", false, null)]
         public void EditedSearchRowIsWrittenOnlyWhenComplete(string name, string mode, bool banksRead, string sent)
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Set(form, "booProgSearchValid", banksRead);
             Radio.Set(form, "booProgSearchDisplayed", true);
-            var grid = Radio.Control<DataGridView>(form, "gridSeachbank");
+            var grid = Radio.Get<DataGridView>(form, "gridSeachbank");
             object[] cells = { name, "0156.00000", "0162.02500", "025.00", mode };
-            for (int i = 0; i < 5; i++) grid.Rows[3].Cells[i].Value = cells[i];
+            for (int column = 0; column < 5; column++) grid.Rows[3].Cells[column].Value = cells[column];
             grid.CurrentCell = grid[0, 3];
             Radio.Call(form, "gridSeachbank_CellEndEdit", grid, new DataGridViewCellEventArgs(0, 3));
             Assert.Equal(sent == null ? new string[0] : new[] { sent }, Radio.Queued(form));
             if (sent != null)
             {
                 Assert.True(Radio.Get<List<SendClass>>(form, "sendCommands")[0].wait2030);
-                Assert.Equal("[03] MARINE (156Mhz to 162.025Mhz)", Radio.Control<ListView>(form, "listBanks").Items[3].Text);
+                Assert.Equal("[03] MARINE (156Mhz to 162.025Mhz)", Radio.Get<ListView>(form, "listBanks").Items[3].Text);
             }
         }
 
         [Fact]
         public void SearchButtonStartsTheBankAndTheStatusNamesIt()
         {
-            var form = NewForm();
-            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            var form = Radio.NewForm();
             Radio.Feed(form, Air, TwoM);
-            var grid = Radio.Control<DataGridView>(form, "gridSeachbank");
+            var grid = Radio.Get<DataGridView>(form, "gridSeachbank");
             Radio.Call(form, "gridSeachbank_CellContentClick", grid, new DataGridViewCellEventArgs(5, 1));
             var sent = Radio.Get<List<SendClass>>(form, "sendCommands").Single();
             Assert.Equal("SS01\r", sent.command);
             Assert.Equal(3000, sent.waitafter);
-            PumpUntil(() => form.booProgSearchRunning);
-            Assert.True(form.booProgSearchRunning);
+            Assert.True(Radio.PumpUntil(() => form.booProgSearchRunning, 5000));
             Radio.Feed(form, "20RX SR01 RF0145.50000 ST012.50 MD0F0 LM0871 TT2M          ");
-            Assert.Equal("Search (01) 2M", Radio.Control<Label>(form, "labCurmode").Text);
-            Assert.Equal("0145.50000", Radio.Control<Label>(form, "freqDisplay").Text);
+            Assert.Equal("Search (01) 2M", Radio.Get<Label>(form, "labCurmode").Text);
+            Assert.Equal("0145.50000", Radio.Get<Label>(form, "freqDisplay").Text);
             Assert.True(form.busyflag);
         }
 
         [Fact]
         public void ScanBankStartsOnTheChosenBankAndStopRecallsTheChannelItHeldOn()
         {
-            var form = NewForm();
-            Assert.NotEqual(IntPtr.Zero, form.Handle);
+            var form = Radio.NewForm();
             Radio.Feed(form, "20MW00 TTLOCAL       ", "20MW01 TTAIRBAND     ");
-            var banks = Radio.Control<ComboBox>(form, "comboMemBank");
-            banks.DataSource = form.dtaMembanks;
+            var banks = Radio.Get<ComboBox>(form, "comboMemBank");
             banks.SelectedIndex = 1;
-            var button = Radio.Control<Button>(form, "butScanBank");
+            var button = Radio.Get<Button>(form, "butScanBank");
             Radio.Call(form, "butScanBank_Click", button, EventArgs.Empty);
             Assert.Equal(new[] { "MS01\r", "FR\r", "DL\r" }, Radio.Queued(form));
-            PumpUntil(() => form.booMemSearchRunning);
+            Assert.True(Radio.PumpUntil(() => form.booMemSearchRunning, 5000));
             Radio.ClearQueue(form);
             Radio.Feed(form, "20RX MS0100 RF0118.10000 ST008.33 MD0F1 LM0731 TTTOWER       ");
-            Assert.Equal("Scan (01) TOWER  ", Radio.Control<Label>(form, "labCurmode").Text);
+            Assert.Equal("Scan (01) TOWER  ", Radio.Get<Label>(form, "labCurmode").Text);
             Radio.Call(form, "butScanBank_Click", button, EventArgs.Empty);
             Assert.Equal(new[] { "MR0100\r" }, Radio.Queued(form));
             Assert.Equal("Scan Bank", button.Text);
@@ -124,15 +89,15 @@ namespace DV1Control.Tests
         [Fact]
         public void SearchGroupIsAskedForTickedAndSentBack()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, Air, TwoM, Pmr);
-            Radio.Control<ComboBox>(form, "cmbSearchBankLinks").SelectedIndex = 0;
+            Radio.Get<ComboBox>(form, "cmbSearchBankLinks").SelectedIndex = 0;
             Assert.Equal(new[] { "SG00\r" }, Radio.Queued(form));
             Radio.Feed(form, "20SG00 DL025 FR00 BK0002");
-            var list = Radio.Control<ListView>(form, "listBanks");
-            Assert.Equal(new[] { true, false, true }, list.Items.Cast<ListViewItem>().Select(i => i.Checked));
-            Assert.Equal("2.5", Radio.Control<TextBox>(form, "txtHangForLinkSearch").Text);
-            Assert.True(Radio.Control<CheckBox>(form, "chkHoldBusySearch").Checked);
+            var list = Radio.Get<ListView>(form, "listBanks");
+            Assert.Equal(new[] { true, false, true }, list.Items.Cast<ListViewItem>().Select(item => item.Checked));
+            Assert.Equal("2.5", Radio.Get<TextBox>(form, "txtHangForLinkSearch").Text);
+            Assert.True(Radio.Get<CheckBox>(form, "chkHoldBusySearch").Checked);
             Radio.ClearQueue(form);
             list.Items[1].Checked = true;
             Assert.Equal(new[] { "SG00 DL25 FR00 BK000102\r" }, Radio.Queued(form));
@@ -144,11 +109,11 @@ namespace DV1Control.Tests
         [InlineData("20SG00 DL020 FR05 BK0109", new[] { 1 })]
         public void SearchGroupReplyTicksItsBanksAndSkipsOnesNotListed(string reply, int[] ticked)
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, Air, TwoM, Pmr);
             Radio.Feed(form, reply);
-            var list = Radio.Control<ListView>(form, "listBanks");
-            Assert.Equal(ticked, list.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => i.Index));
+            var list = Radio.Get<ListView>(form, "listBanks");
+            Assert.Equal(ticked, list.Items.Cast<ListViewItem>().Where(item => item.Checked).Select(item => item.Index));
             Assert.Empty(Radio.Queued(form));
         }
 
@@ -158,13 +123,13 @@ namespace DV1Control.Tests
         [InlineData("0.5", "MG00 DL05 FR03 BK0001\r")]
         public void ScanGroupHangIsSentInWholeTenths(string hang, string sent)
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, "20MW00 TTLOCAL       ", "20MW01 TTAIRBAND     ");
-            Radio.Control<ComboBox>(form, "cmbScanBankLinks").SelectedIndex = 0;
-            Radio.Control<TextBox>(form, "txtHangForLinkScan").Text = hang;
-            Radio.Control<TextBox>(form, "txtHoldForLinkScan").Text = "03";
+            Radio.Get<ComboBox>(form, "cmbScanBankLinks").SelectedIndex = 0;
+            Radio.Get<TextBox>(form, "txtHangForLinkScan").Text = hang;
+            Radio.Get<TextBox>(form, "txtHoldForLinkScan").Text = "03";
             Radio.ClearQueue(form);
-            var list = Radio.Control<ListView>(form, "listbanksscan");
+            var list = Radio.Get<ListView>(form, "listbanksscan");
             list.Items[0].Checked = true;
             list.Items[1].Checked = true;
             Assert.Equal(sent, Radio.Queued(form).Last());
@@ -176,9 +141,9 @@ namespace DV1Control.Tests
         [InlineData("textHangForSearch", "x", null)]
         public void HoldAndHangBoxesSendSecondsAndTenths(string box, string text, string sent)
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.ClearQueue(form);
-            Radio.Control<MaskedTextBox>(form, box).Text = text;
+            Radio.Get<MaskedTextBox>(form, box).Text = text;
             Assert.Equal(sent == null ? new string[0] : new[] { sent, sent.Substring(0, 2) + "\r" }, Radio.Queued(form));
         }
 
@@ -187,12 +152,12 @@ namespace DV1Control.Tests
         [InlineData("20FR05", false)]
         public void HoldReplyOfZeroMeansHoldWhileBusy(string reply, bool busy)
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.ClearQueue(form);
             Radio.Feed(form, reply);
-            Assert.Equal(busy, Radio.Control<CheckBox>(form, "chkHoldOnBusy").Checked);
-            Assert.Equal(busy, Radio.Control<CheckBox>(form, "chkHoldBusyMem").Checked);
-            Assert.Equal(!busy, Radio.Control<MaskedTextBox>(form, "txtHoldForSearch").Enabled);
+            Assert.Equal(busy, Radio.Get<CheckBox>(form, "chkHoldOnBusy").Checked);
+            Assert.Equal(busy, Radio.Get<CheckBox>(form, "chkHoldBusyMem").Checked);
+            Assert.Equal(!busy, Radio.Get<MaskedTextBox>(form, "txtHoldForSearch").Enabled);
             Assert.Empty(Radio.Queued(form));
         }
 
@@ -204,8 +169,8 @@ namespace DV1Control.Tests
         [InlineData(3, "12.5", false)]
         public void LimitAndStepCellsMustBeNumbers(int column, string text, bool refused)
         {
-            var form = NewForm();
-            var grid = Radio.Control<DataGridView>(form, "gridSeachbank");
+            var form = Radio.NewForm();
+            var grid = Radio.Get<DataGridView>(form, "gridSeachbank");
             var args = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { column, 0, text }, null);
             Radio.Call(form, "gridSeachbank_CellValidating", grid, args);
             Assert.Equal(refused, args.Cancel);
@@ -229,7 +194,7 @@ namespace DV1Control.Tests
         [Fact]
         public void SweepRepliesBecomePlottedPoints()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             var scope = LoadScope(form);
             Assert.Equal("145", scope.txtLower.Text);
             Assert.Equal("145.5", scope.txtUpper.Text);
@@ -246,7 +211,7 @@ namespace DV1Control.Tests
         [InlineData(false, 0, 0)]
         public void PeakHoldKeepsTheHighestLevel(bool peak, double low, double high)
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             var scope = LoadScope(form);
             Radio.Get<CheckBox>(scope, "chkPeakHold").Checked = peak;
             scope.funcSetGraph(145.125m, 7.3m);
@@ -257,7 +222,7 @@ namespace DV1Control.Tests
         [Fact]
         public void BankSelectPutsTheChosenSearchBankRangeInTheScope()
         {
-            var form = NewForm();
+            var form = Radio.NewForm();
             Radio.Feed(form, Air, TwoM);
             var scope = LoadScope(form);
             using (new Setting("Settings", "ScopeFromFreq", "145"))

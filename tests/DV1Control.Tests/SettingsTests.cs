@@ -14,7 +14,7 @@ namespace DV1Control.Tests
         /// <summary>Keeps every value the Settings window writes, and puts them back afterwards.</summary>
         static IDisposable Kept(params (string name, string value)[] start)
         {
-            var kept = Names.Select(n => new Setting("Settings", n, start.FirstOrDefault(s => s.name == n).value ?? "")).ToList();
+            var kept = Names.Select(name => new Setting("Settings", name, start.FirstOrDefault(setting => setting.name == name).value ?? "")).ToList();
             return new Undo(kept);
         }
 
@@ -22,7 +22,7 @@ namespace DV1Control.Tests
         {
             readonly List<Setting> kept;
             public Undo(List<Setting> kept) { this.kept = kept; }
-            public void Dispose() => kept.ForEach(k => k.Dispose());
+            public void Dispose() => kept.ForEach(setting => setting.Dispose());
         }
 
         /// <summary>The Settings window as Options > Settings opens it, its Load run.</summary>
@@ -33,34 +33,32 @@ namespace DV1Control.Tests
             return set;
         }
 
-        static T C<T>(Settings set, string name) => Radio.Get<T>(set, name);
-
         [Fact]
         public void SavedSettingsComeBackInTheWindowAndToTheirReaders()
         {
             using (Kept())
             {
                 var set = Opened();
-                C<ComboBox>(set, "cmbAutoStart").SelectedIndex = C<ComboBox>(set, "cmbAutoStart").Items.IndexOf("Client");
-                C<TextBox>(set, "txtDataFilePath").Text = "/tmp/dv1data";
-                C<NumericUpDown>(set, "numMapZoom").Value = 12;
-                C<NumericUpDown>(set, "numMouseSpeed").Value = 8;
-                C<TextBox>(set, "txtLat").Text = "51.5";
-                C<TextBox>(set, "txtLong").Text = "-0.1";
-                C<TextBox>(set, "txtNGR").Text = "TQ 33735 78840";
-                C<CheckBox>(set, "chkNGRRestrict").Checked = true;
-                C<ComboBox>(set, "cmbWaveIn").Text = "Line In (Stand-in Sound Card)";
-                C<ComboBox>(set, "cmbWaveOut").Text = "Speakers (Stand-in Sound Card)";
+                Radio.Get<ComboBox>(set, "cmbAutoStart").SelectedIndex = Radio.Get<ComboBox>(set, "cmbAutoStart").Items.IndexOf("Client");
+                Radio.Get<TextBox>(set, "txtDataFilePath").Text = "/tmp/dv1data";
+                Radio.Get<NumericUpDown>(set, "numMapZoom").Value = 12;
+                Radio.Get<NumericUpDown>(set, "numMouseSpeed").Value = 8;
+                Radio.Get<TextBox>(set, "txtLat").Text = "51.5";
+                Radio.Get<TextBox>(set, "txtLong").Text = "-0.1";
+                Radio.Get<TextBox>(set, "txtNGR").Text = "TQ 33735 78840";
+                Radio.Get<CheckBox>(set, "chkNGRRestrict").Checked = true;
+                Radio.Get<ComboBox>(set, "cmbWaveIn").Text = "Line In (Stand-in Sound Card)";
+                Radio.Get<ComboBox>(set, "cmbWaveOut").Text = "Speakers (Stand-in Sound Card)";
                 Radio.Call(set, "butSave_Click", set, EventArgs.Empty);
 
                 var again = Opened();
-                Assert.Equal("Client", C<ComboBox>(again, "cmbAutoStart").Text);
-                Assert.Equal("/tmp/dv1data", C<TextBox>(again, "txtDataFilePath").Text);
-                Assert.Equal(12, C<NumericUpDown>(again, "numMapZoom").Value);
-                Assert.Equal(8, C<NumericUpDown>(again, "numMouseSpeed").Value);
-                Assert.Equal(new[] { "51.5", "-0.1", "TQ 33735 78840" }, new[] { "txtLat", "txtLong", "txtNGR" }.Select(n => C<TextBox>(again, n).Text));
-                Assert.True(C<CheckBox>(again, "chkNGRRestrict").Checked);
-                Assert.Equal("Speakers (Stand-in Sound Card)", C<ComboBox>(again, "cmbWaveOut").Text);
+                Assert.Equal("Client", Radio.Get<ComboBox>(again, "cmbAutoStart").Text);
+                Assert.Equal("/tmp/dv1data", Radio.Get<TextBox>(again, "txtDataFilePath").Text);
+                Assert.Equal(12, Radio.Get<NumericUpDown>(again, "numMapZoom").Value);
+                Assert.Equal(8, Radio.Get<NumericUpDown>(again, "numMouseSpeed").Value);
+                Assert.Equal(new[] { "51.5", "-0.1", "TQ 33735 78840" }, new[] { "txtLat", "txtLong", "txtNGR" }.Select(name => Radio.Get<TextBox>(again, name).Text));
+                Assert.True(Radio.Get<CheckBox>(again, "chkNGRRestrict").Checked);
+                Assert.Equal("Speakers (Stand-in Sound Card)", Radio.Get<ComboBox>(again, "cmbWaveOut").Text);
 
                 // The main window reads AutoStart; a station at the saved location is 0 miles away.
                 Assert.Equal("Client", Radio.NewForm().strAutoStart);
@@ -76,7 +74,7 @@ namespace DV1Control.Tests
         {
             using (Kept(("AutoStart", saved)))
             {
-                Assert.Equal(shown, C<ComboBox>(Opened(), "cmbAutoStart").Text);
+                Assert.Equal(shown, Radio.Get<ComboBox>(Opened(), "cmbAutoStart").Text);
             }
         }
 
@@ -86,8 +84,8 @@ namespace DV1Control.Tests
             using (Kept())
             {
                 var set = Opened();
-                Assert.Equal(9, C<NumericUpDown>(set, "numMapZoom").Value);
-                Assert.Equal(5, C<NumericUpDown>(set, "numMouseSpeed").Value);
+                Assert.Equal(9, Radio.Get<NumericUpDown>(set, "numMapZoom").Value);
+                Assert.Equal(5, Radio.Get<NumericUpDown>(set, "numMouseSpeed").Value);
             }
         }
     }

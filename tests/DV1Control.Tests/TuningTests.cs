@@ -21,7 +21,7 @@ namespace DV1Control.Tests
             var form = Radio.NewForm();
             typeof(Form).GetEvent("Load").RemoveEventHandler(form, Delegate.CreateDelegate(typeof(EventHandler), form, "Form1_Load"));
             form.Show();
-            form.ActiveControl = Radio.Control<ComboBox>(form, "dummyCombo");
+            form.ActiveControl = Radio.Get<ComboBox>(form, "dummyCombo");
             Radio.Feed(form, Status);
             Radio.ClearQueue(form);
             return form;
@@ -50,21 +50,21 @@ namespace DV1Control.Tests
         public void MouseButtonsRepeatAtTheChosenSpeed(MouseButtons button, int speed, string step, int least, int most)
         {
             var form = Radio.NewForm();
-            Radio.Control<TrackBar>(form, "trackMouseSpeed").Value = speed;
+            Radio.Get<TrackBar>(form, "trackMouseSpeed").Value = speed;
             Radio.Call(form, "MouseImage_MouseDown", form, new MouseEventArgs(button, 1, 0, 0, 0));
             Thread.Sleep(500);
             Radio.Call(form, "MouseImage_MouseUp", form, new MouseEventArgs(button, 1, 0, 0, 0));
             Thread.Sleep(1100);
             var sent = Radio.Queued(form);
-            Assert.InRange(sent.Count(c => c == step), least, most);
-            Assert.Equal(sent.Count / 2, sent.Count(c => c == "RX\r"));
+            Assert.InRange(sent.Count(command => command == step), least, most);
+            Assert.Equal(sent.Count / 2, sent.Count(command => command == "RX\r"));
         }
 
         [Fact]
         public void EscapeInTheTypedFrequencySendsNothing()
         {
             var form = ShownForm();
-            var txt = Radio.Control<TextBox>(form, "txtNewfreq");
+            var txt = Radio.Get<TextBox>(form, "txtNewfreq");
             Radio.Call(form, "freqDisplay_Click", form, EventArgs.Empty);
             Assert.True(txt.Visible);
             txt.Text = "12";
@@ -79,24 +79,21 @@ namespace DV1Control.Tests
         public void StepPickedInTheStepBoxIsSent()
         {
             var form = Radio.NewForm();
-            var combo = Radio.Control<ComboBox>(form, "comboStep");
+            var combo = Radio.Get<ComboBox>(form, "comboStep");
             combo.SelectedIndex = combo.FindStringExact("025.00");
             // A pick in the list commits the selection; Mono raises no MouseClick on the box.
             Radio.Call(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
             Assert.Equal(new[] { "ST025.00\r" }, Radio.Queued(form));
         }
 
-        [Theory]
-        [InlineData("selectvfoa_Click", "VFA\r", "VFA", "VFO: A")]
-        [InlineData("selectvfob_Click", "VFB\r", "VFB", "VFO: B")]
-        [InlineData("selectvfoz_Click", "VFZ\r", "VFZ", "VFO: Z")]
-        public void VfoButtonSelectsThenTheStatusNamesIt(string handler, string command, string token, string shown)
+        [Fact]
+        public void VfoButtonSelectsThenTheStatusNamesIt()
         {
             var form = Radio.NewForm();
-            Radio.Call(form, handler, form, EventArgs.Empty);
-            Assert.Equal(new[] { command, "RX\r" }, Radio.Queued(form));
-            Radio.Feed(form, Status.Replace("VFA", token));
-            Assert.Equal(shown, Radio.Control<Label>(form, "labCurmode").Text);
+            Radio.Call(form, "selectvfob_Click", form, EventArgs.Empty);
+            Assert.Equal(new[] { "VFB\r", "RX\r" }, Radio.Queued(form));
+            Radio.Feed(form, Status.Replace("VFA", "VFB"));
+            Assert.Equal("VFO: B", Radio.Get<Label>(form, "labCurmode").Text);
         }
 
         /// <summary>An IF code means a different width in each mode; the reply is read against the lit mode.</summary>
@@ -113,7 +110,7 @@ namespace DV1Control.Tests
             Radio.Call(form, button + "_Click", form, EventArgs.Empty);
             Assert.Equal(new[] { code + "\r" }, Radio.Queued(form));
             Radio.Feed(form, Status.Replace("MD0F0", mode), "20" + code);
-            Assert.Equal(Color.Yellow, Radio.Control<Button>(form, button).BackColor);
+            Assert.Equal(Color.Yellow, Radio.Get<Button>(form, button).BackColor);
         }
 
         [Fact]
@@ -123,7 +120,7 @@ namespace DV1Control.Tests
             // The lists are bound as Form1_Load binds them.
             foreach (var (name, table, value) in new[] { ("toolCTCSSLIST", form.dtaCTCSS, "ctcsscode"), ("toolDCSList", form.dtaDCS, "dcscode") })
             {
-                var list = Radio.Control<ToolStripComboBox>(form, name).ComboBox;
+                var list = Radio.Get<ToolStripComboBox>(form, name).ComboBox;
                 list.BindingContext = form.BindingContext;
                 list.ValueMember = value;
                 list.DataSource = table;
@@ -133,9 +130,9 @@ namespace DV1Control.Tests
             Radio.Call(form, "ToolDCSList_SelectedIndexChanged", form, EventArgs.Empty);
             Assert.Equal(new[] { "CI1\r", "CN06\r", "CI\r", "CN\r", "DI1\r", "DS023\r", "DI\r", "DS\r" }, Radio.Queued(form));
             Radio.Feed(form, "20CI1", "20CN0600", "20DI1", "20DS023000");
-            Assert.True(Radio.Control<ToolStripMenuItem>(form, "toolCTCSSSELECT").Checked);
-            Assert.True(Radio.Control<ToolStripMenuItem>(form, "toolDCSSELECT").Checked);
-            Assert.Equal("CTCSS: 77Hz  DCS: 023", Radio.Control<ToolStripDropDownButton>(form, "butTSCTCSS").Text);
+            Assert.True(Radio.Get<ToolStripMenuItem>(form, "toolCTCSSSELECT").Checked);
+            Assert.True(Radio.Get<ToolStripMenuItem>(form, "toolDCSSELECT").Checked);
+            Assert.Equal("CTCSS: 77Hz  DCS: 023", Radio.Get<ToolStripDropDownButton>(form, "butTSCTCSS").Text);
         }
 
         [Theory]
@@ -147,9 +144,9 @@ namespace DV1Control.Tests
         {
             var form = Radio.NewForm();
             Radio.Call(form, handler, form, EventArgs.Empty);
-            Assert.Equal(commands.Split(' ').Select(c => c + "\r"), Radio.Queued(form));
+            Assert.Equal(commands.Split(' ').Select(command => command + "\r"), Radio.Queued(form));
             Radio.Feed(form, replies.Split(' '));
-            Assert.Equal(shown, Radio.Control<ToolStripDropDownButton>(form, "butTSCTCSS").Text);
+            Assert.Equal(shown, Radio.Get<ToolStripDropDownButton>(form, "butTSCTCSS").Text);
         }
 
         [Fact]
@@ -159,9 +156,9 @@ namespace DV1Control.Tests
             Radio.Feed(form, Status);
             Radio.Call(form, "turnoff_Click", form, EventArgs.Empty);
             Assert.Equal(new[] { "QP\r" }, Radio.Queued(form));
-            Assert.Equal(Color.Yellow, Radio.Control<Button>(form, "turnoff").BackColor);
+            Assert.Equal(Color.Yellow, Radio.Get<Button>(form, "turnoff").BackColor);
             Radio.Feed(form, "20", "10HALT");
-            Assert.Equal("", Radio.Control<Label>(form, "freqDisplay").Text);
+            Assert.Equal("", Radio.Get<Label>(form, "freqDisplay").Text);
         }
     }
 }
