@@ -93,9 +93,8 @@ namespace DV1Control.Tests
 
                 // What com_DataReceived does with each radio line in server mode.
                 Link(server).funcSendonNetserver("20RX VFA RF0118.10000 ST008.33 MD0F1 LM0731" + "\r\n");
-                Assert.True(Radio.PumpUntil(() => client.retcommands.Count == 1, 5000));
-                Radio.Call(client, "processList_Tick", client, EventArgs.Empty);
-                Assert.Equal("0118.10000", Radio.Get<Label>(client, "freqDisplay").Text);
+                // The client's processList timer takes the line as soon as it comes.
+                Assert.True(Radio.PumpUntil(() => Radio.Get<Label>(client, "freqDisplay").Text == "0118.10000", 5000));
                 Assert.True(Radio.PumpUntil(() => Status(Link(server)) == "Server: listening, 1 clients connected", 5000));
             });
         }
