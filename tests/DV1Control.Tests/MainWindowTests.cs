@@ -1,12 +1,86 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using DV1_Control;
 using Xunit;
 
 namespace DV1Control.Tests
 {
     public class MainWindowTests
     {
+        /// <summary>The splash as Form1_Load shows it, agreed to; Form1_Load ends the process when it has asked for the exit.</summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void SplashAsksForTheExitOnlyPastTheKillDate(bool expired)
+        {
+            var form = Radio.NewForm();
+            var splash = new SplashScreen { frm1Handle = form, dtKillDate = expired ? DateTime.Today.AddDays(-1) : form.dtKillDate };
+            using (new Setting("Settings", "NoSplash", ""))
+            {
+                Radio.Call(splash, "SplashScreen_Load", splash, EventArgs.Empty);
+                Radio.Call(splash, "button1_Click", splash, EventArgs.Empty);
+            }
+            Assert.Equal(expired, Radio.Get<bool>(form, "booNeedExit"));
+        }
+
+        [Fact]
+        public void StartUpDialogPowersOnTheRadioOnThePortChosen()
+        {
+            const string port = "/dev/ttyUSB-dv1-test";
+            var form = Radio.NewForm();
+            using (new Setting("Settings", "COMPort", ""))
+            using (var start = new StartUp { frm1Handle = form })
+            using (new Dialogs())
+            {
+                Radio.Call(start, "StartUp_Load", start, EventArgs.Empty);
+                // The list holds whatever serial devices this machine has; a made-up one is added
+                // and picked. Opening it fails with an error box (answered); the port is kept all the same.
+                var ports = Radio.Get<ComboBox>(start, "cmbPorts");
+                ports.Items.Add(port);
+                ports.SelectedItem = port;
+                Assert.Equal(port, form.funcGetComPort());
+                Assert.True(Radio.Get<Button>(start, "butPwrOn").Enabled);
+                Radio.ClearQueue(form);
+                Radio.Call(start, "butPwrOn_Click", start, EventArgs.Empty);
+                Assert.Equal(new[] { "ZP\r" }, Radio.Queued(form));
+            }
+        }
+
+        [Theory]
+        [InlineData("20SQ2", "AG12 LQ7")]
+        [InlineData("20SQ1", "AG12 NQ7")]
+        [InlineData("20SQ0", "AG12")]
+        public void TrackBarsQueueTheVolumeAndTheSquelchLevelOfTheModeInForce(string mode, string commands)
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, mode);
+            Radio.Get<TrackBar>(form, "voltrack").Value = 12;
+            Radio.Call(form, "voltrack_Scroll", form, EventArgs.Empty);
+            Radio.Get<TrackBar>(form, "sqltrack").Value = 7;
+            Radio.Call(form, "sqltrack_Scroll", form, EventArgs.Empty);
+            Assert.Equal(commands.Split(' ').Select(command => command + "\r"), Radio.Queued(form));
+        }
+
+        [Fact]
+        public void DebugWindowSendsTheTypedCommandOnEnter()
+        {
+            var form = Radio.NewForm();
+            var menu = Radio.Get<ToolStripMenuItem>(form, "chkDebugOnMenu");
+            menu.Checked = true;
+            Radio.Call(form, "chkDebugOnMenu_Click", menu, EventArgs.Empty);
+            var debug = Radio.Get<frmDebugWindow>(form, "frmDebugWindow1");
+            try
+            {
+                var typed = Radio.Get<TextBox>(debug, "TextBox_Data_Transmitted");
+                typed.Text = "VR";
+                Radio.Call(debug, "TextBox_Data_Transmitted_KeyDown", typed, new KeyEventArgs(Keys.Return));
+                Assert.Equal(new[] { "VR\r" }, Radio.Queued(form));
+            }
+            finally { debug.Hide(); }
+        }
+
         [Fact]
         public void ModeButtonAndTypedFrequencyQueueTheirCommands()
         {

@@ -189,6 +189,26 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void XlsxExportWritesEachChosenBankToItsSheetAtItsChannelRow()
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, "20MW01 TTAIRBAND     ", "21MX0100 MP0 RF0118.10000 ST008.33 MD0F1 TTTOWER", Guard);
+            var export = new ExportMems { frm1Handle = form };
+            Radio.Call(export, "ExportMems_Load", export, EventArgs.Empty);
+            Radio.Get<ListView>(export, "listBanks").Items[1].Checked = true;
+            Radio.Get<ComboBox>(export, "cmbExportFormat").SelectedIndex = 1;
+            string file = Path.Combine(Path.GetTempPath(), "memtest-" + Guid.NewGuid() + ".xlsx");
+            using (new Dialogs(file)) Radio.Call(export, "butExport_Click", export, EventArgs.Empty);
+            using (var book = new ClosedXML.Excel.XLWorkbook(file))
+            {
+                // Row 1 holds the headings and channel n is row n + 2, so channel 1 is a blank row.
+                var rows = book.Worksheet("AIRBAND").Range("A1:C4").Rows().Select(row => string.Join("|", row.Cells().Select(cell => cell.GetString())));
+                Assert.Equal(new[] { "Name|Freq|Mode", "TOWER|0118.10000|AM", "||", "GUARD|0121.50000|AM" }, rows);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
         public void ExportWithNoFormatSaysSoAndWritesNothing()
         {
             var form = Radio.NewForm();

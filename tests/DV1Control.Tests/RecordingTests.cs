@@ -55,6 +55,42 @@ namespace DV1Control.Tests
             File.Delete(file);
         }
 
+        [Fact]
+        public void PlayerPlaysTheChosenRecordingToItsEnd()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            using (var writer = new WaveFileWriter(Path.Combine(dir, "0145.50000.wav"), new WaveFormat(8000, 16, 1)))
+            {
+                writer.Write(new byte[8000], 0, 8000);
+            }
+            using (new Setting("Settings", "RecordFilePath", dir))
+            using (new Setting("Settings", "PlayMute", "0"))
+            {
+                var form = Radio.NewForm();
+                var recording = Radio.Get<RXRecording>(form, "frmRecording");
+                Radio.Call(recording, "butViewRecordings_Click", recording, EventArgs.Empty);
+                var player = Application.OpenForms.OfType<Player>().Single();
+                try
+                {
+                    var output = Radio.Get<WaveOutEvent>(player, "output");
+                    var clock = Stopwatch.StartNew();
+                    Radio.Call(player, "butPlay_Click", player, EventArgs.Empty);
+                    Assert.Equal(PlaybackState.Playing, output.PlaybackState);
+                    Assert.True(Radio.PumpUntil(() => output.PlaybackState == PlaybackState.Stopped, 3000));
+                    // Half a second of sound, which the stand-in holds for its playing time, read to its last byte.
+                    Assert.InRange(clock.Elapsed.TotalSeconds, 0.45, 2.5);
+                    var wave = Radio.Get<WaveFileReader>(player, "wave");
+                    Assert.Equal(wave.Length, wave.Position);
+                }
+                finally
+                {
+                    player.Close();
+                }
+            }
+            Directory.Delete(dir, true);
+        }
+
         [Theory]
         [InlineData("LM0731", 1024)]
         [InlineData("LM1200", 0)]
