@@ -232,7 +232,7 @@ namespace DV1Control.Tests
                 System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + service.StandardOutput.ReadLine());
                 var info = LoadedInfo();
                 info.funcFreq("0446.00625");
-                PumpUntil(() => Grid(info).DataSource != null);
+                Radio.PumpUntil(() => Grid(info).DataSource != null, 10000);
                 Radio.Call(info, "gridMatches_CellMouseEnter", Grid(info), new DataGridViewCellEventArgs(0, 0));
                 // Sample Events Security, at 51 32 24.0 N, 0 08 34.8 W.
                 Assert.Equal("51.5400 N, 0.1430 W\r\nLocator IO91wm\r\nN51 W000", Grid(info)[0, 0].ToolTipText);

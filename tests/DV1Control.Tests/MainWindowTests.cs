@@ -109,6 +109,19 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void StatusPollAsksForSquelchDigitalDataAndLinkedBanksWhenNeeded()
+        {
+            var form = Radio.NewForm();
+            foreach (string flag in new[] { "booRxStable", "booProgSearchValid", "booNeedSQLUpd", "digitalflag", "booMemValid" })
+                Radio.Set(form, flag, true);
+            Radio.Set(form, "intCurMemBank", 40);
+            Radio.Get<Label>(form, "labCurmode").Text = "Search (03) AIR BAND";
+            Radio.Call(form, "whilebusy_Tick", form, EventArgs.Empty);
+            Assert.Equal(new[] { "RX\r", "IF\r", "CI\r", "CN\r", "DI\r", "DS\r", "SQ\r", "DK\r", "BK\r" }, Radio.Queued(form));
+            Assert.False(Radio.Get<bool>(form, "booNeedSQLUpd"));
+        }
+
+        [Fact]
         public void DigitalModeLightsTheDetectedSystem()
         {
             var form = Radio.NewForm();

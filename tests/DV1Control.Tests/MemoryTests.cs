@@ -74,15 +74,21 @@ namespace DV1Control.Tests
         }
 
         [Fact]
-        public void BankNameBoxRenamesTheBank()
+        public void BankNameBoxRenamesTheBankWhenFocusLeavesItButNotOnClose()
         {
             var form = Radio.NewForm();
             form.comboMemBank.SelectedIndex = 1;
             Radio.ClearQueue(form);
-            Radio.Get<TextBox>(form, "txtBankName").Text = " AIR UK ";
-            Radio.Call(form, "txtBankName_Validating", form, new System.ComponentModel.CancelEventArgs());
+            var box = Radio.Get<TextBox>(form, "txtBankName");
+            form.ActiveControl = box;
+            box.Text = " AIR UK ";
+            form.ActiveControl = Radio.Get<DataGridView>(form, "gridMemories");
             Assert.Equal(new[] { "MW01 TTAIR UK\r", "*REG*MM2\r" }, Radio.Queued(form));
             Assert.Equal("01: AIR UK", form.dtaMembanks.Rows[1]["banknamecombo"]);
+            // Mono validates every child as the window closes: that renames nothing.
+            Radio.ClearQueue(form);
+            form.ValidateChildren();
+            Assert.Empty(Radio.Queued(form));
         }
 
         [Theory]

@@ -51,6 +51,22 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void ModePickedInTheEditorIsTheOneWritten()
+        {
+            var form = Radio.NewForm();
+            Radio.Set(form, "booProgSearchValid", true);
+            Radio.Feed(form, TwoM);
+            Radio.ClearQueue(form);
+            var grid = Radio.Get<DataGridView>(form, "gridSeachbank");
+            grid.CurrentCell = grid[4, 1];
+            grid.BeginEdit(true);
+            var editor = (ComboBox)grid.EditingControl;
+            editor.SelectedItem = "AM";
+            editor.SelectedItem = "FM";
+            Assert.Equal(new[] { "MD0F1", "MD0F0" }, Radio.Queued(form).Select(sent => sent.Substring(sent.IndexOf(" MD") + 1, 5)));
+        }
+
+        [Fact]
         public void SearchButtonStartsTheBankAndTheStatusNamesIt()
         {
             var form = Radio.NewForm();
