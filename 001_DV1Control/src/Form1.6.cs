@@ -63,7 +63,7 @@ namespace DV1_Control
         private double dtLastMemUpd = 0;
         private Thread SendSerial;
         // Mono never raises SerialPort.DataReceived, so the sender thread reads the port there.
-        private static readonly bool booMono = Type.GetType("Mono.Runtime") != null;
+        internal static readonly bool booMono = Type.GetType("Mono.Runtime") != null;
 
         /// <summary>
         /// Mono validates every child when the window closes, which would rename the bank from

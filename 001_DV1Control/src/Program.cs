@@ -16,7 +16,7 @@ namespace DV1_Control
             Application.SetCompatibleTextRenderingDefault(false);
             // Mono ends Application.Run on an exception in a handler; .NET shows this dialog and
             // goes on unless the user chooses Abort.
-            if (Type.GetType("Mono.Runtime") != null)
+            if (Form1.booMono)
             {
                 Application.ThreadException += (sender, e) =>
                 {

@@ -116,7 +116,7 @@ namespace DV1_Control
             this.InitializeComponent();
             // Mono's DataGridView keeps a cell's ToolTipText but never shows it, so the address
             // found for the hovered cell is shown by a plain tooltip there.
-            if (Type.GetType("Mono.Runtime") != null)
+            if (Form1.booMono)
             {
                 ToolTip tipAddress = new ToolTip();
                 gridMatches.CellMouseEnter += (sender, e) =>
