@@ -881,7 +881,7 @@ namespace DV1_Control
             txtBankName.Text = dtaMembanks.Rows[comboMemBank.SelectedIndex]["bankname"].ToString().Trim();
 
             BindingSource dtMemChanBindSrc = new BindingSource();
-            dtMemChanBindSrc.DataSource = dtaMemchans;
+            dtMemChanBindSrc.DataSource = new DataView(dtaMemchans);
             // The filter compares bank with a padded literal such as "03". Whether that matches
             // depends on the column type of bank in dtaMemchans.
             dtMemChanBindSrc.Filter = "bank = " + comboMemBank.SelectedIndex.ToString().PadLeft(2, '0');

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Management;
 using System.Runtime.InteropServices;
@@ -72,6 +73,45 @@ namespace DV1_Control
         public override bool ValidateChildren()
         {
             return booMono || base.ValidateChildren();
+        }
+
+        /// <summary>
+        /// Mono's Application.Exit, which the exception dialog's Abort calls, raises FormClosing
+        /// while it holds the open-forms lock, and Environment.Exit in Form1_FormClosing takes about
+        /// 40 s to end the process from there. There the window is closed from the message loop
+        /// instead, as a user's close is.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (booMono && e.CloseReason == CloseReason.ApplicationExitCall)
+            {
+                e.Cancel = true;
+                BeginInvoke((MethodInvoker)Close);
+            }
+            else
+            {
+                base.OnFormClosing(e);
+            }
+        }
+
+        /// <summary>
+        /// Mono's DataGridView keeps a cell's ToolTipText but never shows it, so there the text the
+        /// window's own CellMouseEnter put in the hovered cell is shown by a plain tooltip.
+        /// </summary>
+        internal static void funcShowCellTips(DataGridView grid)
+        {
+            if (booMono)
+            {
+                ToolTip tipCell = new ToolTip();
+                grid.CellMouseEnter += (sender, e) =>
+                {
+                    if (e.RowIndex != -1 && e.ColumnIndex != -1 && grid[e.ColumnIndex, e.RowIndex].ToolTipText.Length > 0)
+                    {
+                        tipCell.Show(grid[e.ColumnIndex, e.RowIndex].ToolTipText, grid, grid.PointToClient(Cursor.Position) + new Size(0, 20));
+                    }
+                };
+                grid.CellMouseLeave += (sender, e) => tipCell.Hide(grid);
+            }
         }
 
         /// <summary>

@@ -1751,18 +1751,21 @@ namespace DV1_Control
             // 
             this.colName.HeaderText = "Name";
             this.colName.Name = "colName";
+            this.colName.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colName.Width = 90;
             // 
             // colStart
             // 
             this.colStart.HeaderText = "Start";
             this.colStart.Name = "colStart";
+            this.colStart.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colStart.Width = 75;
             // 
             // colEnd
             // 
             this.colEnd.HeaderText = "End";
             this.colEnd.Name = "colEnd";
+            this.colEnd.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.colEnd.Width = 75;
             // 
             // colStep

@@ -327,7 +327,7 @@ namespace DV1_Control
 
                     // The sweep is suspended before tuning so its queued RF/RX pairs stop moving
                     // the receiver off the clicked frequency.
-                    if (ScopeThread != null)
+                    if (ScopeThread != null && ScopeThread.IsAlive)
                         if (ScopeThread.ThreadState != System.Threading.ThreadState.Stopped & ScopeThread.ThreadState != System.Threading.ThreadState.Suspended & ScopeThread.ThreadState != System.Threading.ThreadState.SuspendRequested)
                         {
                             ScopeThread.Suspend();

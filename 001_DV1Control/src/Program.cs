@@ -15,14 +15,10 @@ namespace DV1_Control
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // Mono ends Application.Run on an exception in a handler; .NET shows this dialog and
-            // goes on unless the user chooses Abort.
+            // goes on unless the user chooses Abort, whose button calls Application.Exit itself.
             if (Form1.booMono)
             {
-                Application.ThreadException += (sender, e) =>
-                {
-                    if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
-                        Application.Exit();
-                };
+                Application.ThreadException += (sender, e) => new ThreadExceptionDialog(e.Exception).ShowDialog();
             }
             Application.Run(new Form1());
         }

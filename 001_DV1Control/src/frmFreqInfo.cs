@@ -114,20 +114,7 @@ namespace DV1_Control
         public frmFreqInfo()
         {
             this.InitializeComponent();
-            // Mono's DataGridView keeps a cell's ToolTipText but never shows it, so the address
-            // found for the hovered cell is shown by a plain tooltip there.
-            if (Form1.booMono)
-            {
-                ToolTip tipAddress = new ToolTip();
-                gridMatches.CellMouseEnter += (sender, e) =>
-                {
-                    if (e.RowIndex != -1 && e.ColumnIndex != -1 && gridMatches[e.ColumnIndex, e.RowIndex].ToolTipText.Length > 0)
-                    {
-                        tipAddress.Show(gridMatches[e.ColumnIndex, e.RowIndex].ToolTipText, gridMatches, gridMatches.PointToClient(Cursor.Position) + new Size(0, 20));
-                    }
-                };
-                gridMatches.CellMouseLeave += (sender, e) => tipAddress.Hide(gridMatches);
-            }
+            Form1.funcShowCellTips(gridMatches);
         }
 
         private void FreqInfo_Load(object sender, EventArgs e)

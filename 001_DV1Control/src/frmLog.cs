@@ -46,7 +46,7 @@ namespace DV1_Control
         public frmLog()
         {
             InitializeComponent();
-
+            Form1.funcShowCellTips(gridLogView);
 
         }
 

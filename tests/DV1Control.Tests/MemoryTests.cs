@@ -138,6 +138,22 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void MainGridKeepsItsBankWhileTheManagerShowsAnother()
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, "21MX0002 MP0 RF0145.60000 ST012.50 MD0F0 TTGB3 RPT", Guard);
+            form.comboMemBank.SelectedIndex = 0;
+            var manager = NewManager(form);
+            Radio.Get<TabControl>(manager, "tabBanks").SelectedIndex = 1;
+            Radio.Call(manager, "MemManager_Activated", manager, EventArgs.Empty);
+            var grid = Radio.Get<DataGridView>(form, "gridMemories");
+            Assert.Equal("GB3 RPT", grid[0, 2].Value);
+            Radio.ClearQueue(form);
+            Assert.True(EditCell(form, 0, 2, "GB3 RPT 2"));
+            Assert.Equal(new[] { "MX0002 MP0 RF0145.60000 ST012.50 MD0F0 TTGB3 RPT 2\r" }, Radio.Queued(form));
+        }
+
+        [Fact]
         public void ManagerDeleteMovesLaterChannelsUpAndWritesThemToTheRadio()
         {
             var form = Radio.NewForm();
