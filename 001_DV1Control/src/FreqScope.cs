@@ -423,7 +423,7 @@ namespace DV1_Control
             }
 
 
-            if (booThreadRunning)
+            if (booThreadRunning && ScopeThread.IsAlive)
             {
                 booThreadRunning = false;
                 booScopeStalled = true;
@@ -437,7 +437,7 @@ namespace DV1_Control
             }
 
 
-            if (booScopeStalled & ScopeThread!=null)
+            if (booScopeStalled & ScopeThread!=null && ScopeThread.IsAlive)
             {
                 booThreadRunning = true;
                 booScopeStalled = false;

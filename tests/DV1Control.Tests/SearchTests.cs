@@ -236,6 +236,21 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void ScopeButtonStartsANewSweepAfterTheWindowClosedMidSweep()
+        {
+            var form = Radio.NewForm();
+            var scope = LoadScope(form);
+            Radio.Call(scope, "button1_Click", scope, EventArgs.Empty);
+            Radio.Call(scope, "FreqScope_FormClosing", scope, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Assert.True(Radio.Get<System.Threading.Thread>(scope, "ScopeThread").Join(5000));
+            Radio.ClearQueue(form);
+            Radio.Call(scope, "button1_Click", scope, EventArgs.Empty);
+            Assert.True(Radio.PumpUntil(() => form.CountSendCommands() > 20, 5000));
+            Assert.Contains("RF145.00000\r", Radio.Queued(form));
+            Radio.Call(scope, "butStop_Click", scope, EventArgs.Empty);
+        }
+
+        [Fact]
         public void BankSelectPutsTheChosenSearchBankRangeInTheScope()
         {
             var form = Radio.NewForm();
