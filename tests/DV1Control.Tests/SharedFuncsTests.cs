@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using CSCore.CoreAudioAPI;
+using NAudio.Wave;
 using SharedF;
 using Xunit;
 
@@ -12,6 +16,27 @@ namespace DV1Control.Tests
             Assert.Equal(5.00m, SharedFuncs.gridDistance("SU 12345 67890", "SU 15345 71890"));
             Assert.Equal(37m, SharedFuncs.gridBearing("SU 12345 67890", "SU 15345 71890"));
             Assert.Equal(90m, SharedFuncs.gridBearing("SU 12345 67890", "SU 13345 67890"));
+        }
+
+        [Fact]
+        public void GainAndLevelOfAnInputThatIsNotThere()
+        {
+            // Setting the gain does nothing and the level reads 0.
+            SharedFuncs.setGainLevel(50, "USB Audio (unplugged)");
+            Assert.Equal(0, SharedFuncs.get_level("USB Audio (unplugged)", DataFlow.Capture));
+        }
+
+        [Fact]
+        public void WavDurationLeavesTheFileClosed()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wav");
+            using (var writer = new WaveFileWriter(file, new WaveFormat(8000, 16, 1)))
+            {
+                writer.Write(new byte[16000], 0, 16000);
+            }
+            Assert.Equal(1.0, SharedFuncs.GetWavFileDuration(file).TotalSeconds, 3);
+            new FileStream(file, FileMode.Open, FileAccess.ReadWrite).Dispose();
+            File.Delete(file);
         }
 
         [Fact]

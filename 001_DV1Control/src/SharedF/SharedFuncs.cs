@@ -131,8 +131,10 @@ namespace SharedF
         /// <returns></returns>
         public static TimeSpan GetWavFileDuration(string fileName)
         {
-            var reader = new WaveFileReader(fileName);
-            return reader.TotalTime;
+            using (var reader = new WaveFileReader(fileName))
+            {
+                return reader.TotalTime;
+            }
         }
 
         /// <summary>
@@ -474,6 +476,11 @@ namespace SharedF
         {
             using (var sessionManager = SharedFuncs.GetAudioSessionManager2(DataFlow.Capture, strAudioInput))
             {
+                // No active capture device has that name: there is no gain to set.
+                if (sessionManager == null)
+                {
+                    return;
+                }
                 using (var sessionEnumerator = sessionManager.GetSessionEnumerator())
                 {
                     foreach (var session in sessionEnumerator)
@@ -503,6 +510,11 @@ namespace SharedF
         {
             using (var sessionManager = SharedFuncs.GetAudioSessionManager2(flowDir, strAudioInput))
             {
+                // No active device has that name, so there is no level to read.
+                if (sessionManager == null)
+                {
+                    return 0;
+                }
                 using (var sessionEnumerator = sessionManager.GetSessionEnumerator())
                 {
                     foreach (var session in sessionEnumerator)
@@ -520,7 +532,7 @@ namespace SharedF
                     }
                 }
             }
-            // Returns 0 when no session is active.
+            // Returns 0 when no session is active, or no active device has that name.
             return 0;
         }
 
