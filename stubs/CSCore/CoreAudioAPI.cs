@@ -33,10 +33,15 @@ namespace CSCore.CoreAudioAPI
             return dataFlow == DataFlow.Capture ? capture : render;
         }
 
-        public List<MMDevice> EnumAudioEndpoints(DataFlow dataFlow, DeviceState stateMask)
+        public MMDeviceCollection EnumAudioEndpoints(DataFlow dataFlow, DeviceState stateMask)
         {
-            return new List<MMDevice> { GetDefaultAudioEndpoint(dataFlow, Role.Multimedia) };
+            return new MMDeviceCollection { GetDefaultAudioEndpoint(dataFlow, Role.Multimedia) };
         }
+    }
+
+    public class MMDeviceCollection : List<MMDevice>, IDisposable
+    {
+        public void Dispose() { }
     }
 
     public class MMDevice : ComObject

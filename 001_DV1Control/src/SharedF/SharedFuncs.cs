@@ -242,7 +242,7 @@ namespace SharedF
             // clockwise compass bearing from north, and adding 360 before the modulo keeps it in
             // the range 0 to 359. For example, dx = 0 and dy > 0 gives 0 (north), and dx > 0 and
             // dy = 0 gives 90. Identical points give atan2(0,0) = 0, so the result is 90.
-            return Convert.ToInt32((90 - Math.Atan2(yDist, xDist) / Math.PI * 180 + 360) % 360);            
+            return Convert.ToInt32(90 - Math.Atan2(yDist, xDist) / Math.PI * 180 + 360) % 360;            
         }
 
         /// <summary>
@@ -413,15 +413,24 @@ namespace SharedF
         /// <returns></returns>
         public static AudioSessionManager2 GetAudioSessionManager2(DataFlow dataFlow, string strAudioInput)
         {
-            foreach (var device in new MMDeviceEnumerator().EnumAudioEndpoints(dataFlow, DeviceState.Active))
+            using (var enumerator = new MMDeviceEnumerator())
+            using (var devices = enumerator.EnumAudioEndpoints(dataFlow, DeviceState.Active))
             {
-                // Compares only the first 31 characters of the names. Shorter names are
-                // left-padded, so they must match exactly, while longer names match on their first
-                // 31 characters.
-                if (device.FriendlyName.PadLeft(31).Substring(0, 31) == strAudioInput.PadLeft(31).Substring(0, 31))
+                foreach (var device in devices)
                 {
-                    var sessionManager = AudioSessionManager2.FromMMDevice(device);
-                    return sessionManager;
+                    // Each device is disposed, the matching one after the session manager is
+                    // created from it.
+                    using (device)
+                    {
+                        // Compares only the first 31 characters of the names. Shorter names are
+                        // left-padded, so they must match exactly, while longer names match on
+                        // their first 31 characters.
+                        if (device.FriendlyName.PadLeft(31).Substring(0, 31) == strAudioInput.PadLeft(31).Substring(0, 31))
+                        {
+                            var sessionManager = AudioSessionManager2.FromMMDevice(device);
+                            return sessionManager;
+                        }
+                    }
                 }
             }
             // Returns null when no active device matches. Callers must handle this.
