@@ -52,7 +52,7 @@ namespace DV1_Control
             this.voltrack.Cursor = System.Windows.Forms.Cursors.Default;
             this.voltrack.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.voltrack.Location = new System.Drawing.Point(15, 94);
-            this.voltrack.Maximum = 99;
+            this.voltrack.Maximum = 100;
             this.voltrack.Name = "voltrack";
             this.voltrack.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.voltrack.Size = new System.Drawing.Size(166, 45);

@@ -161,9 +161,10 @@ namespace DV1_Control
                         while (booNeedRecordThread == true)
                         {
                             // Elapsed time is seconds since midnight. Started at 3600.0 and now
-                            // 3630.5 gives 30.5, which is over 30, so the file is switched. A
-                            // frequency change switches at once.
-                            if ((strCurFreq != frm1Handle.GetCurrentFreq) || (((DateTime.Now.TimeOfDay.TotalSeconds - doubleSecondsRecording) > 30)))
+                            // 3630.5 gives 30.5, which is over 30, so the file is switched. Past
+                            // midnight a day is added: started at 86390.0 and now 25.0 gives 35.0.
+                            // A frequency change switches at once.
+                            if ((strCurFreq != frm1Handle.GetCurrentFreq) || ((((DateTime.Now.TimeOfDay.TotalSeconds - doubleSecondsRecording + 86400) % 86400) > 30)))
                             {
                                 // time to restart recording, switch recordings
 
@@ -424,8 +425,7 @@ namespace DV1_Control
                 new Thread(() =>
                 {
                     Thread.Sleep(700);  // pause for other thread to stop
-                    // voltrack.Maximum is 99, so a gain outside 0..99 makes the Value assignment
-                    // throw.
+                    // The gain is 0..100, the same range as voltrack.
                     short volLevel = System.Convert.ToInt16(SharedF.SharedFuncs.getGainLevel(waveIn, CSCore.CoreAudioAPI.DataFlow.Capture));
 
 

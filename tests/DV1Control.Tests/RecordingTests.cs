@@ -4,6 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DV1_Control;
 using NAudio.Wave;
@@ -126,6 +127,54 @@ namespace DV1Control.Tests
             // Both stops' audio, written at the recorder's rate.
             Assert.Equal(0.6, Player.GetWavFileDuration(file).TotalSeconds, 3);
             File.Delete(file);
+        }
+
+        [Fact]
+        public void RecordingWindowShowsAFullCaptureGain()
+        {
+            const string lineIn = "Line In (Stand-in Sound Card)";
+            float old = SharedF.SharedFuncs.getGainLevel(lineIn, CSCore.CoreAudioAPI.DataFlow.Capture);
+            SharedF.SharedFuncs.setGainLevel(100, lineIn);
+            try
+            {
+                using (new Setting("Settings", "RecordWaveIn", lineIn))
+                {
+                    var form = Radio.NewForm();
+                    Radio.Call(form, "butRecording_Click", form, EventArgs.Empty);
+                    var voltrack = Radio.Get<TrackBar>(Radio.Get<RXRecording>(form, "frmRecording"), "voltrack");
+                    Assert.True(Radio.PumpUntil(() => voltrack.Value == 100, 2000));
+                    Radio.Call(form, "butRecording_Click", form, EventArgs.Empty);
+                }
+            }
+            finally
+            {
+                SharedF.SharedFuncs.setGainLevel((int)old, lineIn);
+            }
+        }
+
+        [Fact]
+        public void RecordingStartedBeforeMidnightStillSwitchesFiles()
+        {
+            using (new Setting("Settings", "RecordWaveIn", "Line In (Stand-in Sound Card)"))
+            using (new Setting("Settings", "RecordSamples", "11025"))
+            using (new Setting("Settings", "RecordBits", "16"))
+            using (new Setting("Settings", "RecordFilePath", ""))
+            {
+                var form = Radio.NewForm();
+                // Not busy, so nothing is kept and no file is written.
+                Radio.Feed(form, "20RX VFA RF0433.97500 ST012.50 MD0F0 LM1200");
+                var recording = Radio.Get<RXRecording>(form, "frmRecording");
+                Radio.Call(form, "button1_Click", form, EventArgs.Empty);
+                Assert.True(Radio.PumpUntil(() => Radio.Get<string>(recording, "strCurFreq") == "0433.97500", 2000));
+                Radio.PumpUntil(() => false, 200);
+
+                // The current file was started at 23:59:00 and it is now past midnight.
+                recording.doubleSecondsRecording = 86340;
+                bool switched = Radio.PumpUntil(() => recording.doubleSecondsRecording != 86340, 1000);
+                Radio.Call(form, "button1_Click", form, EventArgs.Empty);
+                Radio.PumpUntil(() => !Radio.Get<Thread>(recording, "ThreadRecord").IsAlive && !Radio.Get<bool>(recording, "booIsRecording"), 2000);
+                Assert.True(switched);
+            }
         }
 
         /// <summary>Below the lowest step the default holds; above several, the highest one passed wins.</summary>
