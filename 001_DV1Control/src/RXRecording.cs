@@ -109,7 +109,7 @@ namespace DV1_Control
                     doubleSecondsRecording = DateTime.Now.TimeOfDay.TotalSeconds;
                     if (StartRecord() == false)
                     {
-                        booNeedRecordThread = true;
+                        booNeedRecordThread = false;
                         return false;
                     }
                     else
@@ -176,7 +176,11 @@ namespace DV1_Control
                                 {
                                     System.Threading.Thread.Sleep(10); 
                                 }
-                                StartRecord();
+                                // Not restarted when the user stopped recording during the switch.
+                                if (booNeedRecordThread == true)
+                                {
+                                    StartRecord();
+                                }
 
                                 strCurFreq = frm1Handle.GetCurrentFreq;
                                 FileName = FileNameDir + @"\" + strCurFreq + ".wav";
