@@ -73,8 +73,10 @@ namespace DV1_Control
         /// </summary>
         public static TimeSpan GetWavFileDuration(string fileName)
         {
-            var wf = new WaveFileReader(fileName);
-            return wf.TotalTime;
+            using (var wf = new WaveFileReader(fileName))
+            {
+                return wf.TotalTime;
+            }
         }
 
         private void funcPlayCurrent()
@@ -246,7 +248,16 @@ namespace DV1_Control
                     dr["Size"] = strSize;
                     dr["Updated"] = file.LastWriteTime;
 
-                    dr["Duration"] = GetWavFileDuration(strDir + "\\" + file.Name).TotalSeconds;
+                    try
+                    {
+                        dr["Duration"] = GetWavFileDuration(strDir + "\\" + file.Name).TotalSeconds;
+                    }
+                    catch (Exception ex)
+                    {
+                        // A file that isn't a readable WAV is left out; the others are still listed.
+                        SharedFuncs.AddToLog(ex.Message + " - Player_Load " + file.Name);
+                        continue;
+                    }
                     dr["FullSize"] = file.Length;
                     if (chkShort.Checked == true)
                     {

@@ -177,6 +177,29 @@ namespace DV1Control.Tests
             }
         }
 
+        [Fact]
+        public void PlayerListsTheReadableRecordingsAndLeavesThemClosed()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "0145.50000.wav");
+            using (var writer = new WaveFileWriter(file, new WaveFormat(8000, 16, 1)))
+            {
+                writer.Write(new byte[8000], 0, 8000);
+            }
+            File.WriteAllText(Path.Combine(dir, "notes.txt"), "not a recording");
+            using (new Setting("Settings", "RecordFilePath", dir))
+            {
+                var player = new Player();
+                Radio.Call(player, "setuplist", false);
+                var table = Radio.Get<DataGridView>(player, "gridFileList").DataSource as DataTable;
+                Assert.Equal(new[] { "0145.50000.wav" }, table?.Rows.Cast<DataRow>().Select(row => (string)row["Name"]));
+                // The recorder can still append to it.
+                new FileStream(file, FileMode.Open, FileAccess.ReadWrite).Dispose();
+            }
+            Directory.Delete(dir, true);
+        }
+
         /// <summary>Below the lowest step the default holds; above several, the highest one passed wins.</summary>
         [Theory]
         [InlineData(4000, 2048)]
