@@ -153,17 +153,24 @@ namespace DV1_Control
             {
                 try
                 {
+                    // The previous file's readers are closed before this file's are opened.
+                    wave?.Dispose();
                     wave = new WaveFileReader(strFile);
                     
                     // The viewer gets its own reader, so drawing the waveform never moves the
                     // playback reader's Position.
+                    wavevis?.Dispose();
                     wavevis = new WaveFileReader(strFile);
                     customWaveViewer1.WaveStream = wavevis;
                     customWaveViewer1.FitToScreen();
+                    customWaveViewer1.OnControlClicked -= waveClicked;
                     customWaveViewer1.OnControlClicked += waveClicked;
 
                     output.Init(wave);
 
+                    // Unhooked first, so a file that ended or was turned off doesn't leave it
+                    // hooked twice.
+                    output.PlaybackStopped -= player_stopped;
                     output.PlaybackStopped += player_stopped; // Push event handles for playback stopped
 
                     output.Play();
@@ -428,6 +435,9 @@ namespace DV1_Control
             this.Hide();
             Application.DoEvents();
             Thread.Sleep(500);
+            // The last file's readers are closed with the form.
+            wave?.Dispose();
+            wavevis?.Dispose();
             frm1Handle.booNoFreqLookup = false;
         }
 

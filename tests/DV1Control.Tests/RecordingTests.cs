@@ -200,6 +200,45 @@ namespace DV1Control.Tests
             Directory.Delete(dir, true);
         }
 
+        [Fact]
+        public void PlayingAnotherRecordingOrClosingThePlayerClosesTheFilePlayed()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            foreach (string name in new[] { "0145.50000.wav", "0145.60000.wav" })
+            {
+                using (var writer = new WaveFileWriter(Path.Combine(dir, name), new WaveFormat(8000, 16, 1)))
+                {
+                    writer.Write(new byte[8000], 0, 8000);
+                }
+            }
+            using (new Setting("Settings", "RecordFilePath", dir))
+            using (new Setting("Settings", "PlayMute", "0"))
+            {
+                var form = Radio.NewForm();
+                var recording = Radio.Get<RXRecording>(form, "frmRecording");
+                Radio.Call(recording, "butViewRecordings_Click", recording, EventArgs.Empty);
+                var player = Application.OpenForms.OfType<Player>().Single();
+                var grid = Radio.Get<DataGridView>(player, "gridFileList");
+                string first = Path.Combine(dir, (string)grid.Rows[0].Cells[0].Value);
+                string second = Path.Combine(dir, (string)grid.Rows[1].Cells[0].Value);
+                try
+                {
+                    Radio.Call(player, "butPlay_Click", player, EventArgs.Empty);
+                    grid.CurrentCell = grid.Rows[1].Cells[0];
+                    Assert.True(Radio.PumpUntil(() => Radio.Get<int>(player, "numCurRow") == 1, 1000));
+                    // The recorder can append to the file played before.
+                    new FileStream(first, FileMode.Open, FileAccess.ReadWrite).Dispose();
+                }
+                finally
+                {
+                    player.Close();
+                }
+                new FileStream(second, FileMode.Open, FileAccess.ReadWrite).Dispose();
+            }
+            Directory.Delete(dir, true);
+        }
+
         /// <summary>Below the lowest step the default holds; above several, the highest one passed wins.</summary>
         [Theory]
         [InlineData(4000, 2048)]
