@@ -43,7 +43,7 @@ namespace DV1_Control
 
         /// <summary>
         /// This is the list currently bound to the grid for each source. In by-distance mode these
-        /// are the same objects as the loaded lists.
+        /// are copies of the whole loaded lists.
         /// </summary>
         private List<WTRValues> listMatches =
             null;
@@ -1060,13 +1060,15 @@ namespace DV1_Control
                             intSelData = cmbDatabase.SelectedIndex;
                         });
 
+                        // Each run sorts and binds its own copies, so the loaded lists are never
+                        // sorted in place while the grid, another run or funcGetMatches reads them.
                         // process ofcom
-                        listMatches = values;
+                        listMatches = new List<WTRValues>(values);
                         // add ham result
-                        hamlistMatches = hamvalues;
+                        hamlistMatches = new List<HAMValues>(hamvalues);
 
                         // add airband result
-                        airlistMatches = airvalues;
+                        airlistMatches = new List<AIRValues>(airvalues);
 
                         // intSelData follows the combo's item order: 0 OFCOM, 1 HAM, 2 Airband. If
                         // the chosen source is empty, the call falls through to "NO MATCHES".

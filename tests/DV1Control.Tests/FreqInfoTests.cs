@@ -11,11 +11,11 @@ namespace DV1Control.Tests
     public class FreqInfoTests
     {
         /// <summary>Home as the shipped data files were made around, and those files as the data folder.</summary>
-        static IDisposable[] Home(string restrict = "0", string ngr = "") => new IDisposable[]
+        static IDisposable[] Home(string restrict = "0", string ngr = "", string data = null) => new IDisposable[]
         {
             new Setting("Settings", "Lat", "51.5"), new Setting("Settings", "Long", "-0.12"),
             new Setting("Settings", "NGRRestrict", restrict), new Setting("Settings", "NGR", ngr),
-            new Setting("Settings", "DataFilePath", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA")),
+            new Setting("Settings", "DataFilePath", data ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA")),
         };
 
         static void Restore(IDisposable[] settings) { foreach (var setting in Enumerable.Reverse(settings)) setting.Dispose(); }
@@ -162,6 +162,38 @@ namespace DV1Control.Tests
                 Assert.Null(Grid(info).CurrentRow);
             }
             finally { Restore(settings); }
+        }
+
+        /// <summary>
+        /// The by-distance view sorts its own copy of a source, so the loaded list keeps the file's
+        /// order: the match summary gives airband entries in file order before and after.
+        /// </summary>
+        [Fact]
+        public void ByDistanceViewLeavesTheLoadedListInFileOrder()
+        {
+            // The shipped files with airband.csv upside down: the farther 118.1 station comes first.
+            var data = Path.Combine(Path.GetTempPath(), "dv1-freqinfo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA")))
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            File.WriteAllLines(Path.Combine(data, "airband.csv"), Enumerable.Reverse(File.ReadAllLines(Path.Combine(data, "airband.csv"))));
+            var settings = Home(data: data);
+            try
+            {
+                var info = LoadedInfo();
+                const string summary = "AIR: Demo Airfield Radio\nAIR: Example City Airport Tower";
+                Assert.Equal(summary, info.funcGetMatches("118.1", 5, true));
+                Radio.Get<RadioButton>(info, "radByDistance").Checked = true;
+                Radio.PumpUntil(() => Grid(info).DataSource != null, 10000);
+                Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = 2;
+                Radio.PumpUntil(() => Grid(info).Columns.Contains("colmem"), 10000);
+                Assert.Equal(summary, info.funcGetMatches("118.1", 5, true));
+            }
+            finally
+            {
+                Restore(settings);
+                Directory.Delete(data, true);
+            }
         }
 
         [Theory]
