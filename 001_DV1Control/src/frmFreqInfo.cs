@@ -927,7 +927,7 @@ namespace DV1_Control
             using (WebClient wc = new WebClient())
             {
                 string url = @"http://dev.virtualearth.net/REST/v1/Locations/" +
-                    longitude + "," + latitude +
+                    longitude.ToString(CultureInfo.GetCultureInfo("en")) + "," + latitude.ToString(CultureInfo.GetCultureInfo("en")) +
                     "?key=" + "YOUR_BING_MAPS_KEY";
                 string json = wc.DownloadString(url);
 
@@ -946,7 +946,7 @@ namespace DV1_Control
                         {
                             AddressLine = res.Address.AddressLine,
                             Locality = res.Address.Locality,
-                            AdminDistrict = res.Address.Locality,
+                            AdminDistrict = res.Address.AdminDistrict,
                             PostalCode = res.Address.PostalCode,
                         };
                     }
@@ -969,44 +969,55 @@ namespace DV1_Control
             // Only the OFCOM layouts have more than five columns, so tooltips are fetched only for
             // WTR rows that carry both coordinates. Each hover over such a cell makes a web
             // request.
-            if (e.RowIndex != -1 && gridMatches.Rows[e.RowIndex].Cells.Count > 5
-                && gridMatches.Rows[e.RowIndex].Cells[4].Value != null &&
-                gridMatches.Rows[e.RowIndex].Cells[5].Value != null)
-                {
-                if (e.RowIndex != -1 && e.ColumnIndex != -1 && gridMatches.Rows[e.RowIndex].Cells.Count > 4 && gridMatches.Rows[e.RowIndex].Cells[4].Value.ToString().IsNumeric() && gridMatches.Rows[e.RowIndex].Cells[5].Value.ToString().IsNumeric())
-                {
-                    if (radByFreq.Checked)
+            // The request runs on this thread; when the service cannot be reached or refuses
+            // the request, the failure is logged and the cell keeps no tooltip.
+            try
+            {
+                if (e.RowIndex != -1 && gridMatches.Rows[e.RowIndex].Cells.Count > 5
+                    && gridMatches.Rows[e.RowIndex].Cells[4].Value != null &&
+                    gridMatches.Rows[e.RowIndex].Cells[5].Value != null)
                     {
-                        // In the by-frequency OFCOM layout, Cells[4] is Longitude and Cells[5] is
-                        // Latitude. They are passed in that order, and the URL joins its
-                        // parameters in reverse, so the request carries Latitude then Longitude.
-                        AddressResult r = ReverseGeocode(Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[4].Value), Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[5].Value));
-
-                        if (r != null)
+                    if (e.RowIndex != -1 && e.ColumnIndex != -1 && gridMatches.Rows[e.RowIndex].Cells.Count > 4 && gridMatches.Rows[e.RowIndex].Cells[4].Value.ToString().IsNumeric() && gridMatches.Rows[e.RowIndex].Cells[5].Value.ToString().IsNumeric())
+                    {
+                        if (radByFreq.Checked)
                         {
-                            this.gridMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText =
-                                r.AddressLine + "\r\n" +
-                                r.Locality + "\r\n" +
-                                r.PostalCode;
+                            // In the by-frequency OFCOM layout, Cells[4] is Longitude and Cells[5] is
+                            // Latitude. They are passed in that order, and the URL joins its
+                            // parameters in reverse, so the request carries Latitude then Longitude.
+                            AddressResult r = ReverseGeocode(Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[4].Value), Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[5].Value));
+
+                            if (r != null)
+                            {
+                                this.gridMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText =
+                                    r.AddressLine + "\r\n" +
+                                    r.Locality + "\r\n" +
+                                    r.PostalCode;
+                            }
                         }
-                    }
 
-                    if (radByDistance.Checked)
-                    {
-                        // In the by-distance OFCOM layout, Cells[5] is Longitude and Cells[6] is
-                        // Latitude. The same reversal in the URL puts Latitude first in the
-                        // request.
-                        AddressResult r = ReverseGeocode(Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[5].Value), Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[6].Value));
-
-                        if (r != null)
+                        if (radByDistance.Checked)
                         {
-                            this.gridMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText =
-                                r.AddressLine + "\r\n" +
-                                r.Locality + "\r\n" +
-                                r.PostalCode;
+                            // In the by-distance OFCOM layout, Cells[5] is Longitude and Cells[6] is
+                            // Latitude. The same reversal in the URL puts Latitude first in the
+                            // request.
+                            AddressResult r = ReverseGeocode(Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[5].Value), Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[6].Value));
+
+                            if (r != null)
+                            {
+                                this.gridMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText =
+                                    r.AddressLine + "\r\n" +
+                                    r.Locality + "\r\n" +
+                                    r.PostalCode;
+                            }
                         }
                     }
                 }
+            }
+            catch (Exception exc1)
+            {
+                SharedFuncs.AddToLog(
+                    exc1.Message +
+                    " - 0x0927060");
             }
         }
 

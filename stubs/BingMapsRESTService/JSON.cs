@@ -42,6 +42,9 @@ namespace BingMapsRESTService.Common.JSON
         [DataMember(Name = "locality")]
         public string Locality { get; set; }
 
+        [DataMember(Name = "adminDistrict")]
+        public string AdminDistrict { get; set; }
+
         [DataMember(Name = "postalCode")]
         public string PostalCode { get; set; }
     }

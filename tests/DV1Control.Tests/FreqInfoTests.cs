@@ -268,11 +268,17 @@ namespace DV1Control.Tests
                 Radio.Call(info, "gridMatches_CellMouseEnter", Grid(info), new DataGridViewCellEventArgs(0, 0));
                 // Sample Events Security, at 51 32 24.0 N, 0 08 34.8 W.
                 Assert.Equal("51.5400 N, 0.1430 W\r\nLocator IO91wm\r\nN51 W000", Grid(info)[0, 0].ToolTipText);
+
+                // With the service gone the next row's hover fails quietly and leaves no tooltip.
+                service.Kill();
+                service.WaitForExit();
+                Radio.Call(info, "gridMatches_CellMouseEnter", Grid(info), new DataGridViewCellEventArgs(0, 1));
+                Assert.Equal("", Grid(info)[0, 1].ToolTipText);
             }
             finally
             {
                 System.Net.WebRequest.DefaultWebProxy = proxy;
-                service.Kill();
+                if (!service.HasExited) service.Kill();
                 Restore(settings);
             }
         }
