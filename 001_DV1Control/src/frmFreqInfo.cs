@@ -1496,6 +1496,13 @@ namespace DV1_Control
 
         private void butAddFoundFreq_Click(object sender, EventArgs e)
         {
+            // The button also shows with no current row (the airband list selects none) and on
+            // the NO MATCHES row, which have no frequency to add.
+            if (gridMatches.CurrentRow == null || gridMatches.CurrentRow.Cells[0].Value == null || !gridMatches.CurrentRow.Cells[0].Value.ToString().IsNumeric())
+            {
+                return;
+            }
+
             frmAddMem frmAdd = new frmAddMem();
             // This uses the same "0000.00000" layout as the memory lookup key, so 118.1 becomes
             // "0118.10000". It needs a current row whose column 0 is numeric and whose column 1 is
@@ -1518,6 +1525,7 @@ namespace DV1_Control
             frmAdd.frm1Handle = frm1Handle;
 
             frmAdd.ShowDialog();
+            frmAdd.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -222,9 +222,13 @@ namespace DV1_Control
                 buttunetofound.BackColor = System.Drawing.Color.Yellow;
             }
 
-            // The tune command is sent on every click, whichever state the toggle is now in.
-            lastcom = "VFZ RF" + gridLogView.CurrentRow.Cells[0].Value + " MD" + gridLogView.CurrentRow.Cells[8].Value + "\r";
-            frm1Handle.AddSendCommand(lastcom, false, 0, false);
+            // The tune command is sent on every click, whichever state the toggle is now in, when
+            // there is a row to tune to.
+            if (gridLogView.CurrentRow != null)
+            {
+                lastcom = "VFZ RF" + gridLogView.CurrentRow.Cells[0].Value + " MD" + gridLogView.CurrentRow.Cells[8].Value + "\r";
+                frm1Handle.AddSendCommand(lastcom, false, 0, false);
+            }
         }
 
         private void gridLogView_SelectionChanged(object sender, EventArgs e)
@@ -252,6 +256,12 @@ namespace DV1_Control
 
         private void butAddFoundFreq_Click(object sender, EventArgs e)
         {
+            // The button also shows on an empty or cleared log, where there is no row to add.
+            if (gridLogView.CurrentRow == null)
+            {
+                return;
+            }
+
             frmAddMem myfrm = new frmAddMem();
             myfrm.labFreq.Text = gridLogView.CurrentRow.Cells[0].Value.ToString();
             myfrm.labMode.Text = gridLogView.CurrentRow.Cells[1].Value.ToString();
@@ -261,6 +271,7 @@ namespace DV1_Control
             myfrm.comboMemBank.ValueMember = frm1Handle.comboMemBank.ValueMember;
             myfrm.comboMemBank.DisplayMember = frm1Handle.comboMemBank.DisplayMember;
             myfrm.ShowDialog();
+            myfrm.Dispose();
         }
 
         /// <summary>

@@ -122,6 +122,24 @@ namespace DV1Control.Tests
             Assert.Equal(new object[] { "dPMR", 2, "660" }, new[] { grid.Rows[2].Cells[1].Value, grid.Rows[2].Cells[6].Value, grid.Rows[2].Cells[8].Value });
         }
 
+        [Fact]
+        public void ClearedLogTuneAndAddToMemoryDoNothingButToggleSearchMode()
+        {
+            var log = new frmLog { frm1Handle = Radio.NewForm() };
+            log.Show();
+            log.funcAddToLog("0118.10000", "AM", 90, "0F1");
+            Radio.Call(log, "button1_Click", log, EventArgs.Empty);
+            Radio.ClearQueue(log.frm1Handle);
+            var add = Radio.Get<Button>(log, "butAddFoundFreq");
+            Assert.True(add.Visible);
+            add.PerformClick();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), open => open is frmAddMem);
+            Radio.Get<Button>(log, "buttunetofound").PerformClick();
+            Assert.True(log.VFOSearchMode);
+            Assert.Empty(Radio.Queued(log.frm1Handle));
+            log.Dispose();
+        }
+
         [Theory]
         [InlineData(0, "VFZ RF453.1 MD000\r")]
         [InlineData(1, "VFZ RF145.7250 MD000\r")]
@@ -194,6 +212,33 @@ namespace DV1Control.Tests
                 Restore(settings);
                 Directory.Delete(data, true);
             }
+        }
+
+        /// <summary>
+        /// Add to Memory shows when the airband list selects no row, and stays on the NO MATCHES row
+        /// shown next (no licence in the home square); pressing it there opens nothing.
+        /// </summary>
+        [Theory]
+        [InlineData("0", "", 2)]
+        [InlineData("1", "SU 12345 67890", 0)]
+        public void AddToMemoryWithNoStationRowDoesNothing(string restrict, string ngr, int database)
+        {
+            var settings = Home(restrict, ngr);
+            try
+            {
+                var info = LoadedInfo();
+                Radio.Get<RadioButton>(info, "radByDistance").Checked = true;
+                Radio.PumpUntil(() => Grid(info).DataSource != null || "NO MATCHES".Equals(Grid(info)[0, 0].Value), 10000);
+                Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = 2;
+                Radio.PumpUntil(() => Grid(info).Columns.Contains("colmem"), 10000);
+                Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = database;
+                Radio.PumpUntil(() => database == 2 || "NO MATCHES".Equals(Grid(info)[0, 0].Value), 10000);
+                var add = Radio.Get<Button>(info, "butAddFoundFreq");
+                Assert.True(add.Visible);
+                add.PerformClick();
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), open => open is frmAddMem);
+            }
+            finally { Restore(settings); }
         }
 
         [Theory]
