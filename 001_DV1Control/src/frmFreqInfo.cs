@@ -1389,6 +1389,8 @@ namespace DV1_Control
         {
             if (radByFreq.Checked)
             {
+                // The tune button is shown off, so VFO search mode goes off with it.
+                booVFOSearchMode = false;
                 buttunetofound.BackColor = Color.Empty;
                 buttunetofound.UseVisualStyleBackColor = true;
                 buttunetofound.Visible = false;
@@ -1424,7 +1426,7 @@ namespace DV1_Control
                 string r = "VFZ RF" +
                     (
                         Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en")) / (cmbDatabase.SelectedIndex == 0 ? 1000000 : 1)
-                    ) + " MD000\r";
+                    ).ToString(CultureInfo.GetCultureInfo("en")) + " MD000\r";
                 frm1Handle.AddSendCommand(r, false, 0, false);
             }
         }
@@ -1454,7 +1456,7 @@ namespace DV1_Control
                 string r = "VFZ RF" +
                    (
                        Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en")) / 1000000
-                   ) + " MD000\r";
+                   ).ToString(CultureInfo.GetCultureInfo("en")) + " MD000\r";
                 frm1Handle.AddSendCommand(r, false, 0, false);
             }
 
@@ -1465,7 +1467,7 @@ namespace DV1_Control
                 string r = "VFZ RF" +
                    (
                        Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en"))
-                   ) + " MD000\r";
+                   ).ToString(CultureInfo.GetCultureInfo("en")) + " MD000\r";
                 frm1Handle.AddSendCommand(r, false, 0, false);
             }
 
@@ -1476,7 +1478,7 @@ namespace DV1_Control
                 string r = "VFZ RF" +
                    (
                        Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en"))
-                   ) + " \r";
+                   ).ToString(CultureInfo.GetCultureInfo("en")) + " \r";
                 frm1Handle.AddSendCommand(r, false, 0, false);
             }
         }
