@@ -57,6 +57,9 @@ namespace DV1_Control
                 // no marker is added.
                 if (Heading.IsNumeric()) { val = Convert.ToInt16(Convert.ToDouble(Heading)); }
 
+                // Every heading takes one of the branches below, each loading its own image.
+                marker.Dispose();
+
                 // Each branch covers a 45-degree sector centred on a compass point. The plain
                 // image is taken to point at 90 and the 45 image at 45; other sectors turn one of
                 // them clockwise. Example: 200 falls in 157..201, so aircraft.png is turned 90 to
@@ -219,7 +222,11 @@ namespace DV1_Control
                 GMapMarker marker = new GMap.NET.WindowsForms.Markers.GMarkerGoogle(new PointLatLng(Latitude, Longitude), new Bitmap("HTML/homeicon.jpg"));
 
                 markers.Markers.Add(marker);
-                gMapControl1.Overlays.Add(markers);
+                // The window's load and funcClearPoints have usually put the overlay on the map.
+                if (!gMapControl1.Overlays.Contains(markers))
+                {
+                    gMapControl1.Overlays.Add(markers);
+                }
 
                 if (chkAutoZoom.Checked)
                 {
@@ -280,10 +287,13 @@ namespace DV1_Control
             {
                 
                 markers.Markers.Clear();
+                gMapControl1.Overlays.Remove(markers);
                 markers = null;
 				// The replacement overlay keeps the Id "markers" so the auto-fit calls can still
-				// find it by name.
+				// find it by name. It takes the old one's place on the map, so points added
+				// before the next home pin show.
 				markers = new GMapOverlay("markers");
+                gMapControl1.Overlays.Add(markers);
 			}
             catch (Exception ex)
             {
@@ -426,6 +436,8 @@ namespace DV1_Control
 
         private void MapWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // The window is not reopened; the next map is a new window with its own timer.
+            timerAir.Dispose();
             SharedFuncs.regWrite("Windows", "MapTop", this.Top.ToString());
             SharedFuncs.regWrite("Windows", "MapLeft", this.Left.ToString());
             SharedFuncs.regWrite("Windows", "MapWidth", this.Width.ToString());

@@ -77,7 +77,14 @@ namespace DV1Control.Tests
                     var pins = markers().Markers.Select(marker => new[] { Math.Round(marker.Position.Lat, 3), Math.Round(marker.Position.Lng, 3) });
                     Assert.Equal(new[] { new[] { 51.5, -0.12 }, new[] { 51.54, -0.143 }, new[] { 51.556, -0.28 } }, pins);
                     Assert.Equal("Fictional Stadium Stewards", markers().Markers[2].ToolTipText);
-                    Assert.Contains(markers(), Radio.Get<GMap.NET.WindowsForms.GMapControl>(map, "gMapControl1").Overlays);
+                    var control = Radio.Get<GMap.NET.WindowsForms.GMapControl>(map, "gMapControl1");
+                    Assert.Contains(markers(), control.Overlays);
+
+                    // Points added after a clear, with no home pin again, are on the map in place of the old ones.
+                    map.funcClearPoints();
+                    map.funcAddPoint(51.556, -0.28, "Fictional Stadium Stewards", "Fictional Stadium Stewards");
+                    Assert.Equal(new[] { markers() }, control.Overlays.Where(overlay => overlay.Id == "markers"));
+                    Assert.Single(markers().Markers);
                 }
                 finally { map.Close(); }
             }
