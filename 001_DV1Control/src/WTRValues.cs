@@ -75,7 +75,7 @@ namespace DV1_Control
             if (values[10].Trim().Length == 0) { return null; }
             // The grid reference must look like "AB 123 456": a two-letter square, a space, then
             // exactly two more space-separated parts.
-            if (values[10].Substring(2, 1) != " ") { return null; }
+            if (values[10].Length < 3 || values[10].Substring(2, 1) != " ") { return null; }
             if (values[10].Split(' ').Length != 3) { return null; }
 
             WTRValues wtrstn = new WTRValues
@@ -92,7 +92,8 @@ namespace DV1_Control
                                            : decimal.Zero
             };
             // Fields 2–5 and 6–9 each give hemisphere letter, degrees, minutes and seconds, turned
-            // into decimal latitude and longitude.
+            // into decimal latitude and longitude. A row missing any of them has no position.
+            if (values.Skip(2).Take(8).Any(field => field.Trim().Length == 0)) { return null; }
             var latlong = SharedF.SharedFuncs.contlatlongdegrees(values[2][0],
                 Convert.ToDouble(values[3], CultureInfo.GetCultureInfo("en")),
                 Convert.ToDouble(values[4], CultureInfo.GetCultureInfo("en")),
