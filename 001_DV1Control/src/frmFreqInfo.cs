@@ -43,7 +43,7 @@ namespace DV1_Control
 
         /// <summary>
         /// This is the list currently bound to the grid for each source. In by-distance mode these
-        /// are the same objects as the loaded lists.
+        /// are copies of the whole loaded lists.
         /// </summary>
         private List<WTRValues> listMatches =
             null;
@@ -927,7 +927,7 @@ namespace DV1_Control
             using (WebClient wc = new WebClient())
             {
                 string url = @"http://dev.virtualearth.net/REST/v1/Locations/" +
-                    longitude + "," + latitude +
+                    longitude.ToString(CultureInfo.GetCultureInfo("en")) + "," + latitude.ToString(CultureInfo.GetCultureInfo("en")) +
                     "?key=" + "YOUR_BING_MAPS_KEY";
                 string json = wc.DownloadString(url);
 
@@ -946,7 +946,7 @@ namespace DV1_Control
                         {
                             AddressLine = res.Address.AddressLine,
                             Locality = res.Address.Locality,
-                            AdminDistrict = res.Address.Locality,
+                            AdminDistrict = res.Address.AdminDistrict,
                             PostalCode = res.Address.PostalCode,
                         };
                     }
@@ -969,44 +969,55 @@ namespace DV1_Control
             // Only the OFCOM layouts have more than five columns, so tooltips are fetched only for
             // WTR rows that carry both coordinates. Each hover over such a cell makes a web
             // request.
-            if (e.RowIndex != -1 && gridMatches.Rows[e.RowIndex].Cells.Count > 5
-                && gridMatches.Rows[e.RowIndex].Cells[4].Value != null &&
-                gridMatches.Rows[e.RowIndex].Cells[5].Value != null)
-                {
-                if (e.RowIndex != -1 && e.ColumnIndex != -1 && gridMatches.Rows[e.RowIndex].Cells.Count > 4 && gridMatches.Rows[e.RowIndex].Cells[4].Value.ToString().IsNumeric() && gridMatches.Rows[e.RowIndex].Cells[5].Value.ToString().IsNumeric())
-                {
-                    if (radByFreq.Checked)
+            // The request runs on this thread; when the service cannot be reached or refuses
+            // the request, the failure is logged and the cell keeps no tooltip.
+            try
+            {
+                if (e.RowIndex != -1 && gridMatches.Rows[e.RowIndex].Cells.Count > 5
+                    && gridMatches.Rows[e.RowIndex].Cells[4].Value != null &&
+                    gridMatches.Rows[e.RowIndex].Cells[5].Value != null)
                     {
-                        // In the by-frequency OFCOM layout, Cells[4] is Longitude and Cells[5] is
-                        // Latitude. They are passed in that order, and the URL joins its
-                        // parameters in reverse, so the request carries Latitude then Longitude.
-                        AddressResult r = ReverseGeocode(Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[4].Value), Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[5].Value));
-
-                        if (r != null)
+                    if (e.RowIndex != -1 && e.ColumnIndex != -1 && gridMatches.Rows[e.RowIndex].Cells.Count > 4 && gridMatches.Rows[e.RowIndex].Cells[4].Value.ToString().IsNumeric() && gridMatches.Rows[e.RowIndex].Cells[5].Value.ToString().IsNumeric())
+                    {
+                        if (radByFreq.Checked)
                         {
-                            this.gridMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText =
-                                r.AddressLine + "\r\n" +
-                                r.Locality + "\r\n" +
-                                r.PostalCode;
+                            // In the by-frequency OFCOM layout, Cells[4] is Longitude and Cells[5] is
+                            // Latitude. They are passed in that order, and the URL joins its
+                            // parameters in reverse, so the request carries Latitude then Longitude.
+                            AddressResult r = ReverseGeocode(Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[4].Value), Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[5].Value));
+
+                            if (r != null)
+                            {
+                                this.gridMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText =
+                                    r.AddressLine + "\r\n" +
+                                    r.Locality + "\r\n" +
+                                    r.PostalCode;
+                            }
                         }
-                    }
 
-                    if (radByDistance.Checked)
-                    {
-                        // In the by-distance OFCOM layout, Cells[5] is Longitude and Cells[6] is
-                        // Latitude. The same reversal in the URL puts Latitude first in the
-                        // request.
-                        AddressResult r = ReverseGeocode(Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[5].Value), Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[6].Value));
-
-                        if (r != null)
+                        if (radByDistance.Checked)
                         {
-                            this.gridMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText =
-                                r.AddressLine + "\r\n" +
-                                r.Locality + "\r\n" +
-                                r.PostalCode;
+                            // In the by-distance OFCOM layout, Cells[5] is Longitude and Cells[6] is
+                            // Latitude. The same reversal in the URL puts Latitude first in the
+                            // request.
+                            AddressResult r = ReverseGeocode(Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[5].Value), Convert.ToDouble(gridMatches.Rows[e.RowIndex].Cells[6].Value));
+
+                            if (r != null)
+                            {
+                                this.gridMatches.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText =
+                                    r.AddressLine + "\r\n" +
+                                    r.Locality + "\r\n" +
+                                    r.PostalCode;
+                            }
                         }
                     }
                 }
+            }
+            catch (Exception exc1)
+            {
+                SharedFuncs.AddToLog(
+                    exc1.Message +
+                    " - 0x0927060");
             }
         }
 
@@ -1060,13 +1071,15 @@ namespace DV1_Control
                             intSelData = cmbDatabase.SelectedIndex;
                         });
 
+                        // Each run sorts and binds its own copies, so the loaded lists are never
+                        // sorted in place while the grid, another run or funcGetMatches reads them.
                         // process ofcom
-                        listMatches = values;
+                        listMatches = new List<WTRValues>(values);
                         // add ham result
-                        hamlistMatches = hamvalues;
+                        hamlistMatches = new List<HAMValues>(hamvalues);
 
                         // add airband result
-                        airlistMatches = airvalues;
+                        airlistMatches = new List<AIRValues>(airvalues);
 
                         // intSelData follows the combo's item order: 0 OFCOM, 1 HAM, 2 Airband. If
                         // the chosen source is empty, the call falls through to "NO MATCHES".
@@ -1376,6 +1389,8 @@ namespace DV1_Control
         {
             if (radByFreq.Checked)
             {
+                // The tune button is shown off, so VFO search mode goes off with it.
+                booVFOSearchMode = false;
                 buttunetofound.BackColor = Color.Empty;
                 buttunetofound.UseVisualStyleBackColor = true;
                 buttunetofound.Visible = false;
@@ -1411,7 +1426,7 @@ namespace DV1_Control
                 string r = "VFZ RF" +
                     (
                         Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en")) / (cmbDatabase.SelectedIndex == 0 ? 1000000 : 1)
-                    ) + " MD000\r";
+                    ).ToString(CultureInfo.GetCultureInfo("en")) + " MD000\r";
                 frm1Handle.AddSendCommand(r, false, 0, false);
             }
         }
@@ -1441,7 +1456,7 @@ namespace DV1_Control
                 string r = "VFZ RF" +
                    (
                        Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en")) / 1000000
-                   ) + " MD000\r";
+                   ).ToString(CultureInfo.GetCultureInfo("en")) + " MD000\r";
                 frm1Handle.AddSendCommand(r, false, 0, false);
             }
 
@@ -1452,7 +1467,7 @@ namespace DV1_Control
                 string r = "VFZ RF" +
                    (
                        Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en"))
-                   ) + " MD000\r";
+                   ).ToString(CultureInfo.GetCultureInfo("en")) + " MD000\r";
                 frm1Handle.AddSendCommand(r, false, 0, false);
             }
 
@@ -1463,7 +1478,7 @@ namespace DV1_Control
                 string r = "VFZ RF" +
                    (
                        Convert.ToDecimal(gridMatches.CurrentRow.Cells[0].Value, CultureInfo.GetCultureInfo("en"))
-                   ) + " \r";
+                   ).ToString(CultureInfo.GetCultureInfo("en")) + " \r";
                 frm1Handle.AddSendCommand(r, false, 0, false);
             }
         }
@@ -1483,6 +1498,13 @@ namespace DV1_Control
 
         private void butAddFoundFreq_Click(object sender, EventArgs e)
         {
+            // The button also shows with no current row (the airband list selects none) and on
+            // the NO MATCHES row, which have no frequency to add.
+            if (gridMatches.CurrentRow == null || gridMatches.CurrentRow.Cells[0].Value == null || !gridMatches.CurrentRow.Cells[0].Value.ToString().IsNumeric())
+            {
+                return;
+            }
+
             frmAddMem frmAdd = new frmAddMem();
             // This uses the same "0000.00000" layout as the memory lookup key, so 118.1 becomes
             // "0118.10000". It needs a current row whose column 0 is numeric and whose column 1 is
@@ -1505,6 +1527,7 @@ namespace DV1_Control
             frmAdd.frm1Handle = frm1Handle;
 
             frmAdd.ShowDialog();
+            frmAdd.Dispose();
         }
 
         protected override void Dispose(bool disposing)

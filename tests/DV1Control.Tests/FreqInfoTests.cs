@@ -11,11 +11,11 @@ namespace DV1Control.Tests
     public class FreqInfoTests
     {
         /// <summary>Home as the shipped data files were made around, and those files as the data folder.</summary>
-        static IDisposable[] Home(string restrict = "0", string ngr = "") => new IDisposable[]
+        static IDisposable[] Home(string restrict = "0", string ngr = "", string data = null) => new IDisposable[]
         {
             new Setting("Settings", "Lat", "51.5"), new Setting("Settings", "Long", "-0.12"),
             new Setting("Settings", "NGRRestrict", restrict), new Setting("Settings", "NGR", ngr),
-            new Setting("Settings", "DataFilePath", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA")),
+            new Setting("Settings", "DataFilePath", data ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA")),
         };
 
         static void Restore(IDisposable[] settings) { foreach (var setting in Enumerable.Reverse(settings)) setting.Dispose(); }
@@ -77,7 +77,14 @@ namespace DV1Control.Tests
                     var pins = markers().Markers.Select(marker => new[] { Math.Round(marker.Position.Lat, 3), Math.Round(marker.Position.Lng, 3) });
                     Assert.Equal(new[] { new[] { 51.5, -0.12 }, new[] { 51.54, -0.143 }, new[] { 51.556, -0.28 } }, pins);
                     Assert.Equal("Fictional Stadium Stewards", markers().Markers[2].ToolTipText);
-                    Assert.Contains(markers(), Radio.Get<GMap.NET.WindowsForms.GMapControl>(map, "gMapControl1").Overlays);
+                    var control = Radio.Get<GMap.NET.WindowsForms.GMapControl>(map, "gMapControl1");
+                    Assert.Contains(markers(), control.Overlays);
+
+                    // Points added after a clear, with no home pin again, are on the map in place of the old ones.
+                    map.funcClearPoints();
+                    map.funcAddPoint(51.556, -0.28, "Fictional Stadium Stewards", "Fictional Stadium Stewards");
+                    Assert.Equal(new[] { markers() }, control.Overlays.Where(overlay => overlay.Id == "markers"));
+                    Assert.Single(markers().Markers);
                 }
                 finally { map.Close(); }
             }
@@ -122,6 +129,24 @@ namespace DV1Control.Tests
             Assert.Equal(new object[] { "dPMR", 2, "660" }, new[] { grid.Rows[2].Cells[1].Value, grid.Rows[2].Cells[6].Value, grid.Rows[2].Cells[8].Value });
         }
 
+        [Fact]
+        public void ClearedLogTuneAndAddToMemoryDoNothingButToggleSearchMode()
+        {
+            var log = new frmLog { frm1Handle = Radio.NewForm() };
+            log.Show();
+            log.funcAddToLog("0118.10000", "AM", 90, "0F1");
+            Radio.Call(log, "button1_Click", log, EventArgs.Empty);
+            Radio.ClearQueue(log.frm1Handle);
+            var add = Radio.Get<Button>(log, "butAddFoundFreq");
+            Assert.True(add.Visible);
+            add.PerformClick();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), open => open is frmAddMem);
+            Radio.Get<Button>(log, "buttunetofound").PerformClick();
+            Assert.True(log.VFOSearchMode);
+            Assert.Empty(Radio.Queued(log.frm1Handle));
+            log.Dispose();
+        }
+
         [Theory]
         [InlineData(0, "VFZ RF453.1 MD000\r")]
         [InlineData(1, "VFZ RF145.7250 MD000\r")]
@@ -160,6 +185,65 @@ namespace DV1Control.Tests
                 Assert.Equal(new object[] { "124.750", "121.500" }, rows.Where(row => !row.Visible).Select(row => row.Cells[0].Value));
                 Assert.Equal(4, rows.Count(row => row.Visible));
                 Assert.Null(Grid(info).CurrentRow);
+            }
+            finally { Restore(settings); }
+        }
+
+        /// <summary>
+        /// The by-distance view sorts its own copy of a source, so the loaded list keeps the file's
+        /// order: the match summary gives airband entries in file order before and after.
+        /// </summary>
+        [Fact]
+        public void ByDistanceViewLeavesTheLoadedListInFileOrder()
+        {
+            // The shipped files with airband.csv upside down: the farther 118.1 station comes first.
+            var data = Path.Combine(Path.GetTempPath(), "dv1-freqinfo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DATA")))
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            File.WriteAllLines(Path.Combine(data, "airband.csv"), Enumerable.Reverse(File.ReadAllLines(Path.Combine(data, "airband.csv"))));
+            var settings = Home(data: data);
+            try
+            {
+                var info = LoadedInfo();
+                const string summary = "AIR: Demo Airfield Radio\nAIR: Example City Airport Tower";
+                Assert.Equal(summary, info.funcGetMatches("118.1", 5, true));
+                Radio.Get<RadioButton>(info, "radByDistance").Checked = true;
+                Radio.PumpUntil(() => Grid(info).DataSource != null, 10000);
+                Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = 2;
+                Radio.PumpUntil(() => Grid(info).Columns.Contains("colmem"), 10000);
+                Assert.Equal(summary, info.funcGetMatches("118.1", 5, true));
+            }
+            finally
+            {
+                Restore(settings);
+                Directory.Delete(data, true);
+            }
+        }
+
+        /// <summary>
+        /// Add to Memory shows when the airband list selects no row, and stays on the NO MATCHES row
+        /// shown next (no licence in the home square); pressing it there opens nothing.
+        /// </summary>
+        [Theory]
+        [InlineData("0", "", 2)]
+        [InlineData("1", "SU 12345 67890", 0)]
+        public void AddToMemoryWithNoStationRowDoesNothing(string restrict, string ngr, int database)
+        {
+            var settings = Home(restrict, ngr);
+            try
+            {
+                var info = LoadedInfo();
+                Radio.Get<RadioButton>(info, "radByDistance").Checked = true;
+                Radio.PumpUntil(() => Grid(info).DataSource != null || "NO MATCHES".Equals(Grid(info)[0, 0].Value), 10000);
+                Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = 2;
+                Radio.PumpUntil(() => Grid(info).Columns.Contains("colmem"), 10000);
+                Radio.Get<ComboBox>(info, "cmbDatabase").SelectedIndex = database;
+                Radio.PumpUntil(() => database == 2 || "NO MATCHES".Equals(Grid(info)[0, 0].Value), 10000);
+                var add = Radio.Get<Button>(info, "butAddFoundFreq");
+                Assert.True(add.Visible);
+                add.PerformClick();
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), open => open is frmAddMem);
             }
             finally { Restore(settings); }
         }
@@ -236,11 +320,17 @@ namespace DV1Control.Tests
                 Radio.Call(info, "gridMatches_CellMouseEnter", Grid(info), new DataGridViewCellEventArgs(0, 0));
                 // Sample Events Security, at 51 32 24.0 N, 0 08 34.8 W.
                 Assert.Equal("51.5400 N, 0.1430 W\r\nLocator IO91wm\r\nN51 W000", Grid(info)[0, 0].ToolTipText);
+
+                // With the service gone the next row's hover fails quietly and leaves no tooltip.
+                service.Kill();
+                service.WaitForExit();
+                Radio.Call(info, "gridMatches_CellMouseEnter", Grid(info), new DataGridViewCellEventArgs(0, 1));
+                Assert.Equal("", Grid(info)[0, 1].ToolTipText);
             }
             finally
             {
                 System.Net.WebRequest.DefaultWebProxy = proxy;
-                service.Kill();
+                if (!service.HasExited) service.Kill();
                 Restore(settings);
             }
         }
