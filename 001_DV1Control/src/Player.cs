@@ -443,6 +443,12 @@ namespace DV1_Control
 
         private void butAddFoundFreq_Click(object sender, EventArgs e)
         {
+            // An empty folder lists no recording to add.
+            if (gridFileList.CurrentRow == null)
+            {
+                return;
+            }
+
             frmAddMem frm = new frmAddMem();
             frm.labFreq.Text = gridFileList.Rows[gridFileList.CurrentRow.Index].Cells[0].Value.ToString().Substring(0,10);
             frm.labMode.Text = "FM";

@@ -201,6 +201,21 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void AddToMemoryWithNoRecordingListedDoesNothing()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            using (new Setting("Settings", "RecordFilePath", dir))
+            {
+                var player = new Player();
+                Radio.Call(player, "setuplist", false);
+                Radio.Call(player, "butAddFoundFreq_Click", player, EventArgs.Empty);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), open => open is frmAddMem);
+            }
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
         public void PlayingAnotherRecordingOrClosingThePlayerClosesTheFilePlayed()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
