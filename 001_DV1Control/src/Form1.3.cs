@@ -1043,7 +1043,9 @@ namespace DV1_Control
                             // example, bank 03 channel 12 gives "0312".
                             strCurScan = strCmdRx.Substring(strCmdRx.IndexOf("RX MR") + 5, 2) + strCmdRx.Substring(strCmdRx.IndexOf("RX MR") + 7, 2);
                             labCurmode.Text = "Mem (" + strCmdRx.Substring(strCmdRx.IndexOf("RX MR") + 5, 2) + ":" + strCmdRx.Substring(strCmdRx.IndexOf("RX MR") + 7, 2) + ") " + strCmdRx.Substring(strCmdRx.IndexOf("TT") + 2, 12);
-                            if (strCurSearchBank == "")
+                            // A memory status names no search bank, so the bank is left for a
+                            // search status to set.
+                            if (strCurSearchBank == "" && strCmdRx.IndexOf("RX SR") != -1)
                             {
                                 strCurSearchBank = strCmdRx.Substring(strCmdRx.IndexOf("RX SR") + 5, 2);
                             }
@@ -1060,7 +1062,7 @@ namespace DV1_Control
                             labScanBankLinks.Text = strLinkedBanks;
                             strCurScan = strCmdRx.Substring(strCmdRx.IndexOf("RX MS") + 5, 2) + strCmdRx.Substring(strCmdRx.IndexOf("RX MS") + 7, 2);
                             labCurmode.Text = "Scan (" + strCmdRx.Substring(strCmdRx.IndexOf("RX MS") + 5, 2) + ") " + strCmdRx.Substring(strCmdRx.IndexOf("TT") + 2, 7);
-                            if (strCurSearchBank == "")
+                            if (strCurSearchBank == "" && strCmdRx.IndexOf("RX SR") != -1)
                             {
                                 strCurSearchBank = strCmdRx.Substring(strCmdRx.IndexOf("RX SR") + 5, 2);
                             }

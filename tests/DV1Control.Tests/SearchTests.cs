@@ -83,6 +83,16 @@ namespace DV1Control.Tests
             Assert.True(form.busyflag);
         }
 
+        [Theory]
+        [InlineData("20RX MR0312 RF0145.50000 ST012.50 MD0F0 LM1200 TTREPEATER GB3")]
+        [InlineData("20RX MS0100 RF0118.10000 ST008.33 MD0F1 LM0731 TTTOWER       ")]
+        public void MemoryStatusLeavesTheCurrentSearchBankToTheSearchStatus(string status)
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, status, "20RX SR01 RF0145.50000 ST012.50 MD0F0 LM0871 TT2M          ");
+            Assert.Equal("01", Radio.Get<string>(form, "strCurSearchBank"));
+        }
+
         [Fact]
         public void ScanBankStartsOnTheChosenBankAndStopRecallsTheChannelItHeldOn()
         {
