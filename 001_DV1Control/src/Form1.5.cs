@@ -43,12 +43,11 @@ namespace DV1_Control
                 }
                 else
                 {
-                    if (gridSeachbank.EditingControl != null)
+                    if (gridSeachbank.EditingControl != null && e.FormattedValue.ToString().Trim().Length > 0)
                     {
                         // Start/End values are rewritten as four integer digits and five decimals
-                        // in the "en" culture, so 145.5 becomes "0145.50000". This runs even when
-                        // the trimmed text is empty, and Convert.ToDecimal of an empty string
-                        // throws.
+                        // in the "en" culture, so 145.5 becomes "0145.50000". A cleared cell is
+                        // left blank.
                         gridSeachbank.EditingControl.Text = Convert.ToDecimal(e.FormattedValue, System.Globalization.CultureInfo.GetCultureInfo("en")).ToString("0000.00000", System.Globalization.CultureInfo.GetCultureInfo("en"));
 
                     }

@@ -202,6 +202,23 @@ namespace DV1Control.Tests
             Assert.Equal(refused, args.Cancel);
         }
 
+        [Fact]
+        public void ClearedLimitCellIsLeftBlankAndNotWritten()
+        {
+            var form = Radio.NewForm();
+            Radio.Set(form, "booProgSearchValid", true);
+            Radio.Set(form, "booProgSearchDisplayed", true);
+            Radio.Feed(form, TwoM);
+            Radio.ClearQueue(form);
+            var grid = Radio.Get<DataGridView>(form, "gridSeachbank");
+            grid.CurrentCell = grid[1, 1];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "";
+            Assert.True(grid.EndEdit());
+            Assert.Equal("", Convert.ToString(grid[1, 1].Value));
+            Assert.Empty(Radio.Queued(form));
+        }
+
         /// <summary>The scope as it loads with the range 145 to 145.5 remembered (its placeholder bars run 145 to 146 by 0.125).</summary>
         static FreqScope LoadScope(Form1 form)
         {
