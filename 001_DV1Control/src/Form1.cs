@@ -377,13 +377,14 @@ namespace DV1_Control
         }
 
         /// <summary>
-        /// Closes a fixed COM port number and resets the USB device found behind it. Then it closes
-        /// and reopens COMport.
+        /// Closes COMport and resets the USB device found behind the selected COM port. Then it
+        /// closes and reopens COMport.
         /// </summary>
         public void funcResetComm()
         {
-            // The port number is fixed here and does not come from SelectedComPort.
-            int portNumber = 4; // Change this to the desired serial port number
+            // The port number is the number in SelectedComPort, so "COM7" gives 7. A port name
+            // that is not COMn gives 0, which no device matches.
+            int.TryParse(SelectedComPort.Replace("COM", ""), out int portNumber);
 
             // A null result means no USB device was matched. The reset is skipped, but the reopen
             // at the end still runs.
@@ -391,12 +392,9 @@ namespace DV1_Control
             if (usbport != null)
             {
                 // Close the original serial port
-                using (SerialPort originalSerialPort = new SerialPort($"COM{portNumber}"))
+                if (COMport.IsOpen)
                 {
-                    if (originalSerialPort.IsOpen)
-                    {
-                        originalSerialPort.Close();
-                    }
+                    COMport.Close();
                 }
 
                 // Reset the USB port
@@ -418,9 +416,17 @@ namespace DV1_Control
             // Nothing after this runs until it returns.
             Console.ReadLine();
 
-            // Reopen the serial port
-            COMport.Close();
-            COMport.Open();
+            // Reopen the serial port. A port that is not there (still coming back after the
+            // reset, or none chosen) is logged, and the radio stays unconnected.
+            try
+            {
+                COMport.Close();
+                COMport.Open();
+            }
+            catch (Exception ex)
+            {
+                SharedF.SharedFuncs.AddToLog(ex.Message + " - funcResetComm");
+            }
         }
     }
     }

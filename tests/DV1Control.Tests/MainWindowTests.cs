@@ -64,6 +64,25 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void ResetComPortWithNoPortChosenLeavesTheProgramRunning()
+        {
+            var form = Radio.NewForm();
+            var debug = Radio.Get<frmDebugWindow>(form, "frmDebugWindow1");
+            // A Windows program has no console input, so the reset's ReadLine returns at once.
+            var input = Console.In;
+            Console.SetIn(new System.IO.StringReader(""));
+            try
+            {
+                Radio.Call(debug, "resetcomm_Click", debug, EventArgs.Empty);
+            }
+            finally
+            {
+                Console.SetIn(input);
+            }
+            Assert.False(Radio.Get<System.IO.Ports.SerialPort>(form, "COMport").IsOpen);
+        }
+
+        [Fact]
         public void DebugWindowSendsTheTypedCommandOnEnter()
         {
             var form = Radio.NewForm();
