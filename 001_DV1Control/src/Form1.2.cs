@@ -103,8 +103,8 @@ namespace DV1_Control
                             string strComd = null;
                             bool boow20 = false;
                             int intWait = 0;
-                            // Only the reads of the head entry are locked. The send and the later
-                            // RemoveAt run outside the lock, so code that adds to the queue must
+                            // The reads of the head entry and its later RemoveAt are locked; the
+                            // send runs outside the lock, so code that adds to the queue must
                             // only append and never insert at index 0.
                             lock (sendCommands)
                             {
@@ -200,7 +200,10 @@ namespace DV1_Control
                             // is tried once and never retried.
                             try
                             {
-                                sendCommands.RemoveAt(0);
+                                lock (sendCommands)
+                                {
+                                    sendCommands.RemoveAt(0);
+                                }
                             }
                             catch (Exception ex)
                             {
