@@ -649,11 +649,10 @@ namespace DV1_Control
 
             strCurSearchBank = e.RowIndex.ToString().PadLeft(2, '0');
 
-            // Throws if the lower or upper cell of the row is empty (null Value).
-            searchlowerfreq = gridSeachbank.Rows[e.RowIndex].Cells[1].Value.ToString();
-            searchupperfreq = gridSeachbank.Rows[e.RowIndex].Cells[2].Value.ToString();
-            // searchstep receives the RowIndex of the cell, not the step value.
-            searchstep = gridSeachbank.Rows[e.RowIndex].Cells[2].RowIndex;
+            // A row with no limits gives empty strings here.
+            searchlowerfreq = Convert.ToString(gridSeachbank.Rows[e.RowIndex].Cells[1].Value);
+            searchupperfreq = Convert.ToString(gridSeachbank.Rows[e.RowIndex].Cells[2].Value);
+            searchstep = Convert.ToString(gridSeachbank.Rows[e.RowIndex].Cells[3].Value);
 
 
             strMessage = "SS" + e.RowIndex.ToString().Trim().PadLeft(2, '0') + "\r";

@@ -60,7 +60,7 @@ namespace DV1_Control
         private string strsearchdelay = "";
         private int intCurMemBank = 0;
         private int intStableCount = 0;
-        private int searchstep = 0;
+        private string searchstep = "";
         private double dtLastMemUpd = 0;
         private Thread SendSerial;
         // Mono never raises SerialPort.DataReceived, so the sender thread reads the port there.
