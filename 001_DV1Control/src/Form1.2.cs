@@ -58,9 +58,9 @@ namespace DV1_Control
                     {
                         if (sendCommands.Count == 0 && !booInReg)
                         {
-                            // TimeOfDay restarts at midnight, so across midnight this difference
-                            // goes negative and the close attempt waits until the gap rebuilds.
-                            if (DateTime.Now.TimeOfDay.TotalMilliseconds - dtLastTryClose > 3000)
+                            // TimeOfDay restarts at midnight, so the gap is taken as a size and
+                            // a close attempt across midnight is not held back for a day.
+                            if (Math.Abs(DateTime.Now.TimeOfDay.TotalMilliseconds - dtLastTryClose) > 3000)
                             {
                                 dtLastTryClose = DateTime.Now.TimeOfDay.TotalMilliseconds;
                                 this.Invoke((MethodInvoker)delegate
@@ -71,17 +71,18 @@ namespace DV1_Control
                         }
                     }
                     // While a *REG* command is in flight nothing else is sent. The hold ends by
-                    // itself after 6 seconds, so a lost reply cannot stall the queue for good.
+                    // itself after 6 seconds, so a lost reply cannot stall the queue for good;
+                    // the gap is taken as a size, so a hold begun before midnight still ends.
                     if (booInReg)
                     {
-                        if (DateTime.Now.TimeOfDay.TotalSeconds - dtRegStart > 6)
+                        if (Math.Abs(DateTime.Now.TimeOfDay.TotalSeconds - dtRegStart) > 6)
                         {
                             booInReg = false;
                         }
                     }
                     else if (booWaiting20Ret)
                     {
-                        if (DateTime.Now.TimeOfDay.TotalMilliseconds - dt20Start > 9000)
+                        if (Math.Abs(DateTime.Now.TimeOfDay.TotalMilliseconds - dt20Start) > 9000)
                         {
                             booWaiting20Ret = false;
                             Console.WriteLine("20 Timeout: " + (DateTime.Now.TimeOfDay.TotalMilliseconds - dt20Start).ToString());
@@ -542,6 +543,7 @@ namespace DV1_Control
             int LogicalScreenHeight = GetDeviceCaps(desktop, 10);
             int PhysicalScreenHeight = GetDeviceCaps(desktop, 117);
             g.ReleaseHdc(desktop);
+            g.Dispose();
             return (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
         }
 
@@ -668,7 +670,7 @@ namespace DV1_Control
             // than 16 commands are queued, so the queue does not grow without limit.
             if (booInReg)
             {
-                if (DateTime.Now.TimeOfDay.TotalSeconds - dtRegStart > 6)
+                if (Math.Abs(DateTime.Now.TimeOfDay.TotalSeconds - dtRegStart) > 6)
                 {
                     booInReg = false;
                 }

@@ -152,9 +152,9 @@ namespace DV1_Control
                 if (e.KeyCode.ToString() == "Left")
                 {
                     // Key repeats closer than 250 ms apart are ignored so a held key does not
-                    // flood the send queue. The time base is time of day, so the gap check can
-                    // fail once around midnight.
-                    if (DateTime.Now.TimeOfDay.TotalMilliseconds - doubleLastKeyTimemSecs > 250)
+                    // flood the send queue. The time base is time of day, so the gap is taken
+                    // as a size, which keeps keys working after midnight.
+                    if (Math.Abs(DateTime.Now.TimeOfDay.TotalMilliseconds - doubleLastKeyTimemSecs) > 250)
                     {
 
                         if (frmActiveLog.VFOSearchMode)
@@ -176,7 +176,7 @@ namespace DV1_Control
 
                 if (e.KeyCode.ToString() == "Right")
                 {
-                    if (DateTime.Now.TimeOfDay.TotalMilliseconds - doubleLastKeyTimemSecs > 250)
+                    if (Math.Abs(DateTime.Now.TimeOfDay.TotalMilliseconds - doubleLastKeyTimemSecs) > 250)
                     {
                         if (frmActiveLog.VFOSearchMode)
                         {
@@ -195,9 +195,7 @@ namespace DV1_Control
 
                 if (e.KeyCode.ToString() == "Up")
                 {
-                    // The Up and Down branches compare against doubleLastKeyTimemSecs but never
-                    // update it. They are therefore only throttled by Left and Right presses.
-                    if (DateTime.Now.TimeOfDay.TotalMilliseconds - doubleLastKeyTimemSecs > 250)
+                    if (Math.Abs(DateTime.Now.TimeOfDay.TotalMilliseconds - doubleLastKeyTimemSecs) > 250)
                     {
                         if (frmActiveLog.VFOSearchMode)
                         {
@@ -212,12 +210,13 @@ namespace DV1_Control
                         strMessage = "RX" + "\r";
                         AddSendCommand(strMessage, false, 0, false);
 
+                        doubleLastKeyTimemSecs = DateTime.Now.TimeOfDay.TotalMilliseconds;
                     }
                 }
 
                 if (e.KeyCode.ToString() == "Down")
                 {
-                    if (DateTime.Now.TimeOfDay.TotalMilliseconds - doubleLastKeyTimemSecs > 250)
+                    if (Math.Abs(DateTime.Now.TimeOfDay.TotalMilliseconds - doubleLastKeyTimemSecs) > 250)
                     {
                         if (frmActiveLog.VFOSearchMode)
                         {
@@ -229,6 +228,7 @@ namespace DV1_Control
                         strMessage = "RX" + "\r";
                         AddSendCommand(strMessage, false, 0, false);
 
+                        doubleLastKeyTimemSecs = DateTime.Now.TimeOfDay.TotalMilliseconds;
                     }
 
                 }

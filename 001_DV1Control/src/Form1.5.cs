@@ -93,11 +93,10 @@ namespace DV1_Control
                 return;
             }
 
-            // The flag is set inside the thread, after the message call returns. funcLabMessage
-            // invokes onto the UI thread and sleeps there for 2 seconds, so booMemSearchRunning
-            // stays false until the message has gone. A second click in that window takes the
-            // start path again rather than the stop path.
-            new Thread(() => { funcLabMessage("Please wait....\rScan Starting"); booMemSearchRunning = true; }).Start();   //Show Loading on the screen and set flag to running
+            // The flag is set before the message thread starts, so a second click while the
+            // 2-second message shows takes the stop path.
+            booMemSearchRunning = true;
+            new Thread(() => { funcLabMessage("Please wait....\rScan Starting"); }).Start();   //Show Loading on the screen
 
             // if for some reason VFO search check again
             if (frmActiveLog.VFOSearchMode == true)
@@ -851,8 +850,9 @@ namespace DV1_Control
 
             if (((DataGridView)sender).CurrentCell.OwningColumn.Name == "colName")
             {
-                // The KeyPress handler is added each time a name cell is edited and never removed,
-                // so it can be attached more than once to a reused editor.
+                // The KeyPress handler is removed before it is added, so a reused editor has it
+                // once.
+                e.Control.KeyPress -= new KeyPressEventHandler(SearchNameControl_KeyPress);
                 e.Control.KeyPress += new KeyPressEventHandler(SearchNameControl_KeyPress);
             }
         }

@@ -28,11 +28,16 @@ namespace DV1_Control
 
         /// <summary>
         /// The designer enables this at 200 ms, so polling starts with the form: each tick queues
-        /// RE1 and RX until the scanner reports on.
+        /// RE1 and RX until the scanner reports on, and then the timer stops and the form closes.
         /// </summary>
         private void timerCheckIfOn_Tick(object sender, EventArgs e)
         {
-            if (frm1Handle.funcIsScannerOn()) this.Close();
+            if (frm1Handle.funcIsScannerOn())
+            {
+                timerCheckIfOn.Stop();
+                this.Close();
+                return;
+            }
 
             string sCmd = "RE1\r";
             frm1Handle.AddSendCommand (sCmd);
