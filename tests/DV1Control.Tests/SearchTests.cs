@@ -83,6 +83,16 @@ namespace DV1Control.Tests
             Assert.True(form.busyflag);
         }
 
+        [Theory]
+        [InlineData("20RX MR0312 RF0145.50000 ST012.50 MD0F0 LM1200 TTREPEATER GB3")]
+        [InlineData("20RX MS0100 RF0118.10000 ST008.33 MD0F1 LM0731 TTTOWER       ")]
+        public void MemoryStatusLeavesTheCurrentSearchBankToTheSearchStatus(string status)
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, status, "20RX SR01 RF0145.50000 ST012.50 MD0F0 LM0871 TT2M          ");
+            Assert.Equal("01", Radio.Get<string>(form, "strCurSearchBank"));
+        }
+
         [Fact]
         public void ScanBankStartsOnTheChosenBankAndStopRecallsTheChannelItHeldOn()
         {
@@ -190,6 +200,23 @@ namespace DV1Control.Tests
             var args = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { column, 0, text }, null);
             Radio.Call(form, "gridSeachbank_CellValidating", grid, args);
             Assert.Equal(refused, args.Cancel);
+        }
+
+        [Fact]
+        public void ClearedLimitCellIsLeftBlankAndNotWritten()
+        {
+            var form = Radio.NewForm();
+            Radio.Set(form, "booProgSearchValid", true);
+            Radio.Set(form, "booProgSearchDisplayed", true);
+            Radio.Feed(form, TwoM);
+            Radio.ClearQueue(form);
+            var grid = Radio.Get<DataGridView>(form, "gridSeachbank");
+            grid.CurrentCell = grid[1, 1];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "";
+            Assert.True(grid.EndEdit());
+            Assert.Equal("", Convert.ToString(grid[1, 1].Value));
+            Assert.Empty(Radio.Queued(form));
         }
 
         /// <summary>The scope as it loads with the range 145 to 145.5 remembered (its placeholder bars run 145 to 146 by 0.125).</summary>
