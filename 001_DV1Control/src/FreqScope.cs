@@ -240,7 +240,7 @@ namespace DV1_Control
                         string extended="";
                         if (chkExtendedFreqInfo.Checked)
                         {
-                            extended = "\n" + this.frmFreqInfoHandle.funcGetMatches(prop.XValue.ToString("#00.0000"),2,false);
+                            extended = "\n" + this.frmFreqInfoHandle.funcGetMatches(prop.XValue.ToString("#00.0000", CultureInfo.GetCultureInfo("en")),2,false);
                         }
                         tooltip.Show("Freq=" + prop.XValue + ", Strength=" + prop.YValues[0] + memtext + extended , this.bandscope,pos.X, pos.Y + 30);
                     }
@@ -341,16 +341,16 @@ namespace DV1_Control
                     var pointYPixel = result.ChartArea.AxisY.ValueToPixelPosition(prop.YValues[0]);
                     string strnewFreq = "";
 
-                    if (prop.XValue.ToString().IndexOf('.') < 0)
+                    if (prop.XValue.ToString(CultureInfo.GetCultureInfo("en")).IndexOf('.') < 0)
                     {
-                        strnewFreq = prop.XValue.ToString().Trim() + ".00000";
+                        strnewFreq = prop.XValue.ToString(CultureInfo.GetCultureInfo("en")).Trim() + ".00000";
                         // selfreq always uses the fixed "0000.00000" invariant form, for example
                         // "0145.01250". Add Mem passes it on.
                         selfreq = prop.XValue.ToString("0000.00000", CultureInfo.GetCultureInfo("en")).Trim();
                     }
                     else
                     {
-                        strnewFreq = prop.XValue.ToString("0.0###").Trim();
+                        strnewFreq = prop.XValue.ToString("0.0###", CultureInfo.GetCultureInfo("en")).Trim();
                         selfreq = prop.XValue.ToString("0000.00000", CultureInfo.GetCultureInfo("en")).Trim();
                     }
                     if (cmbMode.SelectedIndex == 0)

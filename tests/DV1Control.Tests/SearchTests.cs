@@ -251,6 +251,27 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void BarClickTunesWithADecimalPointUnderACommaLocale()
+        {
+            var form = Radio.NewForm();
+            var scope = LoadScope(form);
+            scope.funcSetGraph(145.125m, 8m);
+            var chart = Radio.Get<Chart>(scope, "bandscope");
+            var click = new MouseEventArgs(MouseButtons.Left, 1, (int)chart.ChartAreas[0].AxisX.ValueToPixelPosition(145.125), (int)chart.ChartAreas[0].AxisY.ValueToPixelPosition(4), 0);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Radio.Call(scope, "bandscope_MouseClick", chart, click);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(new[] { "RF145.125\r", "RX\r" }, Radio.Queued(form));
+        }
+
+        [Fact]
         public void BankSelectPutsTheChosenSearchBankRangeInTheScope()
         {
             var form = Radio.NewForm();
