@@ -592,8 +592,10 @@ namespace DV1_Control
             this.frm1Handle.booScopeRunning = false;
             // Closing is cancelled and the form only hidden, so the same instance and its controls
             // can be shown again. The flag ends the sweep loop, and the 100 ms pause gives it time
-            // to see the flag.
+            // to see the flag. A sweep paused by the button or a bar click is resumed so it sees it too.
             booFormClosing = true;
+            if (ScopeThread != null && (ScopeThread.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0)
+                ScopeThread.Resume();
             System.Threading.Thread.Sleep(100);
             this.frm1Handle.SetScopeMode = false;
             SharedF.SharedFuncs.regWrite("Windows", "ScopeTop",  this.Top.ToString());

@@ -251,6 +251,17 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void ClosingThePausedScopeEndsItsSweepThread()
+        {
+            var form = Radio.NewForm();
+            var scope = LoadScope(form);
+            Radio.Call(scope, "button1_Click", scope, EventArgs.Empty);
+            Radio.Call(scope, "button1_Click", scope, EventArgs.Empty);
+            Radio.Call(scope, "FreqScope_FormClosing", scope, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Assert.True(Radio.Get<System.Threading.Thread>(scope, "ScopeThread").Join(5000));
+        }
+
+        [Fact]
         public void BarClickTunesWithADecimalPointUnderACommaLocale()
         {
             var form = Radio.NewForm();
