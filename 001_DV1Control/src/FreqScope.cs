@@ -450,6 +450,11 @@ namespace DV1_Control
                 frm1Handle.booScopeRunning = true;
                 return;
             }
+            if (!txtLower.Text.IsNumeric() | !txtUpper.Text.IsNumeric())
+            {
+                MessageBox.Show("Start & End frequencies must be numeric");
+                return;
+            }
             butStop.Visible = true;
             button1.Text = "Pause";
             frm1Handle.booScopeRunning = true;
@@ -458,12 +463,6 @@ namespace DV1_Control
 
 
             booFormClosing = false;
-
-            if (!txtLower.Text.IsNumeric() | !txtUpper.Text.IsNumeric())
-            {
-                MessageBox.Show("Start & End frequencies must be numeric");
-                return;
-            }
 
 
             numLowFreq = Convert.ToDecimal(txtLower.Text, CultureInfo.GetCultureInfo("en"));
@@ -773,7 +772,7 @@ namespace DV1_Control
                 bandscope.ChartAreas[0].AxisX.ScaleView.Zoom(X1, X2);
             };
 
-            if (X2 > numUL)
+            if (X1 < numLL | X2 > numUL)
             {
                 bandscope.ChartAreas[0].AxisX.ScaleView.ZoomReset();
 
