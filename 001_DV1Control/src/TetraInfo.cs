@@ -43,7 +43,7 @@ namespace DV1_Control
             {
                 // Reverses four byte pairs, so "...78 56 34 12" at 7..14 reads as 0x12345678,
                 // shown in decimal.
-                return Int32.Parse(fulltrn.Substring(13, 2) + fulltrn.Substring(11, 2) + fulltrn.Substring(9, 2) + fulltrn.Substring(7, 2), System.Globalization.NumberStyles.HexNumber).ToString();
+                return UInt32.Parse(fulltrn.Substring(13, 2) + fulltrn.Substring(11, 2) + fulltrn.Substring(9, 2) + fulltrn.Substring(7, 2), System.Globalization.NumberStyles.HexNumber).ToString();
             }
         }
     }
