@@ -170,6 +170,8 @@ namespace NF {
 				// Connect is still retried by the timer.
 				InitTimerAutoConnect();
 
+				// A client still open from an earlier connect is closed first, with its stream and read.
+				disconnect_intern();
 				Client = new TcpClient();
 				var result = Client.BeginConnect(m_Server, m_Port, null, null);
 				var success = result.AsyncWaitHandle;
@@ -180,8 +182,11 @@ namespace NF {
 						throw new TimeoutException();
 					}
 					// EndConnect raises any connect failure such as a refused connection, which
-					// then leaves Connect uncaught.
+					// closes the client and then leaves Connect uncaught.
 					Client.EndConnect(result);
+				} catch {
+					Client.Close();
+					throw;
 				} finally {
 					// The wait handle is closed on every path, including the timeout throw.
 					success.Close();
@@ -203,11 +208,12 @@ namespace NF {
 		/// </summary>
 		/// <remarks>Benötigt System.Net.NetworkInformation</remarks>
 		public void Ping() {
-			System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
-			var result = ping.Send(m_Server);
-			
-			if (result.Status != IPStatus.Success) {
-				throw new Exception(string.Format("Server {0} antwortet nicht auf Ping ", this.m_Server));
+			using (System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping()) {
+				var result = ping.Send(m_Server);
+				
+				if (result.Status != IPStatus.Success) {
+					throw new Exception(string.Format("Server {0} antwortet nicht auf Ping ", this.m_Server));
+				}
 			}
 		}
 
@@ -217,11 +223,12 @@ namespace NF {
 		/// <param name="waitTimeout">Timeout der zu wartenden Zeit in ms</param>
 		/// <remarks>Benötigt System.Net.NetworkInformation</remarks>
 		public void Ping(int waitTimeout) {
-			System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
-			var result = ping.Send(m_Server, waitTimeout);
+			using (System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping()) {
+				var result = ping.Send(m_Server, waitTimeout);
 
-			if (result.Status != IPStatus.Success) {
-				throw new Exception(string.Format("Server {0} antwortet nicht auf Ping ", this.m_Server));
+				if (result.Status != IPStatus.Success) {
+					throw new Exception(string.Format("Server {0} antwortet nicht auf Ping ", this.m_Server));
+				}
 			}
 		}
 
@@ -274,6 +281,8 @@ namespace NF {
                         if ((Client == null) || (!Client.Connected)) {
                             // This constructor connects synchronously without the 5 second limit
                             // used in Connect; a failure is reported through ExceptionAppeared.
+                            // The old client is closed first, with its stream and read.
+                            disconnect_intern();
                             Client = new TcpClient(m_Server, m_Port);
                             m_NetStream = Client.GetStream();
                             StartReading(); // asynchron
