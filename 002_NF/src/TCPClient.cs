@@ -278,7 +278,8 @@ namespace NF {
                 // an attempt outlasts the interval.
                 lock (Locker_AutoConnect) {
                     if (m_AutoConnect) {
-                        if ((Client == null) || (!Client.Connected)) {
+                        // A client closed before it had a stream has no socket left, and is not connected.
+                        if ((Client == null) || (Client.Client == null) || (!Client.Connected)) {
                             // This constructor connects synchronously without the 5 second limit
                             // used in Connect; a failure is reported through ExceptionAppeared.
                             // The old client is closed first, with its stream and read.
@@ -365,7 +366,7 @@ namespace NF {
 
 		public bool Connected {
 			get {
-				return ((Client != null) && Client.Connected);
+				return ((Client != null) && (Client.Client != null) && Client.Connected);
 			}
 		}
 
