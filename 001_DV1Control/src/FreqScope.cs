@@ -240,7 +240,7 @@ namespace DV1_Control
                         string extended="";
                         if (chkExtendedFreqInfo.Checked)
                         {
-                            extended = "\n" + this.frmFreqInfoHandle.funcGetMatches(prop.XValue.ToString("#00.0000"),2,false);
+                            extended = "\n" + this.frmFreqInfoHandle.funcGetMatches(prop.XValue.ToString("#00.0000", CultureInfo.GetCultureInfo("en")),2,false);
                         }
                         tooltip.Show("Freq=" + prop.XValue + ", Strength=" + prop.YValues[0] + memtext + extended , this.bandscope,pos.X, pos.Y + 30);
                     }
@@ -341,16 +341,16 @@ namespace DV1_Control
                     var pointYPixel = result.ChartArea.AxisY.ValueToPixelPosition(prop.YValues[0]);
                     string strnewFreq = "";
 
-                    if (prop.XValue.ToString().IndexOf('.') < 0)
+                    if (prop.XValue.ToString(CultureInfo.GetCultureInfo("en")).IndexOf('.') < 0)
                     {
-                        strnewFreq = prop.XValue.ToString().Trim() + ".00000";
+                        strnewFreq = prop.XValue.ToString(CultureInfo.GetCultureInfo("en")).Trim() + ".00000";
                         // selfreq always uses the fixed "0000.00000" invariant form, for example
                         // "0145.01250". Add Mem passes it on.
                         selfreq = prop.XValue.ToString("0000.00000", CultureInfo.GetCultureInfo("en")).Trim();
                     }
                     else
                     {
-                        strnewFreq = prop.XValue.ToString("0.0###").Trim();
+                        strnewFreq = prop.XValue.ToString("0.0###", CultureInfo.GetCultureInfo("en")).Trim();
                         selfreq = prop.XValue.ToString("0000.00000", CultureInfo.GetCultureInfo("en")).Trim();
                     }
                     if (cmbMode.SelectedIndex == 0)
@@ -450,6 +450,11 @@ namespace DV1_Control
                 frm1Handle.booScopeRunning = true;
                 return;
             }
+            if (!txtLower.Text.IsNumeric() | !txtUpper.Text.IsNumeric())
+            {
+                MessageBox.Show("Start & End frequencies must be numeric");
+                return;
+            }
             butStop.Visible = true;
             button1.Text = "Pause";
             frm1Handle.booScopeRunning = true;
@@ -458,12 +463,6 @@ namespace DV1_Control
 
 
             booFormClosing = false;
-
-            if (!txtLower.Text.IsNumeric() | !txtUpper.Text.IsNumeric())
-            {
-                MessageBox.Show("Start & End frequencies must be numeric");
-                return;
-            }
 
 
             numLowFreq = Convert.ToDecimal(txtLower.Text, CultureInfo.GetCultureInfo("en"));
@@ -592,8 +591,10 @@ namespace DV1_Control
             this.frm1Handle.booScopeRunning = false;
             // Closing is cancelled and the form only hidden, so the same instance and its controls
             // can be shown again. The flag ends the sweep loop, and the 100 ms pause gives it time
-            // to see the flag.
+            // to see the flag. A sweep paused by the button or a bar click is resumed so it sees it too.
             booFormClosing = true;
+            if (ScopeThread != null && (ScopeThread.ThreadState & (System.Threading.ThreadState.Suspended | System.Threading.ThreadState.SuspendRequested)) != 0)
+                ScopeThread.Resume();
             System.Threading.Thread.Sleep(100);
             this.frm1Handle.SetScopeMode = false;
             SharedF.SharedFuncs.regWrite("Windows", "ScopeTop",  this.Top.ToString());
@@ -771,7 +772,7 @@ namespace DV1_Control
                 bandscope.ChartAreas[0].AxisX.ScaleView.Zoom(X1, X2);
             };
 
-            if (X2 > numUL)
+            if (X1 < numLL | X2 > numUL)
             {
                 bandscope.ChartAreas[0].AxisX.ScaleView.ZoomReset();
 

@@ -278,6 +278,38 @@ namespace DV1Control.Tests
         }
 
         [Fact]
+        public void ClosingThePausedScopeEndsItsSweepThread()
+        {
+            var form = Radio.NewForm();
+            var scope = LoadScope(form);
+            Radio.Call(scope, "button1_Click", scope, EventArgs.Empty);
+            Radio.Call(scope, "button1_Click", scope, EventArgs.Empty);
+            Radio.Call(scope, "FreqScope_FormClosing", scope, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Assert.True(Radio.Get<System.Threading.Thread>(scope, "ScopeThread").Join(5000));
+        }
+
+        [Fact]
+        public void BarClickTunesWithADecimalPointUnderACommaLocale()
+        {
+            var form = Radio.NewForm();
+            var scope = LoadScope(form);
+            scope.funcSetGraph(145.125m, 8m);
+            var chart = Radio.Get<Chart>(scope, "bandscope");
+            var click = new MouseEventArgs(MouseButtons.Left, 1, (int)chart.ChartAreas[0].AxisX.ValueToPixelPosition(145.125), (int)chart.ChartAreas[0].AxisY.ValueToPixelPosition(4), 0);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Radio.Call(scope, "bandscope_MouseClick", chart, click);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(new[] { "RF145.125\r", "RX\r" }, Radio.Queued(form));
+        }
+
+        [Fact]
         public void BankSelectPutsTheChosenSearchBankRangeInTheScope()
         {
             var form = Radio.NewForm();
