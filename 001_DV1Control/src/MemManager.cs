@@ -236,9 +236,17 @@ namespace DV1_Control
         private void BankGrid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
 			var grid = sender as DataGridView;
+			// The editing box is reused for every text column, so the limit is taken off first.
+			e.Control.KeyPress -= Control_KeyPress;
 			if (grid.CurrentCell.OwningColumn.Name == "name")  // check whether edited column is interested
 			{
 				e.Control.KeyPress += Control_KeyPress;
+			}
+			else if (grid.CurrentCell.OwningColumn.Name == "mode")
+			{
+				// Mono's mode editor opens on its first entry (AUTO) whatever the cell holds, so
+				// leaving the list without a pick would store AUTO; it is put on the stored mode.
+				((ComboBox)e.Control).SelectedValue = grid.CurrentCell.Value;
 			}
 		}
 
@@ -345,7 +353,8 @@ namespace DV1_Control
 				Point clientPoint = bankGrid.PointToClient(new Point(e.X, e.Y));
 				rowIndexOfItemUnderMouseToDrop = bankGrid.HitTest(clientPoint.X, clientPoint.Y).RowIndex;
 
-				if (e.Effect == DragDropEffects.Move)
+				// A drop outside any row (index -1) moves nothing.
+				if (e.Effect == DragDropEffects.Move && rowIndexOfItemUnderMouseToDrop != -1)
 				{
 					butWriteToRadio.Visible = true;
 					butAbandon.Visible = true;
@@ -475,9 +484,13 @@ namespace DV1_Control
 					iMemCur = (int)i["mem"];
 				}
 			}
+			// Deleting slot 0 with nothing filled after it leaves iMemCur at -1, which has no row.
 			var irow = frm1Handle.dtaMemchans.Select("mem = " + iMemCur + " AND bank=" + tabBanks.SelectedIndex, "mem asc").FirstOrDefault();
-			 irow["rowdirty"] = true;
-			irow["rowdelete"] = true;
+			if (irow != null)
+			{
+				irow["rowdirty"] = true;
+				irow["rowdelete"] = true;
+			}
 			DataRow iRow = frm1Handle.dtaMemchans.NewRow();
 			// A blank slot 49 is added so the bank keeps 50 channels after the shift; its blank
 			// frequency makes it a clear on write.
@@ -555,8 +568,12 @@ namespace DV1_Control
 
 			if (iT.SelectedTab != null)
 			{
-				// selected tab changed
-				frm1Handle.dtaMemchanslastsave = frm1Handle.dtaMemchans.Copy();
+				// selected tab changed. The Abandon snapshot is taken only while no channel edit is
+				// unsaved, so it never holds the edits Abandon is to discard.
+				if (frm1Handle.dtaMemchans.Select("rowdirty = true").Count() == 0)
+				{
+					frm1Handle.dtaMemchanslastsave = frm1Handle.dtaMemchans.Copy();
+				}
 				var bindingSource1 = new BindingSource();
 				bindingSource1.DataSource = frm1Handle.dtaMemchans;
 				bindingSource1.Filter = "bank = " + iT.SelectedIndex.ToString().PadLeft(2, '0');
@@ -683,8 +700,15 @@ namespace DV1_Control
 					booReNum = true;
 					Data = "MW" + i.ToString().PadLeft(2, '0') + " TT" + tabBanks.TabPages[i].Text.Trim() + "\r";
 					frm1Handle.AddSendCommand(Data, true, 0, true);
-					frm1Handle.dtaMembanks.Rows[i]["bankname"] = tabBanks.TabPages[i].Text.Trim();
-					frm1Handle.dtaMembanks.Rows[i]["banknamecombo"] = i.ToString().PadLeft(2, '0') + ": " + tabBanks.TabPages[i].Text.Trim();
+					// The bank table is bound to the main window's bank list, so it is changed on
+					// the UI thread. Its row is found by bank number: banks missing at load are
+					// appended from 39 down, so a row's position need not be its bank.
+					this.Invoke((MethodInvoker)delegate
+					{
+						DataRow bankRow = frm1Handle.dtaMembanks.Select("bank = " + i).FirstOrDefault();
+						bankRow["bankname"] = tabBanks.TabPages[i].Text.Trim();
+						bankRow["banknamecombo"] = i.ToString().PadLeft(2, '0') + ": " + tabBanks.TabPages[i].Text.Trim();
+					});
 
 					booNameChg[i] = false;
 					Thread.Sleep(100);
@@ -780,9 +804,12 @@ namespace DV1_Control
                         Thread.Sleep(100);
                     }
                     // The flags are cleared once the command is queued, not when the radio has
-                    // answered.
-                    Rows[r]["rowdirty"] = false;
-                    Rows[r]["rowdelete"] = false;
+                    // answered, and on the UI thread, since the grids are bound to these rows.
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        Rows[r]["rowdirty"] = false;
+                        Rows[r]["rowdelete"] = false;
+                    });
                 }
 					Data = "*REG*MM3\r";
 					frm1Handle.AddSendCommand(Data, false, 0, false);
@@ -806,6 +833,8 @@ namespace DV1_Control
 			{
 				progWrites.Visible = false;
 				labMessage.Visible = false;
+				// The table now matches the radio, so Abandon goes back to it.
+				if (frm1Handle.dtaMemchans.Select("rowdirty = true").Count() == 0) frm1Handle.dtaMemchanslastsave = frm1Handle.dtaMemchans.Copy();
 			});
 		}
 		private void timerUpdMems_Tick(object sender, EventArgs e)
@@ -954,8 +983,12 @@ namespace DV1_Control
 								frm1Handle.AddSendCommand(Data, false, 0, false);
 
 								// freq > '' matches any non-empty frequency, so every stored
-								// channel is rewritten and blank slots are not sent.
-								frm1Handle.dtaMemchans.Select("freq > ''").ToList().ForEach(r => r["rowdirty"] = true);  //This forces change block
+								// channel is rewritten and blank slots are not sent. The rows are
+								// bound to the grids, so they are marked on the UI thread.
+								this.Invoke((MethodInvoker)delegate
+								{
+									frm1Handle.dtaMemchans.Select("freq > ''").ToList().ForEach(r => r["rowdirty"] = true);  //This forces change block
+								});
 
 								funcWriteChanges();
 							});
@@ -1060,8 +1093,9 @@ namespace DV1_Control
 					butWriteToRadio.Visible = true;
 					butAbandon.Visible = true;
 					tabBanks.TabPages[i].Text = "";
-					frm1Handle.dtaMembanks.Rows[i]["bankname"] = "";
-					frm1Handle.dtaMembanks.Rows[i]["banknamecombo"] = i.ToString().PadLeft(2, '0') + ": ";
+					DataRow bankRow = frm1Handle.dtaMembanks.Select("bank = " + i).FirstOrDefault();
+					bankRow["bankname"] = "";
+					bankRow["banknamecombo"] = i.ToString().PadLeft(2, '0') + ": ";
 					// Reset channel dataset
 					for (int c = 0; c < 50; c++)
 					{

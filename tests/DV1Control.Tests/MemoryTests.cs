@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DV1_Control;
 using Xunit;
@@ -14,9 +17,10 @@ namespace DV1Control.Tests
         static string[] Rows(Form1 form) => form.dtaMemchans.Select("", "bank, mem").Select(row => string.Join("|", row.ItemArray.Take(7))).ToArray();
 
         /// <summary>Types into a memory-grid cell and ends the edit, as a user does.</summary>
-        static bool EditCell(Form1 form, int column, int row, string text)
+        static bool EditCell(Form1 form, int column, int row, string text) => EditCell(Radio.Get<DataGridView>(form, "gridMemories"), column, row, text);
+
+        static bool EditCell(DataGridView grid, int column, int row, string text)
         {
-            var grid = Radio.Get<DataGridView>(form, "gridMemories");
             grid.CurrentCell = grid[column, row];
             grid.BeginEdit(true);
             grid.EditingControl.Text = text;
@@ -126,15 +130,34 @@ namespace DV1Control.Tests
 
         /// <summary>
         /// The manager writes from a thread that invokes onto this one and waits for the send queue
-        /// to empty: this pumps until the closing *REG*MM3 is queued, then empties the queue.
+        /// to empty: this pumps and takes the queued commands, as the sender thread would, until
+        /// the closing *REG*MM3 (with no channel to write, *REG*MM2) is taken.
         /// </summary>
-        static string[] WrittenByManager(Form1 form)
+        static string[] WrittenByManager(Form1 form, string last = "*REG*MM3")
         {
-            Radio.PumpUntil(() => Radio.Queued(form).Contains("*REG*MM3\r"), 10000);
-            var sent = Radio.Queued(form).Select(command => command.TrimEnd('\r')).ToArray();
-            Radio.ClearQueue(form);
+            var queue = Radio.Get<List<SendClass>>(form, "sendCommands");
+            var sent = new List<string>();
+            Radio.PumpUntil(() =>
+            {
+                lock (queue)
+                {
+                    sent.AddRange(queue.Select(command => command.command.TrimEnd('\r')));
+                    queue.Clear();
+                }
+                return sent.Contains(last);
+            }, 10000);
             Radio.PumpUntil(() => false, 1000);
-            return sent;
+            return sent.ToArray();
+        }
+
+        /// <summary>A manager showing bank 1, with its grid's handle made.</summary>
+        static DataGridView ManagerGridOnBank1(MemManager manager)
+        {
+            Radio.Get<TabControl>(manager, "tabBanks").SelectedIndex = 1;
+            Radio.Call(manager, "MemManager_Activated", manager, EventArgs.Empty);
+            var grid = Radio.Get<DataGridView>(manager, "bankGrid");
+            _ = grid.Handle;
+            return grid;
         }
 
         [Fact]
@@ -173,6 +196,106 @@ namespace DV1Control.Tests
             Assert.Equal(new[] { "MX0101 MP1 RF0121.50000 ST008.33 MD0F1 TTGUARD" }, sent.Where(command => command.StartsWith("MX")));
             Assert.Contains("MQ0100", sent);
             Assert.Equal("1|1|GUARD|0121.50000|F1|True|008.33", Rows(form)[51]);
+        }
+
+        [Fact]
+        public void ManagerDeletesTheOnlyChannelOfABank()
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, "20MW01 TTAIRBAND     ", "21MX0100 MP0 RF0118.10000 ST008.33 MD0F1 TTTOWER");
+            var manager = NewManager(form);
+            ManagerGridOnBank1(manager).Rows[0].Selected = true;
+            Radio.Call(manager, "MItemDel_Click", manager, EventArgs.Empty);
+            Radio.ClearQueue(form);
+            Radio.Call(manager, "butWriteToRadio_Click", manager, EventArgs.Empty);
+            var sent = WrittenByManager(form);
+            Assert.Contains("MQ0100", sent);
+            Assert.DoesNotContain(sent, command => command.StartsWith("MX"));
+        }
+
+        [Fact]
+        public void RowDroppedOutsideAnyRowMovesNothing()
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, "20MW01 TTAIRBAND     ", "21MX0100 MP0 RF0118.10000 ST008.33 MD0F1 TTTOWER", Guard);
+            var manager = NewManager(form);
+            var grid = ManagerGridOnBank1(manager);
+            var before = Rows(form);
+            // GUARD's row is pressed, then dropped on the column headings.
+            var cell = grid.GetCellDisplayRectangle(0, 2, false);
+            Radio.Call(manager, "BankGrid_MouseDown", grid, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0));
+            var heading = grid.PointToScreen(new Point(cell.X + 5, 5));
+            Radio.Call(manager, "BankGrid_DragDrop", grid, new DragEventArgs(null, 0, heading.X, heading.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.Equal(before, Rows(form));
+            Assert.Empty(form.dtaMemchans.Select("rowdirty = true"));
+        }
+
+        [Fact]
+        public void ModeListLeftWithoutAPickKeepsTheChannelsMode()
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, "20MW01 TTAIRBAND     ", Guard);
+            var grid = ManagerGridOnBank1(NewManager(form));
+            grid.CurrentCell = grid["mode", 2];
+            grid.BeginEdit(true);
+            Assert.True(grid.EndEdit());
+            Assert.Equal("F1", form.dtaMemchans.Select("bank = 1 AND mem = 2")[0]["mode"]);
+        }
+
+        [Fact]
+        public void AbandonGoesBackToTheChannelsLastWrittenToTheRadio()
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, "20MW01 TTAIRBAND     ", Guard);
+            var manager = NewManager(form);
+            var grid = ManagerGridOnBank1(manager);
+            Assert.True(EditCell(grid, 0, 2, "GUARD 2"));
+            Radio.Call(manager, "butWriteToRadio_Click", manager, EventArgs.Empty);
+            WrittenByManager(form);
+            // The window is left and come back to before Abandon.
+            Assert.True(EditCell(grid, 0, 2, "GUARD 3"));
+            Radio.Call(manager, "MemManager_Activated", manager, EventArgs.Empty);
+            Radio.Call(manager, "butAbandon_Click", manager, EventArgs.Empty);
+            Assert.Equal("GUARD 2", form.dtaMemchans.Select("bank = 1 AND mem = 2")[0]["name"]);
+        }
+
+        [Fact]
+        public void ManagerNamesTheBankOfANewTabWhenTheTableLackedItsRow()
+        {
+            var form = Radio.NewForm();
+            // The table holds banks 0 to 3: the manager adds 39 down to 4 as it loads.
+            foreach (var row in form.dtaMembanks.Select("bank > 3")) row.Delete();
+            Radio.Feed(form, "20MW03 TTPMR         ");
+            var manager = NewManager(form);
+            var tabs = Radio.Get<TabControl>(manager, "tabBanks");
+            _ = tabs.Handle;
+            var plus = tabs.GetTabRect(tabs.TabCount - 1);
+            Radio.Call(manager, "tabBanks_MouseDown", tabs, new MouseEventArgs(MouseButtons.Left, 1, plus.X + plus.Width / 2, plus.Y + plus.Height / 2, 0));
+            var box = tabs.Parent.Controls.OfType<TextBox>().Single();
+            box.Text = "MARINE";
+            Radio.Call(manager, "Box_KeyPress", box, new KeyPressEventArgs('\r'));
+            Radio.ClearQueue(form);
+            Radio.Call(manager, "butWriteToRadio_Click", manager, EventArgs.Empty);
+            Assert.Equal(new[] { "MW04 TTMARINE", "*REG*MM2" }, WrittenByManager(form, "*REG*MM2"));
+            Assert.Equal("MARINE", form.dtaMembanks.Select("bank = 4")[0]["bankname"]);
+            Assert.Equal("", form.dtaMembanks.Select("bank = 39")[0]["bankname"]);
+        }
+
+        [Fact]
+        public void ManagerWriteChangesTheBoundTablesOnTheWindowsThread()
+        {
+            var form = Radio.NewForm();
+            Radio.Feed(form, "20MW01 TTAIRBAND     ", Guard);
+            var manager = NewManager(form);
+            var grid = ManagerGridOnBank1(manager);
+            Assert.True(EditCell(grid, 0, 2, "GUARD 2"));
+            Radio.Get<bool[]>(manager, "booNameChg")[1] = true;
+            var threads = new HashSet<int>();
+            form.dtaMemchans.ColumnChanged += (sender, args) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+            form.dtaMembanks.ColumnChanged += (sender, args) => threads.Add(Thread.CurrentThread.ManagedThreadId);
+            Radio.Call(manager, "butWriteToRadio_Click", manager, EventArgs.Empty);
+            WrittenByManager(form);
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads);
         }
 
         [Fact]
@@ -228,6 +351,20 @@ namespace DV1Control.Tests
                 Assert.Equal(new[] { "Name|Freq|Mode", "TOWER|0118.10000|AM", "||", "GUARD|0121.50000|AM" }, rows);
             }
             File.Delete(file);
+        }
+
+        [Fact]
+        public void ExportFormatBoxDrawsWithNothingChosen()
+        {
+            var export = new ExportMems { frm1Handle = Radio.NewForm() };
+            Radio.Call(export, "ExportMems_Load", export, EventArgs.Empty);
+            var box = Radio.Get<ComboBox>(export, "cmbExportFormat");
+            using (var bitmap = new Bitmap(box.Width, box.Height))
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                // Drawing the box itself with no format chosen gives index -1.
+                Radio.Call(export, "cmbExportFormat_DrawItem", box, new DrawItemEventArgs(graphics, box.Font, box.ClientRectangle, -1, DrawItemState.None));
+            }
         }
 
         [Fact]
