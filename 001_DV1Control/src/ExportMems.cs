@@ -59,11 +59,12 @@ namespace DV1_Control
             x.Title = "Select save file";
             x.Filter = "Excel|*.xlsx";
 
+            Microsoft.Office.Interop.Excel.Application xapp = null;
             try
             {
                 // This starts an Excel process. If it cannot be created, the exception goes to the
                 // catch at the end.
-                Microsoft.Office.Interop.Excel.Application xapp = new Microsoft.Office.Interop.Excel.Application();
+                xapp = new Microsoft.Office.Interop.Excel.Application();
 
                 if (runexcel)
                 {
@@ -77,16 +78,19 @@ namespace DV1_Control
                 // Banks 0 to 39 are indexed directly into listBanks. Item i is bank i only because
                 // ExportMems_Load adds the rows sorted by bank. Ticking "Select All" exports every
                 // bank whatever the item checks are.
+                bool booFirstSheet = true;
                 for (int i = 0; i < 40; i++)
                 {
                     if (listBanks.Items[i].Checked || chkSelAll.Checked)
                     {
-                        // Bank 0 uses the sheet the new workbook opens with. Every later bank adds
-                        // a sheet after the last one, so sheet order follows bank number.
-                        if (i > 0)
+                        // The first chosen bank uses the sheet the new workbook opens with. Every
+                        // later bank adds a sheet after the last one, so sheet order follows bank
+                        // number.
+                        if (!booFirstSheet)
                         {
                             ws = (Worksheet)wb.Sheets.Add(After: wb.Sheets[wb.Sheets.Count]);
                         }
+                        booFirstSheet = false;
 
                         string bnname = (string)frm1Handle.dtaMembanks.Select("bank = " + i).FirstOrDefault()["bankname"];
                         if (bnname.Trim().Length > 0)
@@ -222,6 +226,25 @@ namespace DV1_Control
             {
                 MessageBox.Show("Error: " + ex.Message + " Line: " + ex.Source, "Error");
             }
+            finally
+            {
+                if (xapp != null)
+                {
+                    // The hidden Excel started for the file is quit whether the file was saved,
+                    // cancelled or failed, dropping an unsaved workbook without asking; a shown
+                    // Excel is the user's.
+                    if (!runexcel)
+                    {
+                        xapp.DisplayAlerts = false;
+                        xapp.Quit();
+                    }
+                    // The Excel stand-in built into the program under Mono is no COM object.
+                    if (Marshal.IsComObject(xapp))
+                    {
+                        Marshal.ReleaseComObject(xapp);
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -320,7 +343,8 @@ namespace DV1_Control
                                                 break;
                                         }
 
-                                        string expstr = string.Format("\"{0}\",\"{1}\",\"{2}\",\"{3}\",\"{4}\"", bnname.Trim(), r.ToString().PadLeft(2, '0'), s.Trim(), f, m);
+                                        // A double quote inside a field is written twice, as CSV escapes it.
+                                        string expstr = string.Format("\"{0}\",\"{1}\",\"{2}\",\"{3}\",\"{4}\"", bnname.Trim().Replace("\"", "\"\""), r.ToString().PadLeft(2, '0'), s.Trim().Replace("\"", "\"\""), f, m);
 
                                         sw.WriteLine(expstr);
                                         // Flushing after each line keeps the rows already written
@@ -392,8 +416,14 @@ namespace DV1_Control
 
         private void cmbExportFormat_DrawItem(object sender, DrawItemEventArgs e)
         {
+            // With nothing selected the box itself is drawn with index -1, which has no item.
+            if (e.Index < 0)
+            {
+                return;
+            }
             System.Drawing.Font thisFont = new System.Drawing.Font("Aerial", (float)10, FontStyle.Regular);
-            if (cmbExportFormat.SelectedIndex == 0 && !isExcel)
+            // Both Excel entries are greyed when Excel is missing.
+            if ((e.Index == 0 || e.Index == 1) && !isExcel)
             {
                 e.Graphics.DrawString(cmbExportFormat.Items[e.Index].ToString(), thisFont, Brushes.LightGray, e.Bounds);
             }
@@ -403,6 +433,7 @@ namespace DV1_Control
                 e.Graphics.DrawString(cmbExportFormat.Items[e.Index].ToString(), thisFont, Brushes.Black, e.Bounds);
                 e.DrawFocusRectangle();
             }
+            thisFont.Dispose();
         }
     }
 }

@@ -2,7 +2,8 @@
 // ExportMems calls. Excel itself is not here: the workbook is kept in a ClosedXML workbook and
 // SaveAs writes a real .xlsx through ClosedXML. Showing Excel (Visible = true) saves each open
 // workbook to a new .xlsx in the temp folder, in place of a window, and writes its path to the
-// program's log; UserControl does nothing.
+// program's log; Quit drops the open workbooks unsaved (Excel asks first unless DisplayAlerts is
+// off); UserControl and DisplayAlerts do nothing.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +19,7 @@ namespace Microsoft.Office.Interop.Excel
     {
         bool visible;
         public bool UserControl { get; set; }
+        public bool DisplayAlerts { get; set; }
         public Workbooks Workbooks { get; } = new Workbooks();
 
         public bool Visible
@@ -34,6 +36,11 @@ namespace Microsoft.Office.Interop.Excel
                     SharedF.SharedFuncs.AddToLog("Excel shows the workbook, saved as " + file);
                 }
             }
+        }
+
+        public void Quit()
+        {
+            Workbooks.open.Clear();
         }
     }
 
