@@ -152,7 +152,7 @@ namespace DV1_Control
                     drw["mem"] = cmbChanlist.SelectedIndex;
                     drw["name"] = txtMemtag.Text.Trim();
                     drw["freq"] = labFreq.Text.Trim();
-                    drw["mode"] = labModetext.Text.Trim();
+                    drw["mode"] = labModetext.Text.Trim().Substring(1, 2);
                     drw["step"] = "012.50";
                     drw["pass"] = false;
                     drw["rowdirty"] = false;
