@@ -160,6 +160,14 @@ namespace DV1Control.Tests
             return grid;
         }
 
+        /// <summary>Types a name into the box open on a bank tab and presses Enter.</summary>
+        static void TypeBankName(MemManager manager, string name)
+        {
+            var box = Radio.Get<TabControl>(manager, "tabBanks").Parent.Controls.OfType<TextBox>().Single();
+            box.Text = name;
+            Radio.Call(manager, "Box_KeyPress", box, new KeyPressEventArgs('\r'));
+        }
+
         [Fact]
         public void MainGridKeepsItsBankWhileTheManagerShowsAnother()
         {
@@ -271,9 +279,7 @@ namespace DV1Control.Tests
             _ = tabs.Handle;
             var plus = tabs.GetTabRect(tabs.TabCount - 1);
             Radio.Call(manager, "tabBanks_MouseDown", tabs, new MouseEventArgs(MouseButtons.Left, 1, plus.X + plus.Width / 2, plus.Y + plus.Height / 2, 0));
-            var box = tabs.Parent.Controls.OfType<TextBox>().Single();
-            box.Text = "MARINE";
-            Radio.Call(manager, "Box_KeyPress", box, new KeyPressEventArgs('\r'));
+            TypeBankName(manager, "MARINE");
             Radio.ClearQueue(form);
             Radio.Call(manager, "butWriteToRadio_Click", manager, EventArgs.Empty);
             Assert.Equal(new[] { "MW04 TTMARINE", "*REG*MM2" }, WrittenByManager(form, "*REG*MM2"));
@@ -289,12 +295,18 @@ namespace DV1Control.Tests
             var manager = NewManager(form);
             var grid = ManagerGridOnBank1(manager);
             Assert.True(EditCell(grid, 0, 2, "GUARD 2"));
-            Radio.Get<bool[]>(manager, "booNameChg")[1] = true;
+            // The bank is renamed by a double click on its tab.
+            var tabs = Radio.Get<TabControl>(manager, "tabBanks");
+            _ = tabs.Handle;
+            var tab = tabs.GetTabRect(1);
+            Radio.Call(manager, "tabBanks_MouseDown", tabs, new MouseEventArgs(MouseButtons.Left, 2, tab.X + tab.Width / 2, tab.Y + tab.Height / 2, 0));
+            Radio.Call(manager, "tabBanks_DoubleClick", tabs, EventArgs.Empty);
+            TypeBankName(manager, "AIR UK");
             var threads = new HashSet<int>();
             form.dtaMemchans.ColumnChanged += (sender, args) => threads.Add(Thread.CurrentThread.ManagedThreadId);
             form.dtaMembanks.ColumnChanged += (sender, args) => threads.Add(Thread.CurrentThread.ManagedThreadId);
             Radio.Call(manager, "butWriteToRadio_Click", manager, EventArgs.Empty);
-            WrittenByManager(form);
+            Assert.Equal(new[] { "MW01 TTAIR UK", "*REG*MM2", "MX0102 MP1 RF0121.50000 ST008.33 MD0F1 TTGUARD 2", "*REG*MM3" }, WrittenByManager(form));
             Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads);
         }
 
