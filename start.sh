@@ -44,4 +44,5 @@ EOF
 
 cd $OUT
 if [ -n "$DISPLAY" ]; then X=""; else X="xvfb-run -a"; fi
-$X env MONO_IOMAP=all http_proxy=$PROXY LD_PRELOAD="$PWD/libptyserial.so" mono DV1Control.exe
+# A Windows program has no console, so its Console.ReadLine (after Reset COM Port) returns at once.
+$X env MONO_IOMAP=all http_proxy=$PROXY LD_PRELOAD="$PWD/libptyserial.so" mono DV1Control.exe </dev/null

@@ -64,9 +64,11 @@ namespace DV1Control.Tests
         }
 
         [Fact]
-        public void ResetComPortWithNoPortChosenLeavesTheProgramRunning()
+        public void ResetComPortWithThePortGoneLeavesTheProgramRunning()
         {
             var form = Radio.NewForm();
+            // The port is still coming back after the reset, so its device is not there.
+            Radio.Set(form, "COMport", new System.IO.Ports.SerialPort("/dev/ttyUSB-dv1-gone"));
             var debug = Radio.Get<frmDebugWindow>(form, "frmDebugWindow1");
             // A Windows program has no console input, so the reset's ReadLine returns at once.
             var input = Console.In;
