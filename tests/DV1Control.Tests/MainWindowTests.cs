@@ -42,6 +42,8 @@ namespace DV1Control.Tests
                 ports.SelectedItem = port;
                 Assert.Equal(port, form.funcGetComPort());
                 Assert.True(Radio.Get<Button>(start, "butPwrOn").Enabled);
+                // The 200 ms poll would queue RE1 and RX from the click's DoEvents on a slow run.
+                Radio.Get<Timer>(start, "timerCheckIfOn").Stop();
                 Radio.ClearQueue(form);
                 Radio.Call(start, "butPwrOn_Click", start, EventArgs.Empty);
                 Assert.Equal(new[] { "ZP\r" }, Radio.Queued(form));
