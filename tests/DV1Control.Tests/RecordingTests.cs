@@ -14,6 +14,21 @@ namespace DV1Control.Tests
 {
     public class RecordingTests
     {
+        /// <summary>A new temporary folder holding a half-second 8 kHz recording under each name.</summary>
+        static string FolderOfRecordings(params string[] names)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            foreach (string name in names)
+            {
+                using (var writer = new WaveFileWriter(Path.Combine(dir, name), new WaveFormat(8000, 16, 1)))
+                {
+                    writer.Write(new byte[8000], 0, 8000);
+                }
+            }
+            return dir;
+        }
+
         [Fact]
         public void RecordWritesAPlayableWavThatThePlayerListsWithItsLength()
         {
@@ -59,12 +74,7 @@ namespace DV1Control.Tests
         [Fact]
         public void PlayerPlaysTheChosenRecordingToItsEnd()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(dir);
-            using (var writer = new WaveFileWriter(Path.Combine(dir, "0145.50000.wav"), new WaveFormat(8000, 16, 1)))
-            {
-                writer.Write(new byte[8000], 0, 8000);
-            }
+            string dir = FolderOfRecordings("0145.50000.wav");
             using (new Setting("Settings", "RecordFilePath", dir))
             using (new Setting("Settings", "PlayMute", "0"))
             {
@@ -180,13 +190,8 @@ namespace DV1Control.Tests
         [Fact]
         public void PlayerListsTheReadableRecordingsAndLeavesThemClosed()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(dir);
+            string dir = FolderOfRecordings("0145.50000.wav");
             string file = Path.Combine(dir, "0145.50000.wav");
-            using (var writer = new WaveFileWriter(file, new WaveFormat(8000, 16, 1)))
-            {
-                writer.Write(new byte[8000], 0, 8000);
-            }
             File.WriteAllText(Path.Combine(dir, "notes.txt"), "not a recording");
             using (new Setting("Settings", "RecordFilePath", dir))
             {
@@ -203,8 +208,7 @@ namespace DV1Control.Tests
         [Fact]
         public void AddToMemoryWithNoRecordingListedDoesNothing()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(dir);
+            string dir = FolderOfRecordings();
             using (new Setting("Settings", "RecordFilePath", dir))
             {
                 var player = new Player();
@@ -218,15 +222,7 @@ namespace DV1Control.Tests
         [Fact]
         public void PlayingAnotherRecordingOrClosingThePlayerClosesTheFilePlayed()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(dir);
-            foreach (string name in new[] { "0145.50000.wav", "0145.60000.wav" })
-            {
-                using (var writer = new WaveFileWriter(Path.Combine(dir, name), new WaveFormat(8000, 16, 1)))
-                {
-                    writer.Write(new byte[8000], 0, 8000);
-                }
-            }
+            string dir = FolderOfRecordings("0145.50000.wav", "0145.60000.wav");
             using (new Setting("Settings", "RecordFilePath", dir))
             using (new Setting("Settings", "PlayMute", "0"))
             {
