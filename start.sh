@@ -6,7 +6,7 @@ set -e
 cd "$(dirname "$0")"
 # DV1_OUT runs an already built copy instead (it is then not rebuilt).
 OUT=${DV1_OUT:-001_DV1Control/bin/Debug/net48}
-if [ -z "$DV1_OUT" ] && { [ ! -f $OUT/DV1Control.exe ] || [ -n "$(find 001_DV1Control/src 001_DV1Control/DV1Control.csproj 001_DV1Control/App.config 002_NF stubs -newer $OUT/DV1Control.exe -print -quit)" ]; }; then
+if [ -z "$DV1_OUT" ] && { [ ! -f $OUT/DV1Control.exe ] || [ -n "$(find 001_DV1Control/src 001_DV1Control/DV1Control.csproj 001_DV1Control/App.config NF stubs -newer $OUT/DV1Control.exe -print -quit)" ]; }; then
     dotnet build 001_DV1Control/DV1Control.csproj
 fi
 

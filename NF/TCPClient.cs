@@ -75,7 +75,7 @@ namespace NF {
 				ClientDisconnected += new DelegateConnection(OnDisconnected);
 
 			} catch (ThreadAbortException tEx) {
-				Console.WriteLine((string)(tEx.ExceptionState));
+				Console.WriteLine(tEx.ExceptionState);
 			}
 		}
 
@@ -174,10 +174,10 @@ namespace NF {
 				disconnect_intern();
 				Client = new TcpClient();
 				var result = Client.BeginConnect(m_Server, m_Port, null, null);
-				var success = result.AsyncWaitHandle;
+				var waitHandle = result.AsyncWaitHandle;
 				try {
 					// Timeout 5 sec
-					if (!result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(5), false)) {
+					if (!waitHandle.WaitOne(TimeSpan.FromSeconds(5), false)) {
 						Client.Close();
 						throw new TimeoutException();
 					}
@@ -189,7 +189,7 @@ namespace NF {
 					throw;
 				} finally {
 					// The wait handle is closed on every path, including the timeout throw.
-					success.Close();
+					waitHandle.Close();
 				}
 
 				m_NetStream = Client.GetStream();
