@@ -5,9 +5,9 @@
 set -e
 cd "$(dirname "$0")"
 # DV1_OUT runs an already built copy instead (it is then not rebuilt).
-OUT=${DV1_OUT:-001_DV1Control/bin/Debug/net48}
-if [ -z "$DV1_OUT" ] && { [ ! -f $OUT/DV1Control.exe ] || [ -n "$(find 001_DV1Control/src 001_DV1Control/DV1Control.csproj 001_DV1Control/App.config NF stubs -newer $OUT/DV1Control.exe -print -quit)" ]; }; then
-    dotnet build 001_DV1Control/DV1Control.csproj
+OUT=${DV1_OUT:-DV1Control/bin/Debug/net48}
+if [ -z "$DV1_OUT" ] && { [ ! -f $OUT/DV1Control.exe ] || [ -n "$(find DV1Control/src DV1Control/DV1Control.csproj DV1Control/App.config NF stubs -newer $OUT/DV1Control.exe -print -quit)" ]; }; then
+    dotnet build DV1Control/DV1Control.csproj
 fi
 
 # Mono lists only /dev/ttyS*, ttyUSB* and ttyACM* devices as serial ports, so where /dev is writable the
