@@ -540,8 +540,8 @@ namespace DV1_Control
             Graphics g = Graphics.FromHwnd(IntPtr.Zero);
             IntPtr desktop = g.GetHdc();
 
-            int LogicalScreenHeight = GetDeviceCaps(desktop, 10);
-            int PhysicalScreenHeight = GetDeviceCaps(desktop, 117);
+            int LogicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.VERTRES);
+            int PhysicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
             g.ReleaseHdc(desktop);
             g.Dispose();
             return (float)PhysicalScreenHeight / (float)LogicalScreenHeight;
