@@ -1879,7 +1879,7 @@ namespace DV1_Control
                                 // status reply adds a new log entry.
                                 if ((System.DateTime.Now.TimeOfDay.TotalMilliseconds - intLastfreqchange) > 2000)
                                 {
-                                    frmActiveLog.funcAddToLog(freqDisplay.Text, strDigitalmode, (int)sigstrength.Value, syncModestring);
+                                    frmActiveLog.funcAddToLog(freqDisplay.Text, strDigitalmode, sigstrength.Value, syncModestring);
                                 }
                             }
                         }
