@@ -1306,8 +1306,8 @@ namespace DV1_Control
                                 }
                                 if (booTetra)
                                 {
-                                    // tetraflag is only ever set here, never cleared in this
-                                    // method.
+                                    // booTetra is only set by the switch below, so it is still
+                                    // false here. tetraflag is never cleared in this method.
                                     tetraflag = true;
                                 }
                             }
