@@ -116,7 +116,7 @@ namespace DV1_Control
 
         /// <summary>
         /// Appends a command to the send queue. Only appends, under the queue's lock, because the
-        /// sender thread reads and removes the head outside it.
+        /// sender thread takes the lock to read the head and again to remove it, and sends between.
         /// </summary>
         public void AddSendCommand(string command, bool wait2030 = false, int waitafter = 0, bool memmanager = false)
         {
