@@ -1046,8 +1046,8 @@ namespace DV1_Control
             // this bit to try and stop exit session closed error
             if (!(e.Cancel))
             {
-                // EX is only queued, and Environment.Exit follows straight after. Whether it goes
-                // out first depends on AddSendCommand.
+                // EX is only queued, and Environment.Exit follows straight after, so it goes out
+                // only if the sender thread reaches it first.
                 strMessage = "EX" + "\r";
                 AddSendCommand(strMessage, false, 0, false);
 
