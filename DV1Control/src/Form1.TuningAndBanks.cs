@@ -765,7 +765,7 @@ namespace DV1_Control
                 {
                     string strMessage = "SE" + e.RowIndex.ToString().PadLeft(2, '0') + " SL" + gridSeachbank.Rows[e.RowIndex].Cells[1].Value + " SU" + gridSeachbank.Rows[e.RowIndex].Cells[2].Value + " ST" + gridSeachbank.Rows[e.RowIndex].Cells[3].Value + " MD" + strMode + " TT" + gridSeachbank.Rows[e.RowIndex].Cells[0].Value + "\r";
                     AddSendCommand(strMessage, true, 0, false);
-                    dtLastMemUpd = (double)DateTime.Now.TimeOfDay.TotalSeconds;
+                    dtLastMemUpd = DateTime.Now.TimeOfDay.TotalSeconds;
 
                     // listBanks is padded with blank items until it has an entry at this row
                     // index, so the indexer assignment below cannot go out of range.
@@ -1112,7 +1112,7 @@ namespace DV1_Control
                         // leading 0 added to make its code.
                         string strMessage = "MX" + comboMemBank.SelectedIndex.ToString().PadLeft(2, '0') + e.RowIndex.ToString().PadLeft(2, '0') + " MP" + inclstr.PadLeft(1, '0') + " RF" + gridMemories.Rows[e.RowIndex].Cells[1].Value.ToString().Trim() + " ST" + gridMemories.Rows[e.RowIndex].Cells[4].Value.ToString().Trim() + " MD0" + gridMemories.Rows[e.RowIndex].Cells[2].Value + " TT" + gridMemories.Rows[e.RowIndex].Cells[0].Value.ToString().Trim() + "\r";
                         AddSendCommand(strMessage, true, 0, false);
-                        dtLastMemUpd = (double)DateTime.Now.TimeOfDay.TotalSeconds;
+                        dtLastMemUpd = DateTime.Now.TimeOfDay.TotalSeconds;
                     }
                 }
             }
