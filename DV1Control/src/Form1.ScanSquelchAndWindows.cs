@@ -873,61 +873,61 @@ namespace DV1_Control
             {
 
                 string strCommand;
-                string strReg = "";
+                string strMode = "";
                 // The picked mode text is mapped to the radio's three-character mode code. Any unlisted
-                // text leaves strReg empty, and nothing is sent.
+                // text leaves strMode empty, and nothing is sent.
                 switch (((ComboBox)sender).Text)
                 {
                     case "Auto":
-                        strReg = "000";
+                        strMode = "000";
                         break;
                     case "D-Star":
-                        strReg = "010";
+                        strMode = "010";
                         break;
                     case "Yaesu":
-                        strReg = "020";
+                        strMode = "020";
                         break;
                     case "Alinco":
-                        strReg = "030";
+                        strMode = "030";
                         break;
                     case "NXDN":
-                        strReg = "040";
+                        strMode = "040";
                         break;
                     case "P-25":
-                        strReg = "050";
+                        strMode = "050";
                         break;
                     case "dPMR":
-                        strReg = "060";
+                        strMode = "060";
                         break;
                     case "DMR":
-                        strReg = "070";
+                        strMode = "070";
                         break;
                     case "Tetra-TC":
-                        strReg = "090";
+                        strMode = "090";
                         break;
                     case "Tetra-DM":
-                        strReg = "080";
+                        strMode = "080";
                         break;
                     case "FM":
-                        strReg = "0F0";
+                        strMode = "0F0";
                         break;
                     case "AM":
-                        strReg = "0F1";
+                        strMode = "0F1";
                         break;
                     case "SAH":
-                        strReg = "0F2";
+                        strMode = "0F2";
                         break;
                     case "SAL":
-                        strReg = "0F3";
+                        strMode = "0F3";
                         break;
                     case "USB":
-                        strReg = "0F4";
+                        strMode = "0F4";
                         break;
                     case "LSB":
-                        strReg = "0F5";
+                        strMode = "0F5";
                         break;
                     case "CW":
-                        strReg = "0F6";
+                        strMode = "0F6";
                         break;
                 }
 
@@ -936,7 +936,7 @@ namespace DV1_Control
                 if (gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[0].Value != null && gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[1].Value != null
                 && gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[2].Value != null && gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[3].Value != null
                 && gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[1].Value.ToString().Trim().Length > 0 && gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[2].Value.ToString().Trim().Length > 0
-                && gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[3].Value.ToString().Trim().Length > 0 && strReg.Trim().Length > 0 && gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[0].Value.ToString().Trim().Length > 0)
+                && gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[3].Value.ToString().Trim().Length > 0 && strMode.Trim().Length > 0 && gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[0].Value.ToString().Trim().Length > 0)
                 {
 
 
@@ -944,7 +944,7 @@ namespace DV1_Control
                         " SL" + gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[1].Value +
                         " SU" + gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[2].Value +
                         " ST" + gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[3].Value +
-                        " MD" + strReg +
+                        " MD" + strMode +
                         " TT" + gridSeachbank.Rows[gridSeachbank.CurrentRow.Index].Cells[0].Value + "\r";
 
                     AddSendCommand(strCommand, true);
