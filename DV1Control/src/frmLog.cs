@@ -100,10 +100,10 @@ namespace DV1_Control
 
                     // Frequencies match only as exact strings, so "145.5" and "145.50" become
                     // separate rows.
-                    if ((string)gridLogView.Rows[i].Cells[0].Value == (string)freq)
+                    if ((string)gridLogView.Rows[i].Cells[0].Value == freq)
                     {
 
-                        if ((string)gridLogView.Rows[i].Cells[1].Value == (string)mode)
+                        if ((string)gridLogView.Rows[i].Cells[1].Value == mode)
                         {
                             gridLogView.Rows[i].Cells[3].Value = DateTime.Now.ToString("dd MMM H:mm");
                             // Hits is created as the string "1" and later holds an int;
@@ -130,7 +130,7 @@ namespace DV1_Control
                             {
                                 // The reverse case: an FM hit on a frequency already logged in
                                 // another mode is dropped without counting.
-                                if (((string)gridLogView.Rows[i].Cells[0].Value == (string)freq) && (mode == "FM"))
+                                if (((string)gridLogView.Rows[i].Cells[0].Value == freq) && (mode == "FM"))
                                 {
 
                                     return;
