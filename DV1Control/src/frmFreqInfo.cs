@@ -350,11 +350,10 @@ namespace DV1_Control
                     // "145.5" becomes 145500000, and from here on numFreq holds hertz. Frequencies
                     // above 2147.483647 MHz overflow Int32 and land in the catch below, which logs
                     // them and leaves the window as it was.
-                    int intValue =
+                    numFreq =
                         System.Convert.ToInt32(
                             Convert.ToDecimal(
-                            numFreq, CultureInfo.GetCultureInfo("en")) * 1000000);
-                    numFreq = intValue.ToString();
+                            numFreq, CultureInfo.GetCultureInfo("en")) * 1000000).ToString();
 
                     string strRet = "";
                     // Band limits lf and uf are compared against whole hertz, as in "bands[?(@.lf
