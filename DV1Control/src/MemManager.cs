@@ -87,8 +87,8 @@ namespace DV1_Control
 			// which binds the grid, and would generate a column per table field.
 			bankGrid.AutoGenerateColumns = false;
 			tabBanks.TabPages.Clear();
-			Boolean booEmpty = false;
-			// Banks are scanned from 39 down so trailing unnamed banks get no tab. booEmpty turns
+			Boolean booFilled = false;
+			// Banks are scanned from 39 down so trailing unnamed banks get no tab. booFilled turns
 			// true at the highest named bank, and every bank below it gets a tab, inserted at 0 to
 			// keep ascending order. Named banks 0, 1 and 4 give tabs 0 to 4, so a tab index equals
 			// its bank number.
@@ -96,11 +96,11 @@ namespace DV1_Control
 			{
 				if (frm1Handle.dtaMembanks.Select("bank= " + i).Count() > 0)
 				{
-					String Data = frm1Handle.dtaMembanks.Select("bank=" + i).FirstOrDefault()["bankname"].ToString().Trim();
-                    if (booEmpty || (Data.Trim().Length > 0))
+					String bankName = frm1Handle.dtaMembanks.Select("bank=" + i).FirstOrDefault()["bankname"].ToString().Trim();
+                    if (booFilled || (bankName.Trim().Length > 0))
                     {
-                        tabBanks.TabPages.Insert(0, Data);
-                        booEmpty = true;
+                        tabBanks.TabPages.Insert(0, bankName);
+                        booFilled = true;
                     }
 				}
 				else
