@@ -450,11 +450,11 @@ namespace DV1_Control
 			iRow["rowdelete"] = true;
 			// The Select runs before the new row is added, so only existing rows from iMem upward
 			// move, each by one; the old mem 49 becomes 50.
-			var x = frm1Handle.dtaMemchans.Select("mem >= " + iMem + " AND bank=" + tabBanks.SelectedIndex, "mem asc");
-			foreach (var i in x)
+			var laterRows = frm1Handle.dtaMemchans.Select("mem >= " + iMem + " AND bank=" + tabBanks.SelectedIndex, "mem asc");
+			foreach (var laterRow in laterRows)
 			{
-				i["mem"] = (int)i["mem"] + 1;
-                i["rowdirty"] = true;
+				laterRow["mem"] = (int)laterRow["mem"] + 1;
+                laterRow["rowdirty"] = true;
 			}
 			// Position in the table does not matter to the grid, which sorts by mem.
 			frm1Handle.dtaMemchans.Rows.InsertAt(iRow, iMem);
@@ -474,14 +474,14 @@ namespace DV1_Control
 			// iMemCur ends as the new mem of the last shifted row that still has a frequency or
 			// name; it starts just below the deleted slot.
 			var iMemCur = iMem - 1;
-			var x = frm1Handle.dtaMemchans.Select("mem >= " + iMem + " AND bank=" + tabBanks.SelectedIndex, "mem asc");
-			foreach (var i in x)
+			var laterRows = frm1Handle.dtaMemchans.Select("mem >= " + iMem + " AND bank=" + tabBanks.SelectedIndex, "mem asc");
+			foreach (var laterRow in laterRows)
 			{
-				i["mem"] = (int)i["mem"] - 1;
-				i["rowdirty"] = true;
-				if (i["freq"].ToString().Trim().Length > 0 || i["name"].ToString().Trim().Length > 0)
+				laterRow["mem"] = (int)laterRow["mem"] - 1;
+				laterRow["rowdirty"] = true;
+				if (laterRow["freq"].ToString().Trim().Length > 0 || laterRow["name"].ToString().Trim().Length > 0)
 				{
-					iMemCur = (int)i["mem"];
+					iMemCur = (int)laterRow["mem"];
 				}
 			}
 			// Deleting slot 0 with nothing filled after it leaves iMemCur at -1, which has no row.
