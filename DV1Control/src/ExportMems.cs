@@ -55,9 +55,9 @@ namespace DV1_Control
 
         private void funcExpExcel(bool runexcel)
         {
-            SaveFileDialog x = new SaveFileDialog();
-            x.Title = "Select save file";
-            x.Filter = "Excel|*.xlsx";
+            SaveFileDialog SFD = new SaveFileDialog();
+            SFD.Title = "Select save file";
+            SFD.Filter = "Excel|*.xlsx";
 
             Microsoft.Office.Interop.Excel.Application xapp = null;
             try
@@ -209,13 +209,13 @@ namespace DV1_Control
                 }
                 else
                 {
-                    x.ShowDialog();
+                    SFD.ShowDialog();
 
                     // An empty FileName means the dialog was cancelled.
-                    if (x.FileName != "")
+                    if (SFD.FileName != "")
                     {
                         // xlOpenXMLWorkbook matches the .xlsx filter set on the dialog.
-                        wb.SaveAs(x.FileName, XlFileFormat.xlOpenXMLWorkbook, System.Type.Missing,
+                        wb.SaveAs(SFD.FileName, XlFileFormat.xlOpenXMLWorkbook, System.Type.Missing,
                             System.Type.Missing, false, false, XlSaveAsAccessMode.xlNoChange,
                             System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
                         wb.Close(System.Type.Missing, System.Type.Missing, System.Type.Missing);
@@ -253,17 +253,17 @@ namespace DV1_Control
         /// </summary>
         private void funcExpCSV()
         {
-            SaveFileDialog x = new SaveFileDialog();
-            x.Title = "Select save file";
-            x.Filter = "CSV|*.csv";
-            x.ShowDialog();
+            SaveFileDialog SFD = new SaveFileDialog();
+            SFD.Title = "Select save file";
+            SFD.Filter = "CSV|*.csv";
+            SFD.ShowDialog();
 
             // An empty FileName means the dialog was cancelled, and nothing is created.
-            if (x.FileName != "")
+            if (SFD.FileName != "")
             {
                 try
                 {
-                    using (StreamWriter sw = new StreamWriter(x.FileName))
+                    using (StreamWriter sw = new StreamWriter(SFD.FileName))
                     {
                         for (int i = 0; i < 40; i++)
                         {
