@@ -421,7 +421,7 @@ namespace DV1_Control
             {
                 return;
             }
-            System.Drawing.Font thisFont = new System.Drawing.Font("Aerial", (float)10, FontStyle.Regular);
+            System.Drawing.Font thisFont = new System.Drawing.Font("Aerial", 10, FontStyle.Regular);
             // Both Excel entries are greyed when Excel is missing.
             if ((e.Index == 0 || e.Index == 1) && !isExcel)
             {
