@@ -344,9 +344,7 @@ namespace DV1_Control
                                         }
 
                                         // A double quote inside a field is written twice, as CSV escapes it.
-                                        string expstr = string.Format("\"{0}\",\"{1}\",\"{2}\",\"{3}\",\"{4}\"", bnname.Trim().Replace("\"", "\"\""), r.ToString().PadLeft(2, '0'), s.Trim().Replace("\"", "\"\""), f, m);
-
-                                        sw.WriteLine(expstr);
+                                        sw.WriteLine(string.Format("\"{0}\",\"{1}\",\"{2}\",\"{3}\",\"{4}\"", bnname.Trim().Replace("\"", "\"\""), r.ToString().PadLeft(2, '0'), s.Trim().Replace("\"", "\"\""), f, m));
                                         // Flushing after each line keeps the rows already written
                                         // in the file if a later row throws.
                                         sw.Flush();
