@@ -673,9 +673,9 @@ namespace DV1_Control
              }
         }
 
-        private void setView(int strView)
+        private void setView(int intView)
         {
-            if (strView == 0)
+            if (intView == 0)
             {
                 labZoomLevel.Visible = false;
                 butZoomIn.Visible = false;
@@ -686,7 +686,7 @@ namespace DV1_Control
             }
               // Waterfall view shows the Y zoom controls and hides Y labels, since bar heights
               // there are all 1.
-              if (strView == 1)
+              if (intView == 1)
             {
                 labZoomLevel.Visible = true;
                 butZoomIn.Visible = true;
