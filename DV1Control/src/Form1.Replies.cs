@@ -370,15 +370,15 @@ namespace DV1_Control
                         }
                         // FR is a two-digit hold time and DL is a three-digit delay in tenths. For
                         // example, DL "025" shows 2.5.
-                        strsearchfreq = strCmdRx.Substring(strCmdRx.IndexOf("FR") + 2, 2).Trim();
+                        strsearchhold = strCmdRx.Substring(strCmdRx.IndexOf("FR") + 2, 2).Trim();
                         strsearchdelay = strCmdRx.Substring(strCmdRx.IndexOf("DL") + 2, 3).Trim();
                         if (StringExt.IsNumeric(strsearchdelay))
                         {
                             txtHangForLinkScan.Text = (Convert.ToDecimal(strsearchdelay, CultureInfo.GetCultureInfo("en")) / 10).ToString();
                         }
-                        if (StringExt.IsNumeric(strsearchfreq))
+                        if (StringExt.IsNumeric(strsearchhold))
                         {
-                            decimal hold = System.Convert.ToDecimal(strsearchfreq, CultureInfo.GetCultureInfo("en"));
+                            decimal hold = System.Convert.ToDecimal(strsearchhold, CultureInfo.GetCultureInfo("en"));
                             // A hold value of 0 means hold while busy, so the checkbox is ticked
                             // and the time box is disabled.
                             if (hold == 0)
@@ -418,15 +418,15 @@ namespace DV1_Control
                                 listBanks.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(listBanks_ItemChecked);
                             }
                         }
-                        strsearchfreq = strCmdRx.Substring(strCmdRx.IndexOf("FR") + 2, 2).Trim();
+                        strsearchhold = strCmdRx.Substring(strCmdRx.IndexOf("FR") + 2, 2).Trim();
                         strsearchdelay = strCmdRx.Substring(strCmdRx.IndexOf("DL") + 2, 3).Trim();
                         if (StringExt.IsNumeric(strsearchdelay))
                         {
                             txtHangForLinkSearch.Text = (Convert.ToDecimal(strsearchdelay, CultureInfo.GetCultureInfo("en")) / 10).ToString();
                         }
-                        if (StringExt.IsNumeric(strsearchfreq))
+                        if (StringExt.IsNumeric(strsearchhold))
                         {
-                            decimal hold = System.Convert.ToDecimal(strsearchfreq, CultureInfo.GetCultureInfo("en"));
+                            decimal hold = System.Convert.ToDecimal(strsearchhold, CultureInfo.GetCultureInfo("en"));
                             if (hold == 0)
                             {
                                 txtHoldForLinkSearch.Text = "00";

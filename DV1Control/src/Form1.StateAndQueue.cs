@@ -56,7 +56,7 @@ namespace DV1_Control
         private bool scopemode = false;
         private string strModel = "";
         private string strSqlMode = "";
-        private string strsearchfreq = "";
+        private string strsearchhold = "";
         private string strsearchdelay = "";
         private int intCurMemBank = 0;
         private int intStableCount = 0;
