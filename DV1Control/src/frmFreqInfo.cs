@@ -1099,21 +1099,21 @@ namespace DV1_Control
                                 gridMatches.ColumnCount = 0;
                                 gridMatches.AutoGenerateColumns = false;
 
-                                DataGridViewColumn colstation = new DataGridViewTextBoxColumn();
-                                colstation.DataPropertyName = "Tx";
-                                colstation.HeaderText = "Freq";
-                                colstation.Name = "Freq";
-                                colstation.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                                colstation.Width = 100;
-                                gridMatches.Columns.Add(colstation);
+                                DataGridViewColumn colfreq = new DataGridViewTextBoxColumn();
+                                colfreq.DataPropertyName = "Tx";
+                                colfreq.HeaderText = "Freq";
+                                colfreq.Name = "Freq";
+                                colfreq.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                                colfreq.Width = 100;
+                                gridMatches.Columns.Add(colfreq);
 
-                                DataGridViewColumn colngr = new DataGridViewTextBoxColumn();
-                                colngr.DataPropertyName = "Callsign";
-                                colngr.HeaderText = "Callsign";
-                                colngr.Name = "Callsign";
-                                colngr.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                                colngr.Width = 100;
-                                gridMatches.Columns.Add(colngr);
+                                DataGridViewColumn colcallsign = new DataGridViewTextBoxColumn();
+                                colcallsign.DataPropertyName = "Callsign";
+                                colcallsign.HeaderText = "Callsign";
+                                colcallsign.Name = "Callsign";
+                                colcallsign.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                                colcallsign.Width = 100;
+                                gridMatches.Columns.Add(colcallsign);
 
                                 DataGridViewColumn colwhere = new DataGridViewTextBoxColumn();
                                 colwhere.DataPropertyName = "Where";
@@ -1170,21 +1170,21 @@ namespace DV1_Control
                                 gridMatches.ColumnCount = 0;
                                 gridMatches.AutoGenerateColumns = false;
 
-                                DataGridViewColumn colstation = new DataGridViewTextBoxColumn();
-                                colstation.DataPropertyName = "FreqM";
-                                colstation.HeaderText = "Freq(Mhz)";
-                                colstation.Name = "FreqM";
-                                colstation.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                                colstation.Width = 65;
-                                gridMatches.Columns.Add(colstation);
+                                DataGridViewColumn colfreq = new DataGridViewTextBoxColumn();
+                                colfreq.DataPropertyName = "FreqM";
+                                colfreq.HeaderText = "Freq(Mhz)";
+                                colfreq.Name = "FreqM";
+                                colfreq.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                                colfreq.Width = 65;
+                                gridMatches.Columns.Add(colfreq);
 
-                                DataGridViewColumn colstation1 = new DataGridViewTextBoxColumn();
-                                colstation1.DataPropertyName = "Licensee";
-                                colstation1.HeaderText = "Licensee";
-                                colstation1.Name = "Licensee";
-                                colstation1.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                                colstation1.Width = 200;
-                                gridMatches.Columns.Add(colstation1);
+                                DataGridViewColumn colstation = new DataGridViewTextBoxColumn();
+                                colstation.DataPropertyName = "Licensee";
+                                colstation.HeaderText = "Licensee";
+                                colstation.Name = "Licensee";
+                                colstation.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                                colstation.Width = 200;
+                                gridMatches.Columns.Add(colstation);
 
                                 DataGridViewColumn colngr = new DataGridViewTextBoxColumn();
                                 colngr.DataPropertyName = "NGR";
@@ -1286,14 +1286,14 @@ namespace DV1_Control
                                 coldist.DefaultCellStyle.Format = "N3";
                                 gridMatches.Columns.Add(coldist);
 
-                                DataGridViewColumn coldesc =
+                                DataGridViewColumn colmem =
                                     new DataGridViewTextBoxColumn();
-                                coldesc.DataPropertyName = "Tx";
-                                coldesc.HeaderText = "Memory";
-                                coldesc.Name = "colmem";
-                                coldesc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                                coldesc.Width = 125;
-                                gridMatches.Columns.Add(coldesc);
+                                colmem.DataPropertyName = "Tx";
+                                colmem.HeaderText = "Memory";
+                                colmem.Name = "colmem";
+                                colmem.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                                colmem.Width = 125;
+                                gridMatches.Columns.Add(colmem);
 
                                 // The handler is detached while the new list is bound, so binding
                                 // does not raise SelectionChanged and, in VFO search mode, tune to
