@@ -409,8 +409,6 @@ namespace DV1_Control
                     frmClientServer.Show();
                     frmClientServer.funcStartClient();
                     this.Focus();
-                    bool booClientConnected = frmClientServer.booClientRadioConnected;
-
                 }
                 catch (Exception ex)
                 {
